@@ -1,0 +1,88 @@
+using System;
+using Microsoft.Xna.Framework;
+using Microsoft.Xna.Framework.Graphics;
+using Microsoft.Xna.Framework.Input;
+using Microsoft.Xna.Framework.GamerServices;
+using SnowSurvival.StatsObjs;
+
+namespace SnowSurvival
+{
+    /// <summary>
+    /// Overlay after a death; it pops itself after 300 ticks or on any listed button, then notifies
+    /// the game director.
+    /// </summary>
+    public class ScreenDeath : ScreenMenuBase
+    {
+        private int PopTimer = 300;
+        private int MapToSet = -1;
+
+        public ScreenDeath(G.GAMESCREEN Name, bool checkForNewPlayers)
+            : base(Name, checkForNewPlayers)
+        {
+            BlockScreenBelowDraw = false;
+            BlockScreenBelowUpdate = false;
+            // The background image is set, but Draw only opens and closes the batch, so what is
+            // seen is the screen below.
+            BackgroundImage = (short)G.TextureNames.MenuPopups;
+
+            this.UserInput = new InputMenu(this);
+            m_SpriteBatch = G.SpriteBatch;
+
+            MenuOptions = new string[0];
+            CurrentSelection = 0;
+        }
+
+        public override void Update()
+        {
+            base.Update();
+            PopTimer--;
+            if (PopTimer <= 0)
+            {
+                G.GameEngine.PopGameScreen(G.GAMESCREEN.DEATH);
+                G.GameDirector.DeathScreenPopped();
+                return;
+            }
+            // The press is handled after the countdown, so a button sets PopTimer to 0 and the pop
+            // happens on the next Update.
+            UserInput.Update();
+            CarryOutAction(UserInput.Action, false);
+        }
+
+        public override void AfterPushSetup(Object inputObject)
+        {
+            if (inputObject == null)
+            {
+                MapToSet = -1;
+            }
+            else
+            {
+                // An unboxing cast: inputObject has to be a boxed int, or this throws.
+                MapToSet = (int)inputObject;
+            }
+            PopTimer = 300;
+        }
+
+        public override void CarryOutAction(int action, bool confirmedAction)
+        {
+            switch (action)
+            {
+                case Actions.Button_LEFT:
+                case Actions.Button_RIGHT:
+                case Actions.Button_A:
+                case Actions.Button_START:
+                case Actions.Button_B:
+                case Actions.Button_BACK:
+                    PopTimer = 0;
+                    break;
+            }
+        }
+
+        public override void Draw()
+        {
+            m_SpriteBatch.Begin();
+
+
+            m_SpriteBatch.End();
+        }
+    }
+}

@@ -1,0 +1,25 @@
+using Microsoft.Xna.Framework;
+using G = SnowSurvival.Global;
+
+namespace SnowSurvival
+{
+    /// <summary>
+    /// A wall prop that stores a SideLength but has no behaviour of its own beyond BaseProp.
+    /// </summary>
+    public class WallProp : BaseProp
+    {
+        #region Data
+
+        private Point SideLength;
+
+        #endregion
+
+        #region Constructor
+
+        public WallProp()
+        {
+        }
+
+        #endregion
+    }
+}
