@@ -7,6 +7,24 @@ namespace SnowSurvival
 {
     public class AirStrikeProp : BaseProp
     {
+        /// <summary>
+        /// The air strike's own class name, and the weapon its two guns are (a master weapon key).
+        /// </summary>
+        private enum ENUM_CLASSNAMES
+        {
+            AIRSTRIKEPROP = LootProp.Type_AirStrike,
+            AIRSTRIKEWEAPONPROP = PropSetup.WeaponTypeName.Field_AirStrike
+        }
+
+        /// <summary>
+        /// The frame the guns fire on; the air strike weapon has no fire sequence, so any frame
+        /// fires.
+        /// </summary>
+        private enum PlayerPositionIndexes
+        {
+            CENTRE
+        }
+
         private float Speed = 15;
 
         private WeaponProp Weapon_1;
@@ -21,7 +39,7 @@ namespace SnowSurvival
 
         public AirStrikeProp()
         {
-            this.Type = (byte)BaseProp.PROPTYPE.AIR_STRIKE;
+            this.Type = (byte)G.PropType.AirStrike;
 
             this.ArrayIndex = (byte)BasePropArrayIndexes.Index_Three;
 
@@ -61,7 +79,7 @@ namespace SnowSurvival
             Weapon_2.AmmoRegenTickDelay = -1;
             Weapon_2.ClipContains = 14;
 
-            G.SoundMgr.Play((int)ENUM_SOUNDS.SKYTURRETPLANE_FLYBY);
+            G.SoundMgr.Play((int)G.Sound.efx_air_strike);
         }
 
         /// <summary>
@@ -158,7 +176,7 @@ namespace SnowSurvival
 
             if (Weapon_1 == null || Weapon_2 == null) { return; }
 
-            TextureSheet sheet = G.TextureSheets[(short)ENUM_SPRITES.OTHER_SKYTURRETPLANE];
+            TextureSheet sheet = G.TextureSheets[(short)G.TextureSheet.HOVER_B];
 
             Vector2 drawPosition = (ShadowPosition - screenPosition) * G.Zoom;
             spriteBatch.Draw(sheet.GetTexture(), drawPosition, sheet.GetSprite(0), Color.White, Rotation, sheet.GetSpriteCenter(0), G.Zoom, SpriteEffects.None, 0);

@@ -595,7 +595,7 @@ namespace SnowSurvival
 			m_SpriteBatch.Begin();
 
 			m_SpriteBatch.Draw(G.TextureSheets[93].GetTexture(),
-									Utilities.CenterPosition(G.TextureSheet.window_popup_large),				
+									Utilities.CenterPosition(G.TextureSheet.AWARD_BORDER),				
 									null,
 									Color.White);
 

@@ -13,6 +13,21 @@ namespace SnowSurvival
     public class BaseProp
     {
         /// <summary>
+        /// Type values of the props that G.PropType does not name. The other props use 1 player,
+        /// 2 projectile, 3 weapon, 4 monster, 8 splatter, 15 turret, 18 distraction.
+        /// </summary>
+        public enum PropType
+        {
+            PARTICLE_SYSTEM = 5,
+            LOOT = 6,
+            DOOR = 11,
+            EXIT = 12
+        }
+        public const short Type_LootPickUp = (short)PropType.LOOT;
+        public const short Type_Door = (short)PropType.DOOR;
+        public const short Type_Exit = (short)PropType.EXIT;
+
+        /// <summary>
         /// True when the collision diameter exceeds a grid cell on either axis, so the four corners
         /// alone could skip a middle cell.
         /// </summary>

@@ -49,8 +49,8 @@ namespace SnowSurvival
             {
                 switch (Action)
                 {
-                    case (int)G.GameButtons.PAUSE:
-                    case (int)G.GameButtons.START:
+                    case (int)G.MenuActions.BackButton:
+                    case (int)G.MenuActions.StartButton:
                         JoinScreen.AddNewPlayer(PlayerNumber);
                         break;
                 }
@@ -63,8 +63,8 @@ namespace SnowSurvival
             // now make sure we are selecting someone.
             switch (Action)
             {
-                case (int)G.GameButtons.B:
-                case (int)G.GameButtons.A:
+                case (int)G.MenuActions.BButton:
+                case (int)G.MenuActions.AButton:
                     // Deselecting is only allowed when another player is still playing.
                     if (G.SignInManager.ActivePlayersPlayingCount > 1)
                     {
@@ -72,33 +72,33 @@ namespace SnowSurvival
                     }
                     break;
 
-                case (int)G.GameButtons.RJOY_MOVE_E:
-                case (int)G.GameButtons.RJOY_FLICK_E:
+                case (int)G.MenuActions.DPadRight:
+                case (int)G.MenuActions.RightStickRight:
                     MoveHighlightRight();
 
                     break;
 
-                case (int)G.GameButtons.RJOY_MOVE_W:
-                case (int)G.GameButtons.RJOY_FLICK_W:
+                case (int)G.MenuActions.DPadLeft:
+                case (int)G.MenuActions.RightStickLeft:
                     MoveHighlightLeft();
 
                     break;
-                case (int)G.GameButtons.PAUSE:
-                case (int)G.GameButtons.START:
+                case (int)G.MenuActions.BackButton:
+                case (int)G.MenuActions.StartButton:
 
                     // APPLICATOR is the random-character slot at the end of the cycle.
                     if (CharHighlight == (int)G.PropName.APPLICATOR)
                     {
                         JoinScreen.SelectRandomChar(PlayerNumber);
-                        G.SoundMgr.Play((int)G.SoundCue.TYPE);
+                        G.SoundMgr.Play((int)G.Sound.ui_select);
                     }
                     else if (JoinScreen.SelectChar(PlayerNumber, CharHighlight))
                     {
-                        G.SoundMgr.Play((int)G.SoundCue.TYPE);
+                        G.SoundMgr.Play((int)G.Sound.ui_select);
                     }
                     else
                     {
-                        G.SoundMgr.Play((int)G.SoundCue.NO_SELECT);
+                        G.SoundMgr.Play((int)G.Sound.ui_select_error);
                     }
                     if (G.SignInManager.Players[PlayerNumber].SelectedCharNumber != (int)G.PropName.NULL)
                     {
@@ -131,12 +131,12 @@ namespace SnowSurvival
             {
                 switch (Action)
                 {
-                    case (int)G.GameButtons.PAUSE:
-                    case (int)G.GameButtons.START:
+                    case (int)G.MenuActions.BackButton:
+                    case (int)G.MenuActions.StartButton:
                         JoinScreen.AddNewPlayer(PlayerNumber);
-                        G.SoundMgr.Play((int)G.SoundCue.TYPE);
+                        G.SoundMgr.Play((int)G.Sound.ui_select);
                         break;
-                    case (int)G.GameButtons.A:
+                    case (int)G.MenuActions.AButton:
                         JoinScreen.ExitScreen();
                         break;
                 }
@@ -146,12 +146,12 @@ namespace SnowSurvival
             {
                 switch (Action)
                 {
-                    case (int)G.GameButtons.B:
-                    case (int)G.GameButtons.A:
-                        G.SoundMgr.Play((int)G.SoundCue.TYPE);
+                    case (int)G.MenuActions.BButton:
+                    case (int)G.MenuActions.AButton:
+                        G.SoundMgr.Play((int)G.Sound.ui_select);
                         // In campaign A or B after selecting goes to weapon select; otherwise it
                         // deselects and keeps the choice highlighted.
-                        if (G.GameDirector.PlayMode == (int)G.PlayModes.CAMPAIGN)
+                        if (G.GameDirector.PlayMode == (int)G.GAMEMODE.CAMPAIGN)
                         {
                             JoinScreen.OpenPlayerWeaponSelect(PlayerNumber);
                             
@@ -171,35 +171,35 @@ namespace SnowSurvival
             // now make sure we are selecting someone.
             switch (Action)
             {
-                case (int)G.GameButtons.B:
-                case (int)G.GameButtons.A:
-                    G.SoundMgr.Play((int)G.SoundCue.TYPE);
+                case (int)G.MenuActions.BButton:
+                case (int)G.MenuActions.AButton:
+                    G.SoundMgr.Play((int)G.Sound.ui_select);
                     JoinScreen.DeselectChar(PlayerNumber);
                     break;
-                case (int)G.GameButtons.RJOY_MOVE_E:
-                case (int)G.GameButtons.RJOY_FLICK_E:
-                    G.SoundMgr.Play((int)G.SoundCue.TYPE);
+                case (int)G.MenuActions.DPadRight:
+                case (int)G.MenuActions.RightStickRight:
+                    G.SoundMgr.Play((int)G.Sound.ui_select);
                     MoveHighlightRight();
 
                     break;
 
-                case (int)G.GameButtons.RJOY_MOVE_W:
-                case (int)G.GameButtons.RJOY_FLICK_W:
-                    G.SoundMgr.Play((int)G.SoundCue.TYPE);
+                case (int)G.MenuActions.DPadLeft:
+                case (int)G.MenuActions.RightStickLeft:
+                    G.SoundMgr.Play((int)G.Sound.ui_select);
                     MoveHighlightLeft();
                     
                     break;
-                case (int)G.GameButtons.PAUSE:
-                case (int)G.GameButtons.START:
+                case (int)G.MenuActions.BackButton:
+                case (int)G.MenuActions.StartButton:
 
                     if (JoinScreen.SelectChar(PlayerNumber, CharHighlight))
                     {
-                        G.SoundMgr.Play((int)G.SoundCue.BOT_SPIKED);
+                        G.SoundMgr.Play((int)G.Sound.ui_startgame);
                         
                     }
                     else
                     {
-                        G.SoundMgr.Play((int)G.SoundCue.NO_SELECT);
+                        G.SoundMgr.Play((int)G.Sound.ui_select_error);
                     }
                     break;
             }

@@ -10,6 +10,16 @@ namespace SnowSurvival
 {
     public class Comment
     {
+        /// <summary>
+        /// Comment.State: waiting to be played, showing its lines, all lines shown.
+        /// </summary>
+        public enum ConversationState
+        {
+            STATE_WAITING,
+            STATE_DISPLAYING,
+            STATE_DONE
+        }
+
         /***************************************************
          * Members
          **************************************************/

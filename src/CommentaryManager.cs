@@ -155,7 +155,7 @@ namespace SnowSurvival
             CurrentComment.Update();
 
             // A finished comment is cleared here, so Draw shows nothing from the next update on.
-            if (CurrentComment.State == Comment.CommentState.FINISHED)
+            if (CurrentComment.State == (int)Comment.ConversationState.STATE_DONE)
             {
                 CurrentComment.Stop();
                 CurrentComment = null;

@@ -34,7 +34,7 @@ namespace SnowSurvival
 
         public DistractionProp()
         {
-            Type = (short)G.AssetNameType.DISTRACTION_PROP;
+            Type = (short)G.PropType.DISTRACTION;
             ArrayIndex = 3;
             DrawOrder = 6;
             ClassName = (short)G.PropName.FROSTY_POINT;
@@ -48,27 +48,27 @@ namespace SnowSurvival
             Life = 3600;
             DistractRange_Sq = 250999;
             // was hit **********************************
-            DeathSplatter = (short)G.TextureSheetName.BLOOD_SPLATTER4;
-            DeathSound = (short)G.SoundCue.HIT_HEAD;
-            DeathParticleEffect = (short)G.TextureSheetName.BOT_INTERNAL_HIT;
-            WasHitSplatter = (short)G.TextureSheetName.BLOOD_SPLATTER3;
-            WasHitSound = (short)G.SoundCue.BOT_GLAUNCH;
+            DeathSplatter = (short)G.PropName.BLOOD_SPLATTER4;
+            DeathSound = (short)G.Sound.efx_hit_club;
+            DeathParticleEffect = (short)G.PropName.BOT_INTERNAL_HIT;
+            WasHitSplatter = (short)G.PropName.BLOOD_SPLATTER3;
+            WasHitSound = (short)G.Sound.efx_impact_flesh;
             WasHitRandomRadius = 15;
             // Damage emitter ***************************
-            DamageEmitterParticleName = (short)G.TextureSheetName.BOT_DAMAGE_SMOKE;
+            DamageEmitterParticleName = (short)G.PropName.BOT_DAMAGE_SMOKE;
             DamageEmitterRandomRadius = 10;
             DamageEmitterSound = -1;
             DamageEmitterTickGap = 20;
             DamageEmitHealthPercentage = 0.40f; // when health goes below this we emit damage.
 
             LowerFrameIntervalBase = 5;
-            PropTexture.Sheet = (short)G.TextureSheetName.FROSTY_POINT;
-            BaseTexture = (G.TextureSheets[PropTexture.Sheet].GetAnimationFrameRange((int)G.FrameGroup.FLOATING_O_D_MELON_1));
+            PropTexture.Sheet = (short)G.TextureSheet.LANDMINE_ARC;
+            BaseTexture = (G.TextureSheets[PropTexture.Sheet].GetAnimationFrameRange((int)G.Animation.FLOATING_O_D_MELON_1));
             PropTexture.Number = (short)BaseTexture.Start;
             // Prop Graphic *****************************
             PropGrapicOffset = new Vector2(0, 0);
             // ******************************************
-            G.SoundMgr.Play((int)G.SoundCue.LOOPING_O_D_MELON_MUSIC, ref Music);
+            G.SoundMgr.Play((int)G.Sound.efx_radio_play, ref Music);
             try
             {
                 PlayerColour = G.SignInManager.Players[playerNumber].PlayerColor;
@@ -314,7 +314,7 @@ namespace SnowSurvival
             Color color = PlayerColour;
             color.A = 100;
             //Draw shadow
-            G.Draw((short)G.TextureSheetName.SHADOW2, pos, 0, color, 0f, G.Zoom);
+            G.Draw((short)G.TextureSheet.BLOBSHADOW, pos, 0, color, 0f, G.Zoom);
 
             spriteBatch.Draw(
                 ts.GetTexture(),

@@ -731,9 +731,9 @@ namespace SnowSurvival
             this.SaveDataAnimationFrame++;
             try
             {
-                if (SaveDataAnimationFrame > G.TextureSheets[(int)G.SHEET.SAVING].GetAnimationFrameRange((int)G.ANIM.SAVING).End)
+                if (SaveDataAnimationFrame > G.TextureSheets[(int)G.TextureSheet.HUD_HOLOGRAM].GetAnimationFrameRange((int)G.Animation.SAVING).End)
                 {
-                    SaveDataAnimationFrame = G.TextureSheets[(int)G.SHEET.SAVING].GetAnimationFrameRange((int)G.ANIM.SAVING).Start;
+                    SaveDataAnimationFrame = G.TextureSheets[(int)G.TextureSheet.HUD_HOLOGRAM].GetAnimationFrameRange((int)G.Animation.SAVING).Start;
                 }
             }
             catch
@@ -802,7 +802,7 @@ namespace SnowSurvival
                 Vector2 BlockCoords = new Vector2();
                 BlockCoords.X = G.VduSize.X - 180;
                 BlockCoords.Y = G.VduSize.Y - 120;
-                G.Draw(G.SHEET.SAVING, BlockCoords, SaveDataAnimationFrame, 0, 1);
+                G.Draw((short)G.TextureSheet.HUD_HOLOGRAM, BlockCoords, SaveDataAnimationFrame, 0, 1);
             }
             catch
             {
@@ -817,9 +817,9 @@ namespace SnowSurvival
                 Vector2 BlockCoords = new Vector2();
                 BlockCoords.X = G.VduSize.X - 180;
                 BlockCoords.Y = G.VduSize.Y - 120;
-                G.Draw(G.SHEET.SAVING, BlockCoords, G.TextureSheets[(int)G.SHEET.SAVING].GetAnimationFrameRange((int)G.ANIM.SAVING).Start, 0, 1);
-                G.Draw(G.SHEET.SAVING_OVERLAY, BlockCoords, G.TextureSheets[(int)G.SHEET.SAVING].GetAnimationFrameRange((int)G.ANIM.SAVING).Start, 0, 1);
-                G.DrawString(G.Fonts.mir_custom_60_b, "Failed", BlockCoords + new Vector2(2, -56), Color.Red, (int)DrawTextAlignment.Center);
+                G.Draw((short)G.TextureSheet.HUD_HOLOGRAM, BlockCoords, G.TextureSheets[(int)G.TextureSheet.HUD_HOLOGRAM].GetAnimationFrameRange((int)G.Animation.SAVING).Start, 0, 1);
+                G.Draw((short)G.TextureSheet.GLASSFLARE, BlockCoords, G.TextureSheets[(int)G.TextureSheet.HUD_HOLOGRAM].GetAnimationFrameRange((int)G.Animation.SAVING).Start, 0, 1);
+                G.DrawString(G.Fonts.mir_custom_60_b, "Failed", BlockCoords + new Vector2(2, -56), Color.Red, (int)G.Justification.Center);
             }
             catch
             {
@@ -873,41 +873,41 @@ namespace SnowSurvival
             
             AwardsRef = new Dictionary<int, Award>();
             // Keys must be unique, because Dictionary.Add throws on a duplicate award id.
-            AwardsRef.Add((int)G.AWARD.COMPLETED_THE_GAME, new Award { Name = (int)G.AWARD.COMPLETED_THE_GAME, SheetName = (int)G.SHEET.AWARD_COMPLETE_THE_GAME, SpriteNumber = 0, DisplayName = "Victorious!", DisplayColor = Gold, Description = "Complete the game in 'Campaign Mode'." });
-            AwardsRef.Add((int)G.AWARD.COMPLETED_THE_GAME_COOP, new Award { Name = (int)G.AWARD.COMPLETED_THE_GAME_COOP, SheetName = (int)G.SHEET.AWARD_COMPLETED_THE_GAME_COOP, SpriteNumber = 0, DisplayName = "Friends For Life", DisplayColor = Gold, Description = "Complete the campaign in co-op." });
-            AwardsRef.Add((int)G.AWARD.COMPLETED_THE_GAME_PISTOLS, new Award { Name = (int)G.AWARD.COMPLETED_THE_GAME_PISTOLS, SheetName = (int)G.SHEET.AWARD_COMPLETED_THE_GAME_PISTOLS, SpriteNumber = 0, DisplayName = "Gun Slinger", DisplayColor = Gold, Description = "Complete the campaign using only\nhandguns (can use kick and pick-ups)." });
+            AwardsRef.Add((int)G.AwardName.COMPLETED_THE_GAME, new Award { Name = (int)G.AwardName.COMPLETED_THE_GAME, SheetName = (int)G.TextureSheet.AWARD_ICON_06, SpriteNumber = 0, DisplayName = "Victorious!", DisplayColor = Gold, Description = "Complete the game in 'Campaign Mode'." });
+            AwardsRef.Add((int)G.AwardName.COMPLETED_THE_GAME_COOP, new Award { Name = (int)G.AwardName.COMPLETED_THE_GAME_COOP, SheetName = (int)G.TextureSheet.AWARD_ICON_08, SpriteNumber = 0, DisplayName = "Friends For Life", DisplayColor = Gold, Description = "Complete the campaign in co-op." });
+            AwardsRef.Add((int)G.AwardName.COMPLETED_THE_GAME_PISTOLS, new Award { Name = (int)G.AwardName.COMPLETED_THE_GAME_PISTOLS, SheetName = (int)G.TextureSheet.AWARD_ICON_07, SpriteNumber = 0, DisplayName = "Gun Slinger", DisplayColor = Gold, Description = "Complete the campaign using only\nhandguns (can use kick and pick-ups)." });
 
-            AwardsRef.Add((int)G.AWARD.KILL_1, new Award { Name = (int)G.AWARD.KILL_1, SheetName = (int)G.SHEET.AWARD_KILL_1, SpriteNumber = 0, DisplayName = "First Blood", DisplayColor = Gold, Description = "Your first kill." });
-            AwardsRef.Add((int)G.AWARD.KILL_1000, new Award { Name = (int)G.AWARD.KILL_1000, SheetName = (int)G.SHEET.AWARD_KILL_1000, SpriteNumber = 0, DisplayName = "Veteran", DisplayColor = Gold, Description = "Get 1,000 kills." });
-            AwardsRef.Add((int)G.AWARD.KILL_10000, new Award { Name = (int)G.AWARD.KILL_10000, SheetName = (int)G.SHEET.AWARD_KILL_10000, SpriteNumber = 0, DisplayName = "This Is My House!", DisplayColor = Gold, Description = "Get 10,000 kills." });
-            AwardsRef.Add((int)G.AWARD.KILL_50000, new Award { Name = (int)G.AWARD.KILL_50000, SheetName = (int)G.SHEET.AWARD_KILL_50000, SpriteNumber = 0, DisplayName = "This Is My Life", DisplayColor = Gold, Description = "Get 50,000 kills!" });
-            AwardsRef.Add((int)G.AWARD.KILL_WITH_KICK_1000, new Award { Name = (int)G.AWARD.KILL_WITH_KICK_1000, SheetName = (int)G.SHEET.AWARD_KILL_WITH_KICK_1000, SpriteNumber = 0, DisplayName = "I know Kung Fu", DisplayColor = Gold, Description = "Get 100 kills by kicking!" });
-            AwardsRef.Add((int)G.AWARD.KILLED_TURKEY, new Award { Name = (int)G.AWARD.KILLED_TURKEY, SheetName = (int)G.SHEET.AWARD_KILLED_TURKEY, SpriteNumber = 0, DisplayName = "Gobble Gobble", DisplayColor = Gold, Description = "Kill a Turkey in 'Survival Mode'." });
+            AwardsRef.Add((int)G.AwardName.KILL_1, new Award { Name = (int)G.AwardName.KILL_1, SheetName = (int)G.TextureSheet.AWARD_ICON_00, SpriteNumber = 0, DisplayName = "First Blood", DisplayColor = Gold, Description = "Your first kill." });
+            AwardsRef.Add((int)G.AwardName.KILL_1000, new Award { Name = (int)G.AwardName.KILL_1000, SheetName = (int)G.TextureSheet.AWARD_ICON_01, SpriteNumber = 0, DisplayName = "Veteran", DisplayColor = Gold, Description = "Get 1,000 kills." });
+            AwardsRef.Add((int)G.AwardName.KILL_10000, new Award { Name = (int)G.AwardName.KILL_10000, SheetName = (int)G.TextureSheet.AWARD_ICON_02, SpriteNumber = 0, DisplayName = "This Is My House!", DisplayColor = Gold, Description = "Get 10,000 kills." });
+            AwardsRef.Add((int)G.AwardName.KILL_50000, new Award { Name = (int)G.AwardName.KILL_50000, SheetName = (int)G.TextureSheet.AWARD_ICON_03, SpriteNumber = 0, DisplayName = "This Is My Life", DisplayColor = Gold, Description = "Get 50,000 kills!" });
+            AwardsRef.Add((int)G.AwardName.KILL_WITH_KICK_1000, new Award { Name = (int)G.AwardName.KILL_WITH_KICK_1000, SheetName = (int)G.TextureSheet.AWARD_ICON_04, SpriteNumber = 0, DisplayName = "I know Kung Fu", DisplayColor = Gold, Description = "Get 100 kills by kicking!" });
+            AwardsRef.Add((int)G.AwardName.KILLED_TURKEY, new Award { Name = (int)G.AwardName.KILLED_TURKEY, SheetName = (int)G.TextureSheet.AWARD_ICON_05, SpriteNumber = 0, DisplayName = "Gobble Gobble", DisplayColor = Gold, Description = "Kill a Turkey in 'Survival Mode'." });
 
-            AwardsRef.Add((int)G.AWARD.KILLED_ZOMBIE_CRACKHEAD_BOSS, new Award { Name = (int)G.AWARD.KILLED_ZOMBIE_CRACKHEAD_BOSS, SheetName = (int)G.SHEET.AWARD_KILLED_ZOMBIE_CRACKHEAD_BOSS, SpriteNumber = 0, DisplayName = "H-armless", DisplayColor = Gold, Description = "Kill the Large Zombie.", HiddenDetails = true });
-            AwardsRef.Add((int)G.AWARD.KILLED_ZOMBIE_SWINGER_BOSS, new Award { Name = (int)G.AWARD.KILLED_ZOMBIE_SWINGER_BOSS, SheetName = (int)G.SHEET.AWARD_KILLED_ZOMBIE_SWINGER_BOSS, SpriteNumber = 0, DisplayName = "The Bigger They Are", DisplayColor = Gold, Description = "Kill the Tree-wielding Monster.", HiddenDetails = true });
-            AwardsRef.Add((int)G.AWARD.KILLED_ZOMBIE_WORM_BOSS, new Award { Name = (int)G.AWARD.KILLED_ZOMBIE_WORM_BOSS, SheetName = (int)G.SHEET.AWARD_KILLED_ZOMBIE_WORM_BOSS, SpriteNumber = 0, DisplayName = "De-wormed", DisplayColor = Gold, Description = "Kill the giant Worm and it's offspring.", HiddenDetails = true });
-            AwardsRef.Add((int)G.AWARD.KILLED_CHARACTER_YOGIBEAR_BOSS, new Award { Name = (int)G.AWARD.KILLED_CHARACTER_YOGIBEAR_BOSS, SheetName = (int)G.SHEET.AWARD_KILLED_CHARACTER_YOGIBEAR_BOSS, SpriteNumber = 0, DisplayName = "Bad Yogi", DisplayColor = Gold, Description = "Slay the angry zombie bear.", HiddenDetails = true });
-            AwardsRef.Add((int)G.AWARD.KILLED_MONSTER_BOSS_CHEESE_EATER, new Award { Name = (int)G.AWARD.KILLED_MONSTER_BOSS_CHEESE_EATER, SheetName = (int)G.SHEET.AWARD_KILLED_MONSTER_CHEESE_EATER, SpriteNumber = 0, DisplayName = "Mega Cheese Eater", DisplayColor = Gold, Description = "Kill the large rat.", HiddenDetails = true });
-            AwardsRef.Add((int)G.AWARD.KILLED_MONSTER_BOSS_AMERICANA_SPIDER, new Award { Name = (int)G.AWARD.KILLED_MONSTER_BOSS_AMERICANA_SPIDER, SheetName = (int)G.SHEET.AWARD_KILLED_MONSTER_BOSS_AMERICANA_SPIDER, SpriteNumber = 0, DisplayName = "Den Mother", DisplayColor = Gold, Description = "Conquer your fear of spiders.", HiddenDetails = true });
-            AwardsRef.Add((int)G.AWARD.KILLED_MONSTER_BOSS_AMERICANA_SCIENTIST, new Award { Name = (int)G.AWARD.KILLED_MONSTER_BOSS_AMERICANA_SCIENTIST, SheetName = (int)G.SHEET.AWARD_KILLED_MONSTER_BOSS_AMERICANA_SCIENTIST, SpriteNumber = 0, DisplayName = "The Sentinel", DisplayColor = Gold, Description = "Put 'The Scientist' to rest.", HiddenDetails = true });
+            AwardsRef.Add((int)G.AwardName.KILLED_ZOMBIE_CRACKHEAD_BOSS, new Award { Name = (int)G.AwardName.KILLED_ZOMBIE_CRACKHEAD_BOSS, SheetName = (int)G.TextureSheet.AWARD_ICON_19, SpriteNumber = 0, DisplayName = "H-armless", DisplayColor = Gold, Description = "Kill the Large Zombie.", HiddenDetails = true });
+            AwardsRef.Add((int)G.AwardName.KILLED_ZOMBIE_SWINGER_BOSS, new Award { Name = (int)G.AwardName.KILLED_ZOMBIE_SWINGER_BOSS, SheetName = (int)G.TextureSheet.AWARD_ICON_20, SpriteNumber = 0, DisplayName = "The Bigger They Are", DisplayColor = Gold, Description = "Kill the Tree-wielding Monster.", HiddenDetails = true });
+            AwardsRef.Add((int)G.AwardName.KILLED_ZOMBIE_WORM_BOSS, new Award { Name = (int)G.AwardName.KILLED_ZOMBIE_WORM_BOSS, SheetName = (int)G.TextureSheet.AWARD_ICON_21, SpriteNumber = 0, DisplayName = "De-wormed", DisplayColor = Gold, Description = "Kill the giant Worm and it's offspring.", HiddenDetails = true });
+            AwardsRef.Add((int)G.AwardName.KILLED_CHARACTER_YOGIBEAR_BOSS, new Award { Name = (int)G.AwardName.KILLED_CHARACTER_YOGIBEAR_BOSS, SheetName = (int)G.TextureSheet.AWARD_ICON_22, SpriteNumber = 0, DisplayName = "Bad Yogi", DisplayColor = Gold, Description = "Slay the angry zombie bear.", HiddenDetails = true });
+            AwardsRef.Add((int)G.AwardName.KILLED_MONSTER_BOSS_CHEESE_EATER, new Award { Name = (int)G.AwardName.KILLED_MONSTER_BOSS_CHEESE_EATER, SheetName = (int)G.TextureSheet.AWARD_ICON_23, SpriteNumber = 0, DisplayName = "Mega Cheese Eater", DisplayColor = Gold, Description = "Kill the large rat.", HiddenDetails = true });
+            AwardsRef.Add((int)G.AwardName.KILLED_MONSTER_BOSS_AMERICANA_SPIDER, new Award { Name = (int)G.AwardName.KILLED_MONSTER_BOSS_AMERICANA_SPIDER, SheetName = (int)G.TextureSheet.AWARD_ICON_24, SpriteNumber = 0, DisplayName = "Den Mother", DisplayColor = Gold, Description = "Conquer your fear of spiders.", HiddenDetails = true });
+            AwardsRef.Add((int)G.AwardName.KILLED_MONSTER_BOSS_AMERICANA_SCIENTIST, new Award { Name = (int)G.AwardName.KILLED_MONSTER_BOSS_AMERICANA_SCIENTIST, SheetName = (int)G.TextureSheet.AWARD_ICON_25, SpriteNumber = 0, DisplayName = "The Sentinel", DisplayColor = Gold, Description = "Put 'The Scientist' to rest.", HiddenDetails = true });
 
-            AwardsRef.Add((int)G.AWARD.UNLOCKED_ALL_PISTOLS, new Award { Name = (int)G.AWARD.UNLOCKED_ALL_PISTOLS, SheetName = (int)G.SHEET.AWARD_UNLOCKED_ALL_PISTOLS, SpriteNumber = 0, DisplayName = "All Handguns", DisplayColor = Gold, Description = "Unlock all Handguns." });
-            AwardsRef.Add((int)G.AWARD.UNLOCKED_ALL_SMGS, new Award { Name = (int)G.AWARD.UNLOCKED_ALL_SMGS, SheetName = (int)G.SHEET.AWARD_UNLOCKED_ALL_SMGS, SpriteNumber = 0, DisplayName = "All SMG's", DisplayColor = Gold, Description = "Unlock all Sub Machine-Guns." });
-            AwardsRef.Add((int)G.AWARD.UNLOCKED_ALL_SHOTGUNS, new Award { Name = (int)G.AWARD.UNLOCKED_ALL_SHOTGUNS, SheetName = (int)G.SHEET.AWARD_UNLOCKED_ALL_SHOTGUNS, SpriteNumber = 0, DisplayName = "All Shotguns", DisplayColor = Gold, Description = "Unlock all Shotguns." });
-            AwardsRef.Add((int)G.AWARD.UNLOCKED_ALL_RIFLES, new Award { Name = (int)G.AWARD.UNLOCKED_ALL_RIFLES, SheetName = (int)G.SHEET.AWARD_UNLOCKED_ALL_RIFLES, SpriteNumber = 0, DisplayName = "All Rifles", DisplayColor = Gold, Description = "Unlock all Rifles." });
-            AwardsRef.Add((int)G.AWARD.UNLOCKED_ALL_SNIPER, new Award { Name = (int)G.AWARD.UNLOCKED_ALL_SNIPER, SheetName = (int)G.SHEET.AWARD_UNLOCKED_ALL_SNIPER, SpriteNumber = 0, DisplayName = "All Snipers", DisplayColor = Gold, Description = "Unlock all Sniper Rifles." });
-            AwardsRef.Add((int)G.AWARD.UNLOCKED_ALL_WEAPONS, new Award { Name = (int)G.AWARD.UNLOCKED_ALL_WEAPONS, SheetName = (int)G.SHEET.AWARD_UNLOCKED_ALL_WEAPONS, SpriteNumber = 0, DisplayName = "All Weapons", DisplayColor = Gold, Description = "Unlock all weapons." });
+            AwardsRef.Add((int)G.AwardName.UNLOCKED_ALL_PISTOLS, new Award { Name = (int)G.AwardName.UNLOCKED_ALL_PISTOLS, SheetName = (int)G.TextureSheet.AWARD_ICON_13, SpriteNumber = 0, DisplayName = "All Handguns", DisplayColor = Gold, Description = "Unlock all Handguns." });
+            AwardsRef.Add((int)G.AwardName.UNLOCKED_ALL_SMGS, new Award { Name = (int)G.AwardName.UNLOCKED_ALL_SMGS, SheetName = (int)G.TextureSheet.AWARD_ICON_14, SpriteNumber = 0, DisplayName = "All SMG's", DisplayColor = Gold, Description = "Unlock all Sub Machine-Guns." });
+            AwardsRef.Add((int)G.AwardName.UNLOCKED_ALL_SHOTGUNS, new Award { Name = (int)G.AwardName.UNLOCKED_ALL_SHOTGUNS, SheetName = (int)G.TextureSheet.AWARD_ICON_15, SpriteNumber = 0, DisplayName = "All Shotguns", DisplayColor = Gold, Description = "Unlock all Shotguns." });
+            AwardsRef.Add((int)G.AwardName.UNLOCKED_ALL_RIFLES, new Award { Name = (int)G.AwardName.UNLOCKED_ALL_RIFLES, SheetName = (int)G.TextureSheet.AWARD_ICON_16, SpriteNumber = 0, DisplayName = "All Rifles", DisplayColor = Gold, Description = "Unlock all Rifles." });
+            AwardsRef.Add((int)G.AwardName.UNLOCKED_ALL_SNIPER, new Award { Name = (int)G.AwardName.UNLOCKED_ALL_SNIPER, SheetName = (int)G.TextureSheet.AWARD_ICON_17, SpriteNumber = 0, DisplayName = "All Snipers", DisplayColor = Gold, Description = "Unlock all Sniper Rifles." });
+            AwardsRef.Add((int)G.AwardName.UNLOCKED_ALL_WEAPONS, new Award { Name = (int)G.AwardName.UNLOCKED_ALL_WEAPONS, SheetName = (int)G.TextureSheet.AWARD_ICON_18, SpriteNumber = 0, DisplayName = "All Weapons", DisplayColor = Gold, Description = "Unlock all weapons." });
 
-            AwardsRef.Add((int)G.AWARD.SURVIVED_X_MINUTES_SS_1, new Award { Name = (int)G.AWARD.SURVIVED_X_MINUTES_SS_1, SheetName = (int)G.SHEET.AWARD_SURVIVAL_1, SpriteNumber = 0, DisplayName = "Survival I", DisplayColor = Gold, Description = "Survive long enough in Survival mode." });
-            AwardsRef.Add((int)G.AWARD.SURVIVED_X_MINUTES_SS_2, new Award { Name = (int)G.AWARD.SURVIVED_X_MINUTES_SS_2, SheetName = (int)G.SHEET.AWARD_SURVIVAL_2, SpriteNumber = 0, DisplayName = "Survival II", DisplayColor = Gold, Description = "Survive long enough in Survival mode." });
-            AwardsRef.Add((int)G.AWARD.SURVIVED_X_MINUTES_SS_3, new Award { Name = (int)G.AWARD.SURVIVED_X_MINUTES_SS_3, SheetName = (int)G.SHEET.AWARD_SURVIVAL_3, SpriteNumber = 0, DisplayName = "Survival III", DisplayColor = Gold, Description = "Survive long enough in Survival mode." });
-            AwardsRef.Add((int)G.AWARD.SURVIVED_X_MINUTES_SS_4, new Award { Name = (int)G.AWARD.SURVIVED_X_MINUTES_SS_4, SheetName = (int)G.SHEET.AWARD_SURVIVAL_4, SpriteNumber = 0, DisplayName = "Survival IV", DisplayColor = Gold, Description = "Survive long enough in Survival mode." });
+            AwardsRef.Add((int)G.AwardName.SURVIVED_X_MINUTES_SS_1, new Award { Name = (int)G.AwardName.SURVIVED_X_MINUTES_SS_1, SheetName = (int)G.TextureSheet.AWARD_ICON_26, SpriteNumber = 0, DisplayName = "Survival I", DisplayColor = Gold, Description = "Survive long enough in Survival mode." });
+            AwardsRef.Add((int)G.AwardName.SURVIVED_X_MINUTES_SS_2, new Award { Name = (int)G.AwardName.SURVIVED_X_MINUTES_SS_2, SheetName = (int)G.TextureSheet.AWARD_ICON_27, SpriteNumber = 0, DisplayName = "Survival II", DisplayColor = Gold, Description = "Survive long enough in Survival mode." });
+            AwardsRef.Add((int)G.AwardName.SURVIVED_X_MINUTES_SS_3, new Award { Name = (int)G.AwardName.SURVIVED_X_MINUTES_SS_3, SheetName = (int)G.TextureSheet.AWARD_ICON_28, SpriteNumber = 0, DisplayName = "Survival III", DisplayColor = Gold, Description = "Survive long enough in Survival mode." });
+            AwardsRef.Add((int)G.AwardName.SURVIVED_X_MINUTES_SS_4, new Award { Name = (int)G.AwardName.SURVIVED_X_MINUTES_SS_4, SheetName = (int)G.TextureSheet.AWARD_ICON_29, SpriteNumber = 0, DisplayName = "Survival IV", DisplayColor = Gold, Description = "Survive long enough in Survival mode." });
 
-            AwardsRef.Add((int)G.AWARD.EARNED_1_MIL, new Award { Name = (int)G.AWARD.EARNED_1_MIL, SheetName = (int)G.SHEET.AWARD_EARNED_1_MIL, SpriteNumber = 0, DisplayName = "Millionaire", DisplayColor = Gold, Description = "Earn one million dollars." });
-            AwardsRef.Add((int)G.AWARD.REVIVED_TEAM_MATE, new Award { Name = (int)G.AWARD.REVIVED_TEAM_MATE, SheetName = (int)G.SHEET.AWARD_REVIVED_TEAM_MATE, SpriteNumber = 0, DisplayName = "Helping Hand", DisplayColor = Gold, Description = "Revive a team mate." });
-            AwardsRef.Add((int)G.AWARD.DIED, new Award { Name = (int)G.AWARD.DIED, SheetName = (int)G.SHEET.AWARD_DIED, SpriteNumber = 0, DisplayName = "Not So Funny Now", DisplayColor = Gold, Description = "Experience death." });
-            AwardsRef.Add((int)G.AWARD.USED_NUKE, new Award { Name = (int)G.AWARD.USED_NUKE, SheetName = (int)G.SHEET.AWARD_USED_NUKE, SpriteNumber = 0, DisplayName = "Last Resort", DisplayColor = Gold, Description = "Use a nuclear special weapon." });
+            AwardsRef.Add((int)G.AwardName.EARNED_1_MIL, new Award { Name = (int)G.AwardName.EARNED_1_MIL, SheetName = (int)G.TextureSheet.AWARD_ICON_11, SpriteNumber = 0, DisplayName = "Millionaire", DisplayColor = Gold, Description = "Earn one million dollars." });
+            AwardsRef.Add((int)G.AwardName.REVIVED_TEAM_MATE, new Award { Name = (int)G.AwardName.REVIVED_TEAM_MATE, SheetName = (int)G.TextureSheet.AWARD_ICON_09, SpriteNumber = 0, DisplayName = "Helping Hand", DisplayColor = Gold, Description = "Revive a team mate." });
+            AwardsRef.Add((int)G.AwardName.DIED, new Award { Name = (int)G.AwardName.DIED, SheetName = (int)G.TextureSheet.AWARD_ICON_10, SpriteNumber = 0, DisplayName = "Not So Funny Now", DisplayColor = Gold, Description = "Experience death." });
+            AwardsRef.Add((int)G.AwardName.USED_NUKE, new Award { Name = (int)G.AwardName.USED_NUKE, SheetName = (int)G.TextureSheet.AWARD_ICON_12, SpriteNumber = 0, DisplayName = "Last Resort", DisplayColor = Gold, Description = "Use a nuclear special weapon." });
 
             
             
@@ -926,70 +926,70 @@ namespace SnowSurvival
         {
             AwardGridPositions = new Dictionary<int, int>();
             int counter = 0;
-            AwardGridPositions.Add(counter, (int)G.AWARD.DIED);
+            AwardGridPositions.Add(counter, (int)G.AwardName.DIED);
             counter++;
-            AwardGridPositions.Add(counter, (int)G.AWARD.KILL_1);
+            AwardGridPositions.Add(counter, (int)G.AwardName.KILL_1);
             counter++;
-            AwardGridPositions.Add(counter, (int)G.AWARD.KILL_1000);
+            AwardGridPositions.Add(counter, (int)G.AwardName.KILL_1000);
             counter++;
-            AwardGridPositions.Add(counter, (int)G.AWARD.KILL_10000);
+            AwardGridPositions.Add(counter, (int)G.AwardName.KILL_10000);
             counter++;
-            AwardGridPositions.Add(counter, (int)G.AWARD.KILL_50000);
+            AwardGridPositions.Add(counter, (int)G.AwardName.KILL_50000);
             counter++;
-            AwardGridPositions.Add(counter, (int)G.AWARD.KILL_WITH_KICK_1000);
+            AwardGridPositions.Add(counter, (int)G.AwardName.KILL_WITH_KICK_1000);
             counter++;
-            AwardGridPositions.Add(counter, (int)G.AWARD.REVIVED_TEAM_MATE);
+            AwardGridPositions.Add(counter, (int)G.AwardName.REVIVED_TEAM_MATE);
             counter++;
-            AwardGridPositions.Add(counter, (int)G.AWARD.COMPLETED_THE_GAME);
+            AwardGridPositions.Add(counter, (int)G.AwardName.COMPLETED_THE_GAME);
             counter++;
-            AwardGridPositions.Add(counter, (int)G.AWARD.COMPLETED_THE_GAME_COOP);
+            AwardGridPositions.Add(counter, (int)G.AwardName.COMPLETED_THE_GAME_COOP);
             counter++;
-            AwardGridPositions.Add(counter, (int)G.AWARD.COMPLETED_THE_GAME_PISTOLS);
+            AwardGridPositions.Add(counter, (int)G.AwardName.COMPLETED_THE_GAME_PISTOLS);
             counter++;
             
 
-            AwardGridPositions.Add(counter, (int)G.AWARD.KILLED_ZOMBIE_CRACKHEAD_BOSS);
+            AwardGridPositions.Add(counter, (int)G.AwardName.KILLED_ZOMBIE_CRACKHEAD_BOSS);
             counter++;
-            AwardGridPositions.Add(counter, (int)G.AWARD.KILLED_ZOMBIE_SWINGER_BOSS);
+            AwardGridPositions.Add(counter, (int)G.AwardName.KILLED_ZOMBIE_SWINGER_BOSS);
             counter++;
-            AwardGridPositions.Add(counter, (int)G.AWARD.KILLED_ZOMBIE_WORM_BOSS);
+            AwardGridPositions.Add(counter, (int)G.AwardName.KILLED_ZOMBIE_WORM_BOSS);
             counter++;
-            AwardGridPositions.Add(counter, (int)G.AWARD.KILLED_CHARACTER_YOGIBEAR_BOSS);
+            AwardGridPositions.Add(counter, (int)G.AwardName.KILLED_CHARACTER_YOGIBEAR_BOSS);
             counter++;
-            AwardGridPositions.Add(counter, (int)G.AWARD.KILLED_MONSTER_BOSS_CHEESE_EATER);
+            AwardGridPositions.Add(counter, (int)G.AwardName.KILLED_MONSTER_BOSS_CHEESE_EATER);
             counter++;
-            AwardGridPositions.Add(counter, (int)G.AWARD.KILLED_MONSTER_BOSS_AMERICANA_SPIDER);
+            AwardGridPositions.Add(counter, (int)G.AwardName.KILLED_MONSTER_BOSS_AMERICANA_SPIDER);
             counter++;
-            AwardGridPositions.Add(counter, (int)G.AWARD.KILLED_MONSTER_BOSS_AMERICANA_SCIENTIST);
-            counter++;
-
-            AwardGridPositions.Add(counter, (int)G.AWARD.USED_NUKE);
-            counter++;
-            AwardGridPositions.Add(counter, (int)G.AWARD.EARNED_1_MIL);
-            counter++;
-            AwardGridPositions.Add(counter, (int)G.AWARD.KILLED_TURKEY);
+            AwardGridPositions.Add(counter, (int)G.AwardName.KILLED_MONSTER_BOSS_AMERICANA_SCIENTIST);
             counter++;
 
-            AwardGridPositions.Add(counter, (int)G.AWARD.SURVIVED_X_MINUTES_SS_1);
+            AwardGridPositions.Add(counter, (int)G.AwardName.USED_NUKE);
             counter++;
-            AwardGridPositions.Add(counter, (int)G.AWARD.SURVIVED_X_MINUTES_SS_2);
+            AwardGridPositions.Add(counter, (int)G.AwardName.EARNED_1_MIL);
             counter++;
-            AwardGridPositions.Add(counter, (int)G.AWARD.SURVIVED_X_MINUTES_SS_3);
-            counter++;
-            AwardGridPositions.Add(counter, (int)G.AWARD.SURVIVED_X_MINUTES_SS_4);
+            AwardGridPositions.Add(counter, (int)G.AwardName.KILLED_TURKEY);
             counter++;
 
-            AwardGridPositions.Add(counter, (int)G.AWARD.UNLOCKED_ALL_PISTOLS);
+            AwardGridPositions.Add(counter, (int)G.AwardName.SURVIVED_X_MINUTES_SS_1);
             counter++;
-            AwardGridPositions.Add(counter, (int)G.AWARD.UNLOCKED_ALL_SMGS);
+            AwardGridPositions.Add(counter, (int)G.AwardName.SURVIVED_X_MINUTES_SS_2);
             counter++;
-            AwardGridPositions.Add(counter, (int)G.AWARD.UNLOCKED_ALL_SHOTGUNS);
+            AwardGridPositions.Add(counter, (int)G.AwardName.SURVIVED_X_MINUTES_SS_3);
             counter++;
-            AwardGridPositions.Add(counter, (int)G.AWARD.UNLOCKED_ALL_RIFLES);
+            AwardGridPositions.Add(counter, (int)G.AwardName.SURVIVED_X_MINUTES_SS_4);
             counter++;
-            AwardGridPositions.Add(counter, (int)G.AWARD.UNLOCKED_ALL_SNIPER);
+
+            AwardGridPositions.Add(counter, (int)G.AwardName.UNLOCKED_ALL_PISTOLS);
             counter++;
-            AwardGridPositions.Add(counter, (int)G.AWARD.UNLOCKED_ALL_WEAPONS);
+            AwardGridPositions.Add(counter, (int)G.AwardName.UNLOCKED_ALL_SMGS);
+            counter++;
+            AwardGridPositions.Add(counter, (int)G.AwardName.UNLOCKED_ALL_SHOTGUNS);
+            counter++;
+            AwardGridPositions.Add(counter, (int)G.AwardName.UNLOCKED_ALL_RIFLES);
+            counter++;
+            AwardGridPositions.Add(counter, (int)G.AwardName.UNLOCKED_ALL_SNIPER);
+            counter++;
+            AwardGridPositions.Add(counter, (int)G.AwardName.UNLOCKED_ALL_WEAPONS);
             counter++;
         }
         
@@ -1034,7 +1034,7 @@ namespace SnowSurvival
                     // only once.
                     if (AwardAdded == true)
                     {
-                        G.SoundMgr.Play((int)G.CUE.AWARD); //Only play one sound, not 2 or 3!
+                        G.SoundMgr.Play((int)G.Sound.ui_award_unlocked); //Only play one sound, not 2 or 3!
                     }
                 }
             }
@@ -1050,13 +1050,13 @@ namespace SnowSurvival
         {
             Color MessageBackColor = new Color(255, 255, 255, 200);
 
-            spriteBatch.Draw(G.TextureSheets[(int)G.SHEET.AWARD_HOLDER].GetTexture(), position, MessageBackColor);
+            spriteBatch.Draw(G.TextureSheets[(int)G.TextureSheet.AWARD_BANNERS].GetTexture(), position, MessageBackColor);
             Utilities.DrawAward(spriteBatch, position + new Vector2(35, 31), .70f, message.AwardNumber, true);
 
-            G.DrawString(9, message.PlayerName, position + new Vector2((float)58, (float)13), message.PlayerColor);
+            G.DrawString(G.Fonts.mir_custom_60_b, message.PlayerName, position + new Vector2((float)58, (float)13), message.PlayerColor);
             // The award number must be a key in AwardsRef, or this throws. Draw's catch then
             // silently drops the rest of the frame's overlays.
-            G.DrawString(8, AwardsRef[message.AwardNumber].DisplayName, position + new Vector2((float)58, (float)33), Color.White);
+            G.DrawString(G.Fonts.mir_custom_50_r, AwardsRef[message.AwardNumber].DisplayName, position + new Vector2((float)58, (float)33), Color.White);
         }
         void DrawAwardMessages()
         {

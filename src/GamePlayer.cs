@@ -35,7 +35,7 @@ namespace SnowSurvival
         {
             // UNKNOWN counts every owned weapon. Other slots count only weapons that have an entry
             // in G.MasterWeaponDetailsList.
-            if ((G.WeaponSlot)slot == G.WeaponSlot.UNKNOWN)
+            if ((G.WeaponSlot)slot == G.WeaponSlot.ALL)
                 return AvailableSurvivalWeapons.Count;
             int count = 0;
             foreach (int wep in AvailableSurvivalWeapons)
@@ -243,7 +243,7 @@ namespace SnowSurvival
             }
             catch
             {
-                AvatarPicture = G.TextureSheets[(short)G.PropName.None_0176].GetTexture();
+                AvatarPicture = G.TextureSheets[(short)G.TextureSheet.XP_PLAYER].GetTexture();
             }
         }
         private void GetLIVE()
@@ -391,33 +391,33 @@ namespace SnowSurvival
                 // The weapon is already in the list here, so the count includes it. Because the
                 // list only grows, each "own all" total is matched exactly once.
                 int weaponToAddCount = AvailableSurvivalWeapons_ForSlot_Count(weaponToAddType);
-                PlayerStats stat = StatsManager.Players[XboxName].Mode[(int)G.GAMEMODE.SURVIVAL];
+                Stats stat = StatsManager.Players[XboxName].Mode[(int)G.GAMEMODE.SURVIVAL];
                 switch ((G.WeaponSlot)weaponToAddType)
                 {
                     case G.WeaponSlot.PISTOL:
                         if (weaponToAddCount == G.PistolCount)
-                            G.GameDirector.TryToGiveAward(G.AWARD.OWN_ALL_PISTOLS, this);
+                            G.GameDirector.TryToGiveAward((int)G.AwardName.UNLOCKED_ALL_PISTOLS, this);
                         break;
                     case G.WeaponSlot.SHOTGUN:
                         if (weaponToAddCount == G.ShotgunCount)
-                            G.GameDirector.TryToGiveAward(G.AWARD.OWN_ALL_SHOTGUNS, this);
+                            G.GameDirector.TryToGiveAward((int)G.AwardName.UNLOCKED_ALL_SHOTGUNS, this);
                         break;
                     case G.WeaponSlot.SMG:
                         if (weaponToAddCount == G.SmgCount)
-                            G.GameDirector.TryToGiveAward(G.AWARD.OWN_ALL_SMGS, this);
+                            G.GameDirector.TryToGiveAward((int)G.AwardName.UNLOCKED_ALL_SMGS, this);
                         break;
                     case G.WeaponSlot.RIFLE:
                         if (weaponToAddCount == G.RifleCount)
-                            G.GameDirector.TryToGiveAward(G.AWARD.OWN_ALL_RIFLES, this);
+                            G.GameDirector.TryToGiveAward((int)G.AwardName.UNLOCKED_ALL_RIFLES, this);
                         break;
                     case G.WeaponSlot.SNIPER:
                         if (weaponToAddCount == G.SniperCount)
-                            G.GameDirector.TryToGiveAward(G.AWARD.OWN_ALL_BOWS, this);
+                            G.GameDirector.TryToGiveAward((int)G.AwardName.UNLOCKED_ALL_SNIPER, this);
                         break;
                 }
 
                 if (AvailableSurvivalWeapons_Count == G.AllWeaponCount)
-                    G.GameDirector.TryToGiveAward(G.AWARD.OWN_ALL_SURVIVAL_WEAPONS, this);
+                    G.GameDirector.TryToGiveAward((int)G.AwardName.UNLOCKED_ALL_WEAPONS, this);
             }
             catch { }
             return true;

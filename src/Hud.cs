@@ -278,7 +278,7 @@ namespace SnowSurvival
                         DrawPos.Y += 45;
                     }
 
-                    G.DrawString(11, CashString.ToString(), DrawPos, item.Value.PlayerColor_Font, FontJust);
+                    G.DrawString(G.Fonts.mir_custom_70_b, CashString.ToString(), DrawPos, item.Value.PlayerColor_Font, FontJust);
 
                     //special weaps
 

@@ -8,6 +8,51 @@ namespace SnowSurvival
 {
     public class InputEditor
     {
+        /// <summary>
+        /// The editor's button ids (ScreenEditor's Setup*Buttons). 0 to 9 are the layer buttons
+        /// and 28 the background layer's, so the names keep clear of them.
+        /// </summary>
+        private enum EditorButtonNames
+        {
+            Highlight = 10,
+            Paint = 11,
+            Erase = 12,
+            Dropper = 13,
+            Fill = 14,
+            Object = 15,
+            Save = 16,
+            Load = 17,
+            Undo = 18,
+            Redo = 19,
+            ShipScreenPlayerSpawn = 21,
+            SmallerTiles = 26,
+            BiggerTiles = 27,
+            Object_Delete_Delete = 29,
+            Object_Properties_Select = 30,
+            Object_Monster_AngleUp = 49,
+            Object_Monster_AngleDown = 50,
+            Object_Monster_NextMonster = 51,
+            Object_Monster_PreviousMonster = 52,
+            Object_Weapon_AngleUp = 53,
+            Object_Weapon_AngleDown = 54,
+            Object_Weapon_NextWeapon = 55,
+            Object_Weapon_PreviousWeapon = 56,
+            Monster = 60,
+            Weapon = 63,
+            ObjectDelete = 69,
+            Properties = 70,
+            Overlay2 = 71
+        }
+
+        /// <summary>
+        /// Editor layers past the ten terrain layers; the wall layer is the one its Overlay2
+        /// button shows and selects.
+        /// </summary>
+        private enum Layers
+        {
+            Wall = (int)EditorButtonNames.Overlay2
+        }
+
         public KeyboardDevice Keyboard;
         public MouseDevice Mouse;
         private Point MouseDown = new Point(-1, -1);
@@ -205,7 +250,7 @@ namespace SnowSurvival
                                                 {
                                                     switch (EditorScreen.SelectedProp.Type)
                                                     {
-                                                        case (int)PropType.Monster:
+                                                        case (int)G.PropType.ENEMY:
                                                             if (objectButton.ButtonType == "Monster")
                                                             {
                                                                 // In select mode, Next and Previous are skipped
@@ -219,7 +264,7 @@ namespace SnowSurvival
                                                                 }
                                                             }
                                                             break;
-                                                        case (int)PropType.Weapon:
+                                                        case (int)G.PropType.Weapon:
                                                             if (objectButton.ButtonType == "Weapon")
                                                             {
                                                                 if (objectButton.ButtonName != (int)EditorButtonNames.Object_Weapon_NextWeapon &&

@@ -540,7 +540,7 @@ namespace SnowSurvival
 
         void DrawBlackScreen(byte drawColor)
         {
-            Color tgtColor = new Color(0, 0, 0, (byte)drawColor);
+            Color tgtColor = new Color(0, 0, 0, (int)drawColor);
             G.Draw((short)179, new Rectangle(0, 0, G.VduSize.X, G.VduSize.Y), tgtColor);
         }
 

@@ -8,6 +8,75 @@ namespace SnowSurvival
     public class LevelSpawn
     {
         /// <summary>
+        /// The monsters a wave spawns: keys of the master monster list.
+        /// </summary>
+        private enum EMonsterType
+        {
+            MONSTERTYPE_INTRO_ZOMBIE                = PropSetup.EntityType.Zombie,
+            MONSTERTYPE_INTRO_FAT_BASTARD           = PropSetup.EntityType.ZombieFat,
+            MONSTERTYPE_SUPER_EASY_ZOMBIE           = PropSetup.EntityType.Zombie,
+            MONSTERTYPE_SUPER_EASY_FAT_BASTARD      = PropSetup.EntityType.ZombieFat,
+            MONSTERTYPE_SUPER_EASY_BILE_BOMBER      = PropSetup.EntityType.ZombieVomit,
+            MONSTERTYPE_SUPER_EASY_ABOMINATION      = PropSetup.EntityType.Granny,
+            MONSTERTYPE_SUPER_EASY_BOSS             = PropSetup.EntityType.ZombieBiter,
+            MONSTERTYPE_SUPER_EASY_MINIMEGABOSS     = PropSetup.EntityType.Split,
+            MONSTERTYPE_EASY_ZOMBIE                 = PropSetup.EntityType.Rioter,
+            MONSTERTYPE_EASY_FAT_BASTARD            = PropSetup.EntityType.ZFatBlack,
+            MONSTERTYPE_EASY_SUICIDERS              = PropSetup.EntityType.ZombieVomitBoomer,
+            MONSTERTYPE_EASY_GRIM_DEVIL             = PropSetup.EntityType.Sprinter,
+            MONSTERTYPE_EASY_BOSSCRAWLER            = PropSetup.EntityType.RangerZombie,
+            MONSTERTYPE_EASY_PETRIFIED_CRAWLER      = PropSetup.EntityType.SummonerZombie,
+            MONSTERTYPE_EASY_DARK_SPORES            = PropSetup.EntityType.Summoner,
+            MONSTERTYPE_INFERNAL_STEED              = PropSetup.EntityType.Dog,
+            MONSTERTYPE_GUARD                       = PropSetup.EntityType.Zombie_InfectedAsh,
+            MONSTERTYPE_MINIBOSS_SPAWN              = PropSetup.EntityType.BossCougher,
+            MONSTERTYPE_MEGABOSS_SPAWN              = PropSetup.EntityType.BossZombie,
+            MONSTERTYPE_MINITANK_SPAWN              = PropSetup.EntityType.BossHoarder,
+            MONSTERTYPE_MEGATANK_SPAWN              = PropSetup.EntityType.BossWorm,
+            MONSTERTYPE_EASY_MEGATANK_SPAWN         = PropSetup.EntityType.BossBansheeFat,
+            MONSTERTYPE_ULTRATANK_SPAWN             = PropSetup.EntityType.BossConsumer,
+            MONSTERTYPE_EASY_MEGA_GRIM_DEVIL        = PropSetup.EntityType.BossBansheeLame_02
+        }
+
+        /// <summary>
+        /// Where a wave spawns (MonsterWave.WaveSpawnType, Director.UpdateLevelSpawn): on screen,
+        /// anywhere on the spawn ring, on the ring near the players.
+        /// </summary>
+        private enum ESpawnMode
+        {
+            SPAWN_MODE_OFF_RANGE = 0,
+            SPAWN_MODE_FULL_RANGE = 1,
+            SPAWN_MODE_CLOSE_RANGE = 2
+        }
+
+        /// <summary>
+        /// State, which mirrors MonsterWave.State (0 waiting, 1 spawn next, 2 over, 3 spawning
+        /// finished); Director spawns on 1 and moves to camp on 3. WAIT is before the first wave.
+        /// </summary>
+        private enum ESpawnState
+        {
+            SPAWN_WAVE_STATE_NEXT_WAVE = 0,
+            SPAWN_WAVE_STATE_SPAWNING = 1,
+            SPAWN_WAVE_STATE_MONSTERS_DEAD = 2,
+            SPAWN_WAVE_STATE_DONE = 3,
+            SPAWN_WAVE_STATE_WAIT = 4
+        }
+
+        /// <summary>
+        /// Special loot categories a wave hands its monsters (MonsterProp.SpecialLootFromCategory).
+        /// </summary>
+        private enum ESpecialLootCatStatus
+        {
+            STATUS_AMMO = 0,
+            STATUS_TRAPS = 1,
+            STATUS_WEAPON = 2,
+            STATUS_ARMOR = 3,
+            STATUS_FOOD = 4,
+            STATUS_MEDICAL = 5,
+            STATUS_CASH = 6
+        }
+
+        /// <summary>
         /// True only for campaign levels that mark the end of a round. Each setup resets it to
         /// false first, so it never carries over from an earlier level.
         /// </summary>
@@ -324,7 +393,7 @@ namespace SnowSurvival
         /// </summary>
         private void SetupWaves(int levelNumber)
         {
-            if (G.GameDirector.PlayMode == (int)PLAY_MODES.PLAY_MODE_CAMPAIGN)
+            if (G.GameDirector.PlayMode == (int)G.GAMEMODE.CAMPAIGN)
             {
                SetupWaves_Campaign(levelNumber);
             }

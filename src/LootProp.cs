@@ -17,6 +17,41 @@ namespace SnowSurvival
     /// </summary>
     public class LootProp : BaseProp
     {
+        /// <summary>
+        /// The crate kinds Setup and SmashOpen draw, after the plain types 6 to 8.
+        /// </summary>
+        public static class LootManager
+        {
+            public enum LootType
+            {
+                CAP = 9,
+                GRENADES,
+                GUN,
+                HEALTH,
+                KEY,
+                LAZER,
+                MEDI,
+                PERSISTENT,
+                SHOTGUN
+            }
+        }
+
+        /// <summary>
+        /// Loot types as a player picks them up (PlayerProp.PickUpLootProp). Each special shares
+        /// its number with the crate kind that shows it.
+        /// </summary>
+        public const int Type_Cash            = 6;
+        public const int Type_Life            = 7;
+        public const int Type_Health          = 8;
+        public const int Type_Distraction     = (int)LootManager.LootType.CAP;
+        public const int Type_MineAntiPerson  = (int)LootManager.LootType.GRENADES;
+        public const int Type_Nuke            = (int)LootManager.LootType.KEY;
+        public const int Type_AirStrike       = (int)LootManager.LootType.LAZER;
+        public const int Type_Turret          = (int)LootManager.LootType.PERSISTENT;
+        public const int Type_MineClaymore    = (int)LootManager.LootType.GUN;
+        public const int Type_Barricade       = (int)LootManager.LootType.MEDI;
+        public const int Type_BarricadeCircle = (int)LootManager.LootType.SHOTGUN;
+
         public int LootType;
 
         #region Hud Indicator variables

@@ -2464,8 +2464,8 @@ namespace SnowSurvival
         void SetupThreads()
         {
             // Thread for getting draw collection list
-            Thread_B = new Thread(delegate() { Thread.CurrentThread.SetProcessorAffinity(3); Thread_B_Work(); });
-            Thread_C = new Thread(delegate() { Thread.CurrentThread.SetProcessorAffinity(5); Thread_C_Work(); });
+            Thread_B = new Thread(delegate() { Thread_B_Work(); });
+            Thread_C = new Thread(delegate() { Thread_C_Work(); });
         }
 
         Thread Thread_B;

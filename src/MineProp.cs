@@ -27,7 +27,7 @@ namespace SnowSurvival
             PlayerColour = Color.White;
             // -1 means no fuse; Update counts down only while LifeMax is positive.
             LifeMax = -1;
-            Type = (short)G.AssetNameType.MINE_PROP;
+            Type = (short)G.PropType.MINE;
             ArrayIndex = 3;
             DrawOrder = 6;
         }
@@ -51,7 +51,7 @@ namespace SnowSurvival
                     LifeMax = 36000;
                     weaponPropName = (int)G.PropName.BIG_EXPLODE;
                     CollisionRadius = 20;
-                    PropTexture.Sheet = (short)G.TextureSheetName.PROPANE;
+                    PropTexture.Sheet = (short)G.TextureSheet.MINESHAFT;
                     PropTexture.Number = 0;
                     // Grace period of 45 updates before the mine can be triggered, so enemies
                     // standing on it when dropped do not set it off at once.
@@ -61,7 +61,7 @@ namespace SnowSurvival
                     LifeMax = 36000;
                     weaponPropName = (int)G.PropName.SMALL_EXPLODE;
                     CollisionRadius = 20;
-                    PropTexture.Sheet = (short)G.TextureSheetName.TINY_MINE;
+                    PropTexture.Sheet = (short)G.TextureSheet.LANDMINESPAWN;
                     PropTexture.Number = 0;
                     MinimumLifeBeforeCollision = 45;
                     break;
@@ -179,7 +179,7 @@ namespace SnowSurvival
                 }
                 #region Success
                 // Do actual damage here.
-                if (TEMP_Target.Type == (int)G.AssetNameType.MONSTER_PROP)
+                if (TEMP_Target.Type == (int)G.PropType.ENEMY)
                 {
                     MonsterProp TEMP_Monster = (MonsterProp)TEMP_Target;
                     // Flying monsters pass over mines without triggering them.
@@ -230,7 +230,7 @@ namespace SnowSurvival
             Color color = PlayerColour;
             color.A = 100;
             //Draw shadow
-            G.Draw((short)G.TextureSheetName.SHADOW1, pos, 0, color, 0f, G.Zoom);
+            G.Draw((short)G.TextureSheet.BLOBSHADOW, pos, 0, color, 0f, G.Zoom);
 
             spriteBatch.Draw(
                 ts.GetTexture(),

@@ -1161,14 +1161,14 @@ namespace SnowSurvival
             startPos -= HealthMax / 2 / healthScale;
             drawPos.X = startPos;
             Point drawPointString = new Point((int)drawPos.X, (int)drawPos.Y);
-            G.Draw((short)G.Texture.HEALTH_CONTAINER, drawPos + new Vector2(-25, -3), Color.White);
+            G.Draw((short)G.TextureSheet.HUD_ZOMBIE_BORDER, drawPos + new Vector2(-25, -3), Color.White);
             Rectangle scaleContainerMax = new Rectangle(drawPointString.X, drawPointString.Y, HealthMax / healthScale, barY);
-            G.Draw((short)G.Texture.HEALTH_BACKGROUND, scaleContainerMax, Color.White);
+            G.Draw((short)G.TextureSheet.HUD_ZOMBIE_DEFAULT, scaleContainerMax, Color.White);
             //draw the actual health
             if (this.Health > 0)
             {
                 Rectangle scaleContainerActual = new Rectangle(drawPointString.X, drawPointString.Y, this.Health / healthScale, barY);
-                G.Draw((short)G.Texture.HEALTH_PURE_GREY, scaleContainerActual, Color.Lavender);
+                G.Draw((short)G.TextureSheet.WHITE_HIGHLIGHT, scaleContainerActual, Color.Lavender);
             }
             //draw the red part where health was lost
             int damageTakenX = this.OldHealth - this.Health;
@@ -1181,16 +1181,16 @@ namespace SnowSurvival
             // The red segment starts where the remaining health ends. Its width is the health lost
             // since OldHealth was last updated.
             scaleContainerSep.X = (int)(drawPos.X + (this.Health / healthScale));
-            G.Draw((short)G.Texture.HEALTH_PURE_GREY, scaleContainerSep, Color.Red);
+            G.Draw((short)G.TextureSheet.WHITE_HIGHLIGHT, scaleContainerSep, Color.Red);
             //draw the left and right red caps
             Vector2 leftCap = new Vector2((int)drawPos.X, (int)drawPos.Y);
-            G.Draw((short)G.Texture.HEALTH_LEFT_CAP, leftCap);
+            G.Draw((short)G.TextureSheet.HUD_ZOMBIE_BALANCE, leftCap);
             Vector2 rightCap = new Vector2((int)(drawPos.X + (HealthMax / healthScale) - 7), (int)drawPos.Y);
-            G.Draw((short)G.Texture.HEALTH_RIGHT_CAP, rightCap);
+            G.Draw((short)G.TextureSheet.HUD_ZOMBIE_POWER, rightCap);
             //draw the middle container
             Rectangle scaleContainer = new Rectangle(0, (int)drawPos.Y, (HealthMax / healthScale) - 14, barY);
             scaleContainer.X = (int)(drawPos.X + 7);
-            G.Draw((short)G.Texture.HEALTH_CENTER, scaleContainer, Color.White);
+            G.Draw((short)G.TextureSheet.HUD_ZOMBIE_BAMBUSH, scaleContainer, Color.White);
 
             //draw the health end
             int midHealthUsed = this.OldHealth / healthScale;
@@ -1198,7 +1198,7 @@ namespace SnowSurvival
                 midHealthUsed = offsetX;
             Rectangle midHealthScaleContainer = new Rectangle(0, (int)drawPos.Y, midHealthUsed, barY);
             midHealthScaleContainer.X = (int)(drawPos.X);
-            TextureSheet tsp = G.TextureSheets[(int)G.Texture.HEALTH_END];
+            TextureSheet tsp = G.TextureSheets[(int)G.TextureSheet.HUD_SPAWNTIMER_BAR];
             Rectangle source = tsp.GetSprite(0);
             source.Width = midHealthUsed;
             spriteBatch.Draw(tsp.GetTexture(), midHealthScaleContainer, source, Color.White, 0, Vector2.Zero, SpriteEffects.None, 0);
@@ -2611,12 +2611,12 @@ namespace SnowSurvival
             int lowHealth = (int)(this.HealthMax * 0.3f);
             if (Health > lowHealth)  //loses an arm
             {
-                if ((oldHealth > halfHealth) && PropTexture.Sheet == (short)G.TextureAndSheetList.ZT_BOSS_PSYCHO)     //going from healty to missing half
+                if ((oldHealth > halfHealth) && PropTexture.Sheet == (short)G.TextureSheet.BOT_MONSTROSITY_A00)     //going from healty to missing half
                 {
                     // The frame offset within the animation is kept across the texture sheet swap,
                     // so the animation does not jump.
                     int frameOffSet = CurrentTextureNumber - BaseTexture.Start;
-                    SetTextureSheet((int)G.TextureAndSheetList.ZT_BOSS_PSYCHO_LVL1);
+                    SetTextureSheet((int)G.TextureSheet.BOT_HOVERCYCLE_G00);
                     BaseTexture = G.TextureSheets[PropTexture.Sheet].GetAnimationFrameRange(BaseTexture.Name);
                     CurrentTextureNumber = BaseTexture.Start + frameOffSet;
                     CurrentAction = -1;
@@ -2636,7 +2636,7 @@ namespace SnowSurvival
                 else if (oldHealth > halfHealth)    //was completely healty, needs another check in case of shotgun and big damage
                 {
                     int frameOffSet = CurrentTextureNumber - BaseTexture.Start;
-                    SetTextureSheet((int)G.TextureAndSheetList.ZT_BOSS_PSYCHO_LVL2);
+                    SetTextureSheet((int)G.TextureSheet.BOT_VEHICLE_BT03);
                     BaseTexture = G.TextureSheets[PropTexture.Sheet].GetAnimationFrameRange(BaseTexture.Name);
                     CurrentTextureNumber = BaseTexture.Start + frameOffSet;
                     CurrentAction = -1;
@@ -2647,7 +2647,7 @@ namespace SnowSurvival
                 else if (oldHealth > lowHealth)     //was above low health before this hit
                 {
                     int frameOffSet = CurrentTextureNumber - BaseTexture.Start;
-                    SetTextureSheet((int)G.TextureAndSheetList.ZT_BOSS_PSYCHO_LVL2);
+                    SetTextureSheet((int)G.TextureSheet.BOT_VEHICLE_BT03);
                     BaseTexture = G.TextureSheets[PropTexture.Sheet].GetAnimationFrameRange(BaseTexture.Name);
                     CurrentTextureNumber = BaseTexture.Start + frameOffSet;
                     CurrentAction = -1;

@@ -20,10 +20,10 @@ namespace SnowSurvival
        
         public NukeProp()
         {
-            Type = (int)G.PROP.NUKE;
+            Type = (int)G.PropType.Nuke;
             ArrayIndex = 3;
             DrawOrder = 6;
-            ClassName = G.CLASSNAME.NUKE;
+            ClassName = (short)G.PropName.NUKE;
 
             Reset();
         }
@@ -46,7 +46,7 @@ namespace SnowSurvival
         public void Detonate(int playerNumber)
         {
             IsAlive = true;
-            G.SoundMgr.Play(SFXLibrary.T3_LAUNCH);
+            G.SoundMgr.Play((int)G.Sound.efx_nuke);
             PlayerNumber = playerNumber;
         }
 
@@ -124,7 +124,7 @@ namespace SnowSurvival
             Vector2 dest = new Vector2(G.GameDirector.CurrentMap.MapTotalPixelCount.X /2, G.GameDirector.CurrentMap.MapTotalPixelCount.Y /2);
 
             G.GameDirector.CurrentMap.NukeEverything(PlayerNumber);
-            G.GameDirector.CurrentMap.AddSplatterPropPending((int)G.PROP.NUKE_EXPLOSION, dest, 0);
+            G.GameDirector.CurrentMap.AddSplatterPropPending((int)G.PropName.NUKE_EXPLOSION, dest, 0);
         }
 
 

@@ -26,12 +26,12 @@ namespace SnowSurvival
             Health = 500;
             HealthMax = 500;
             CollisionRadius = 10;
-            Type = (int)Props.Objective;
+            Type = (int)G.PropType.Objective;
             ArrayIndex = 2;
             DrawOrder = 10;
             // This overrides the radius of 10 set above; 12 is the value used.
             CollisionRadius = 12f;
-            PropTexture.Sheet = (int)Images.Objective;
+            PropTexture.Sheet = (int)G.TextureSheet.JUNKYARD;
             PropTexture.Number = 0;
             CurrentOccupationGridLocation = new Point(0, 0);
         }
@@ -84,7 +84,7 @@ namespace SnowSurvival
             Position.X = (int)(-32 + (this.Position.X - screenPosition.X));
             Position.Y = (int)(this.Position.Y - screenPosition.Y + 30);
 
-            spriteBatch.Draw(G.TextureSheets[(short)Images.HealthBarArena].GetTexture(), Position, new Rectangle?(G.TextureSheets[(short)Images.HealthBarArena].GetSprite(0)), Color.White);
+            spriteBatch.Draw(G.TextureSheets[(short)G.TextureSheet.HUD_VEHICLE_BORDER].GetTexture(), Position, new Rectangle?(G.TextureSheets[(short)G.TextureSheet.HUD_VEHICLE_BORDER].GetSprite(0)), Color.White);
             // The red fill is inset by 1 px inside the frame.
             Position.X += 1;
             Position.Y += 1;
@@ -96,9 +96,9 @@ namespace SnowSurvival
             if (Health > HealthMax) { barWidthHealth = 62; }
 
             spriteBatch.Draw(
-                G.TextureSheets[(short)Images.HealthBarArenaRed].GetTexture(),
+                G.TextureSheets[(short)G.TextureSheet.HUD_VEHICLE_BALANCE].GetTexture(),
                 new Rectangle((int)Position.X, (int)Position.Y, barWidthHealth, 10),
-                new Rectangle?(G.TextureSheets[(short)Images.HealthBarArenaRed].GetSprite(0)),
+                new Rectangle?(G.TextureSheets[(short)G.TextureSheet.HUD_VEHICLE_BALANCE].GetSprite(0)),
                 Color.White);
         }
     }

@@ -12,6 +12,14 @@ namespace SnowSurvival
     /// </summary>
     public class ParticleSystemProp : BaseProp
     {
+        /// <summary>
+        /// SpecialDamageType values; NORMAL puts no condition on a player.
+        /// </summary>
+        public enum DAMAGETYPE
+        {
+            NORMAL = 0
+        }
+
         const int MaxParticles = 50;
 
         public int SystemType = 1;
@@ -103,7 +111,7 @@ namespace SnowSurvival
 
         public ParticleSystemProp()
         {
-            this.Type = (byte)BaseProp.PROPTYPE.PARTICLE_SYSTEM;
+            this.Type = (byte)BaseProp.PropType.PARTICLE_SYSTEM;
 
             this.ArrayIndex = (byte)BasePropArrayIndexes.Index_Zero;
 

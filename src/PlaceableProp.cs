@@ -16,7 +16,7 @@ namespace SnowSurvival
         protected int WasHitSound = -1;
         protected int WasHitRandomRadius = 10;
         // Damage emitter ***************************
-        protected short DamageEmitterParticleName = (short)G.TextureSheetName.BOT_DAMAGE_SMOKE;
+        protected short DamageEmitterParticleName = (short)G.PropName.BOT_DAMAGE_SMOKE;
         protected int DamageEmitterRandomRadius = 10;
         protected short DamageEmitterSound = -1;
         protected short DamageEmitterCounter = 0;

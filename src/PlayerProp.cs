@@ -41,6 +41,69 @@ namespace SnowSurvival
         private const   short           DpadSlot_Distraction       = 8;
         private const   short           DpadSlot_Nuke              = 9;
 
+        /*========================================
+         * Damage conditions: the special damage type a hit carries (WasHitSpecialDamage) and the
+         * keys of DamageConditions
+         * ======================================*/
+        public  const   byte            DamageCondition_Frozen     = 1;
+        public  const   byte            DamageCondition_Webbed     = 2;
+        public  const   byte            DamageCondition_Poisoned   = 3;
+        public  const   byte            DamageCondition_Diseased   = 4;
+
+        /*========================================
+         * Action states (ActionState) and the weapon animation each plays
+         * ======================================*/
+        private const   int             PAct_Idle                  = 0;
+        private const   int             PAct_IdleAim               = 1;
+        private const   int             PAct_FullAim               = 2;
+        private const   int             PAct_FireOff               = 3;
+        private const   int             PAct_FireOff2              = 4;
+        private const   int             PAct_Reload                = 5;
+        private const   int             PAct_ReturnIdleFromAimAction = 6;
+        private const   int             WA_Idle                    = (int)G.WeaponAction.IDLE;
+        private const   int             WA_IdleAim                 = (int)G.WeaponAction.AIM;
+        private const   int             WA_FullAim                 = (int)G.WeaponAction.RAISE;
+        private const   int             WA_Fire1                   = (int)G.WeaponAction.USE;
+        private const   int             WA_Fire2                   = (int)G.WeaponAction.USE_ALT;
+        private const   int             WA_Reload                  = (int)G.WeaponAction.RELOAD;
+        private const   int             WA_ReloadShotgunFire       = (int)G.WeaponAction.RELOAD_LOOP;
+        private const   int             WA_ReloadShotgunEnd        = (int)G.WeaponAction.RELOAD_END;
+
+        /*========================================
+         * Movement relative to facing (MovementOrientation)
+         * ======================================*/
+        private const   int             MoveOrientation_Front      = 0;
+        private const   int             MoveOrientation_Back       = 1;
+        private const   int             MoveOrientation_Left       = 2;
+        private const   int             MoveOrientation_Right      = 3;
+
+        /// <summary>
+        /// The map's prop collection that holds loot (LootProp's ArrayIndex).
+        /// </summary>
+        private static class PopUpType
+        {
+            public const int Loot = 3;
+        }
+
+        /// <summary>
+        /// The splatters and particle systems a player gives off.
+        /// </summary>
+        private static class PrototypeClass
+        {
+            public const int MoneyPickUp                        = 166;
+            public const int HealthPickUp                       = 167;
+            public const int SPL_FootPrintLeft                  = 184;
+            public const int SPL_FootPrintRight                 = 185;
+            public const int ParticleSystem_Freeze              = (int)PropSetup.PARTICLE_SYSTEM_TYPE.GROUND_GLASS;
+            public const int ParticlesystemPropPending_UnFreeze = (int)PropSetup.PARTICLE_SYSTEM_TYPE.GROUND_GLASS_SPREAD;
+            public const int ParticleSystem_IceBreak            = (int)PropSetup.PARTICLE_SYSTEM_TYPE.GROUND_CRYSTAL;
+            public const int ParticleSystem_Webbed              = (int)PropSetup.PARTICLE_SYSTEM_TYPE.GROUND_PUFF;
+            public const int ParticleSystem_WebBreak            = (int)PropSetup.PARTICLE_SYSTEM_TYPE.GROUND_SPLINTER;
+            public const int ParticleSystem_Poisoned            = (int)PropSetup.PARTICLE_SYSTEM_TYPE.METAL_PUFF;
+            public const int ParticleSystem_Diseased            = (int)PropSetup.PARTICLE_SYSTEM_TYPE.SMOKE_TRAIL;
+            public const int ParticleSystem_DiseasedHurt        = (int)PropSetup.PARTICLE_SYSTEM_TYPE.BLOOD_SPRINKLE;
+        }
+
         private   Dictionary<byte, int> DamageConditions              = new Dictionary<byte, int>();
         private   int                   HealRadiusSquared             = 12000;
         private   int                   DpadSlotLastUsedTime          = 30;
@@ -377,7 +440,7 @@ namespace SnowSurvival
 
                     try
                     {
-                        StatsManager.Players[Player.XboxName].ActiveStats.TryToGiveAward((int)Awards.NukeDetonated);
+                        StatsManager.Players[Player.XboxName].ActiveStats.TryToGiveAward((int)G.AwardName.USED_NUKE);
                     }
                     catch {}
                     break;
@@ -394,21 +457,21 @@ namespace SnowSurvival
                     break;
                 case LootProp.Type_MineAntiPerson:
                     Vector2 pos3 = Position + Utilities.RotateAroundOrigin(new Vector2(45, 0), Rotation);
-                    CurrentMap.AddMinePending(pos3, 0, this, Player.PlayerNumber, WeaponClass.MineAntiPerson);
+                    CurrentMap.AddMinePending(pos3, 0, this, Player.PlayerNumber, (short)G.PropName.TINY_MINE);
                     break;
                 case LootProp.Type_MineClaymore:
                     Vector2 pos5 = Position + Utilities.RotateAroundOrigin(new Vector2(45, 0), Rotation);
-                    CurrentMap.AddMinePending(pos5, 0, this, Player.PlayerNumber, WeaponClass.MineClaymore);
+                    CurrentMap.AddMinePending(pos5, 0, this, Player.PlayerNumber, (short)G.PropName.PROPANE_MINE);
                     break;
                 case LootProp.Type_Barricade:
-                    WeaponProp wpnBarricade = CurrentMap.AddWeaponProp(WeaponClass.Barricade, null, Position, Rotation);
+                    WeaponProp wpnBarricade = CurrentMap.AddWeaponProp((int)G.PropName.BARRICADE, null, Position, Rotation);
                     wpnBarricade.PickUp(this, Player.PlayerNumber);
                     wpnBarricade.Rotation = Rotation;
                     wpnBarricade.Fire(0);
                     wpnBarricade.DeleteWeapon();
                     break;
                 case LootProp.Type_BarricadeCircle:
-                    WeaponProp wpnBarricadecircle = CurrentMap.AddWeaponProp(WeaponClass.Barricade, null, Position, Rotation);
+                    WeaponProp wpnBarricadecircle = CurrentMap.AddWeaponProp((int)G.PropName.BARRICADE, null, Position, Rotation);
                     wpnBarricadecircle.PickUp(this, Player.PlayerNumber);
                     wpnBarricadecircle.Rotation = Rotation;
                     wpnBarricadecircle.Fire(0);
@@ -516,11 +579,11 @@ namespace SnowSurvival
 
         private void UpdateChainsawSound()
         {
-            if(ActiveWeapon.ClassName != WeaponClass.GunChainSaw)
+            if(ActiveWeapon.ClassName != (int)G.PropName.SMG_Heavy_Minigun)
             {
                 return;
             }
-            G.SoundMgr.PlayIfNotPlaying(SoundClass.Chainsaw);
+            G.SoundMgr.PlayIfNotPlaying((int)G.Sound.wep_special_chainsaw_idle);
         }
 
         private void UpdateDpadLastUsedTimers()
@@ -671,7 +734,7 @@ namespace SnowSurvival
         private void Event_FreezeEnd()
         {
             CurrentMap.AddParticleSystemPropPending(PrototypeClass.ParticlesystemPropPending_UnFreeze, Position, Vector2.Zero);
-            G.SoundMgr.Play((int)SoundClass.IceBreak);
+            G.SoundMgr.Play((int)G.Sound.efx_ice_break);
             RecentlyEscapedTimer = 90;
             FreezeImmuneTimer = 60;
         }
@@ -823,7 +886,7 @@ namespace SnowSurvival
                 if (LastFootstepPlayed > 30)
                 {
                     LastFootstepPlayed = 0;
-                    G.SoundMgr.Play((int)SoundClass.FootStepSnow);
+                    G.SoundMgr.Play((int)G.Sound.efx_footstep_1);
                 }
             }
         }
@@ -1062,10 +1125,10 @@ namespace SnowSurvival
                         continue;
                     }
                     StatsManager.Players[Player.XboxName].ActiveStats.FriendsSaved++;
-                    G.GameEngine.PlayCharVoiceSound((int)SoundClass.Char_I_can_help, 100, 20000);
+                    G.GameEngine.PlayCharVoiceSound((int)G.Sound.p_revive, 100, 20000);
                     try
                     {
-                        StatsManager.Players[Player.XboxName].ActiveStats.TryToGiveAward((int)Awards.PlayerSaved);
+                        StatsManager.Players[Player.XboxName].ActiveStats.TryToGiveAward((int)G.AwardName.REVIVED_TEAM_MATE);
                     }
                     catch { }
                     player.Value.Prop.Revive();
@@ -1545,7 +1608,7 @@ namespace SnowSurvival
             {
                 return;
             }
-            if (ActiveWeapon.ClassName == WeaponClass.GunMiniGun || ActiveWeapon.ClassName == WeaponClass.GunRiot || ActiveWeapon.ClassName == WeaponClass.GunChainSaw)
+            if (ActiveWeapon.ClassName == (int)G.PropName.Rifle_4RC_Minigun || ActiveWeapon.ClassName == (int)G.PropName.Flamethrower_E2 || ActiveWeapon.ClassName == (int)G.PropName.SMG_Heavy_Minigun)
             {
                 return;
             }
@@ -1577,7 +1640,7 @@ namespace SnowSurvival
             {
                  CurrentFrame = GetActiveWeaponAnimation(WA_ReloadShotgunFire).Start;
                  ReloadAnimationPlayedMain = true;
-                 G.SoundMgr.Play((int)SoundClass.ShotgunAfterReload);
+                 G.SoundMgr.Play((int)G.Sound.wep_shotgun_cock);
             }
         }
         public  FrameRange     GetActiveWeaponAnimation(int action)
@@ -1696,7 +1759,7 @@ namespace SnowSurvival
             {
                 EventFiredWeapon();
             }
-            if(worked == false && ActiveWeapon.ClassName == WeaponClass.GunMiniGun)
+            if(worked == false && ActiveWeapon.ClassName == (int)G.PropName.Rifle_4RC_Minigun)
             {
                 if(ActionState == PAct_FireOff || ActionState == PAct_FireOff2)
                 {
@@ -1998,12 +2061,12 @@ namespace SnowSurvival
             newPos.Y = (int)((Position.Y - 80) - screenPosition.Y);
             spriteBatch.Draw
                (
-                   G.TextureSheets[(short)TextureSheetCodeName.HealthBar].GetTexture(),
+                   G.TextureSheets[(short)G.TextureSheet.DEBUG_FIERY].GetTexture(),
                    newPos * G.Zoom,
-                   G.TextureSheets[(short)TextureSheetCodeName.HealthBar].GetSprite(spriteNumber),
+                   G.TextureSheets[(short)G.TextureSheet.DEBUG_FIERY].GetSprite(spriteNumber),
                    Player.PlayerColor,
                    0f,
-                   G.TextureSheets[(short)TextureSheetCodeName.HealthBar].GetSpriteCenter(spriteNumber),
+                   G.TextureSheets[(short)G.TextureSheet.DEBUG_FIERY].GetSpriteCenter(spriteNumber),
                    1f,
                    SpriteEffects.None,
                    0f
@@ -2069,7 +2132,7 @@ namespace SnowSurvival
             Rectangle rect = new Rectangle((int)(playerScreenPosition.X - curHealthBarWidth / 2), (int)playerScreenPosition.Y, (int)curHealthBarWidth, (int)healthBarHeight);
             Color healthColor = Player.PlayerColor;
             healthColor.A = 200;
-            G.Draw((int)TextureSheetCodeName.MenuPixel, rect, healthColor);
+            G.Draw((int)G.TextureSheet.WHITE_PIXEL, rect, healthColor);
 
             healthBarHeight = 5 * G.Zoom;
             offset = new Vector2(0, 42);
@@ -2084,7 +2147,7 @@ namespace SnowSurvival
             rect = new Rectangle((int)(playerScreenPosition.X - curHealthBarWidth / 2), (int)playerScreenPosition.Y, (int)curHealthBarWidth, (int)healthBarHeight);
             healthColor = Color.Black;
             healthColor.A = 200;
-            G.Draw((int)TextureSheetCodeName.MenuPixel, rect, healthColor);
+            G.Draw((int)G.TextureSheet.WHITE_PIXEL, rect, healthColor);
         }
 
         private void UpdateHudWeaponChange()
@@ -2213,7 +2276,7 @@ namespace SnowSurvival
                 weaponDispalyFadePercent = 1;
             }
             color *= weaponDispalyFadePercent;
-            TextureSheet t = G.TextureSheets[(int)TextureSheetCodeName.WeaponHudSprites];
+            TextureSheet t = G.TextureSheets[(int)G.TextureSheet.WEAPON_ICONS];
             spriteBatch.Draw
             (
                t.GetTexture(),
@@ -2248,7 +2311,7 @@ namespace SnowSurvival
         private void DrawSkeleton(Vector2 screenPosition)
         {
             Vector2 playerScreenPosition = (Position - screenPosition) * G.Zoom;
-            G.Draw(TextureSheetCodeName.Skeleton, playerScreenPosition, 0, Color.White, Rotation, G.Zoom);
+            G.Draw((short)G.TextureSheet.W_ELEVATION, playerScreenPosition, 0, Color.White, Rotation, G.Zoom);
         }
         private void DrawBody(SpriteBatch spriteBatch, Vector2 screenPosition)
         {
@@ -2260,7 +2323,7 @@ namespace SnowSurvival
             {
                 Color deathColor = Player.PlayerColor;
                 deathColor.A = 100;
-                G.Draw(TextureSheetCodeName.PlayerDead, playerScreenPosition, 0, deathColor, Rotation, G.Zoom);
+                G.Draw((short)G.TextureSheet.E_ELEVATION, playerScreenPosition, 0, deathColor, Rotation, G.Zoom);
                 shadowScreenPosition = (Position - screenPosition + ShadowOffset/2) * G.Zoom;
             }
 
@@ -2278,12 +2341,12 @@ namespace SnowSurvival
         {
             if(DamageConditions.ContainsKey(DamageCondition_Frozen))
             {
-                G.Draw((int)SpecialObjectSpriteNumbers.Frozen, playerScreenPosition, 0, 0, G.Zoom);
+                G.Draw((int)G.TextureSheet.WALLS, playerScreenPosition, 0, 0, G.Zoom);
                 return;
             }
             if (DamageConditions.ContainsKey(DamageCondition_Webbed))
             {
-                G.Draw((int)SpecialObjectSpriteNumbers.Webbed, playerScreenPosition, 0, 0, G.Zoom);
+                G.Draw((int)G.TextureSheet.DEBUG_PUNCTURED, playerScreenPosition, 0, 0, G.Zoom);
             }
         }
         private void    DrawHighlight(SpriteBatch spriteBatch, Vector2 screenPosition)
@@ -2308,7 +2371,7 @@ namespace SnowSurvival
             GiveWeapon(weaponName);
             HudWeaponChangePercentage = 0;
             CashAvailable -= G.MasterWeaponDetailsList[weaponName].ShopPrice_MASTER_ONLY;
-            G.SoundMgr.Play((int)SoundClass.CoinCollected);
+            G.SoundMgr.Play((int)G.Sound.efx_cash_register);
             return true;
         }
 
@@ -2364,7 +2427,7 @@ namespace SnowSurvival
             if (worked)
             {
                 CashAvailable -= upgrade.Cost;
-                G.SoundMgr.Play((int)SoundClass.CoinCollected);
+                G.SoundMgr.Play((int)G.Sound.efx_cash_register);
             }
             return worked;
         }
@@ -2406,7 +2469,7 @@ namespace SnowSurvival
                 return;
             }
             WeaponDisplayFadePercent = 2;
-            G.SoundMgr.Play(SoundClass.WeaponSwap);
+            G.SoundMgr.Play((int)G.Sound.wep_equip);
             ActiveWeapon.ResetWeaponCounters();
             WeaponWasFired = true;
             ChangeToIdleImediate();
@@ -2658,7 +2721,7 @@ namespace SnowSurvival
             TicksSinceLastHit = 0;
             if(playHurtSound)
             {
-                G.SoundMgr.Play(SoundClass.EnemyDeathSound);
+                G.SoundMgr.Play((int)G.Sound.efx_impact_flesh);
                 PlayWasHurtSound();
             }
             WasAttacked = true;
@@ -2710,10 +2773,10 @@ namespace SnowSurvival
                 case (1):
                 case (2):
                 case (3):
-                    charDeadName = (int)SoundClass.Char_I_died;
+                    charDeadName = (int)G.Sound.p_die;
                     break;
                 case (4):
-                    charDeadName = (int)SoundClass.Char_no;
+                    charDeadName = (int)G.Sound.p_die_female;
                     break;
             }
 
@@ -2733,10 +2796,10 @@ namespace SnowSurvival
                 case (1):
                 case (2):
                 case (3):
-                    charHurtName = (int)SoundClass.Char_Urgh1;
+                    charHurtName = (int)G.Sound.p_hurt;
                     break;
                 case (4):
-                    charHurtName = (int)SoundClass.Char_Ouch2;
+                    charHurtName = (int)G.Sound.p_hurt_female;
                     break;
             }
 
@@ -2762,13 +2825,13 @@ namespace SnowSurvival
 
             try
             {
-                StatsManager.Players[Player.XboxName].ActiveStats.TryToGiveAward((int)Awards.PlayerDown);
+                StatsManager.Players[Player.XboxName].ActiveStats.TryToGiveAward((int)G.AwardName.DIED);
             }
             catch { }
 
             if (ActiveWeapon != null)
             {
-                if (ActiveWeapon.ClassName == WeaponClass.GunMiniGun)
+                if (ActiveWeapon.ClassName == (int)G.PropName.Rifle_4RC_Minigun)
                 {
                     G.SoundMgr.Stop(135);
                 }
@@ -2800,7 +2863,7 @@ namespace SnowSurvival
 
         public void SendBackToStart(Map map)
         {
-            CurrentMap.AddSplatterProp(SpecialObjectSpriteNumbers.SkeletonPlayer, Position, Rotation);
+            CurrentMap.AddSplatterProp((int)G.PropName.SKELETON_PLAYER, Position, Rotation);
             ChangeToIdleImediate();
             Health = HealthMax;
             Stamina = StaminaMax;
@@ -2962,22 +3025,22 @@ namespace SnowSurvival
                     switch (prop.LootType)
                     {
                         case LootProp.Type_Barricade:
-                            G.SoundMgr.Play((int)SoundClass.SpecialPickUp);
+                            G.SoundMgr.Play((int)G.Sound.loot_nade);
                             break;
                         case LootProp.Type_BarricadeCircle:
-                            G.SoundMgr.Play((int)SoundClass.SpecialPickUp);
+                            G.SoundMgr.Play((int)G.Sound.loot_nade);
                             break;
                         case LootProp.Type_AirStrike:
-                            G.SoundMgr.Play((int)SoundClass.airstrike0);
+                            G.SoundMgr.Play((int)G.Sound.loot_airstrike);
                             break;
                         case LootProp.Type_Distraction:
-                            G.SoundMgr.Play((int)SoundClass.distraction0);
+                            G.SoundMgr.Play((int)G.Sound.loot_radio);
                             break;
                         case LootProp.Type_Nuke:
-                            G.SoundMgr.Play((int)SoundClass.siren_end);
+                            G.SoundMgr.Play((int)G.Sound.loot_nuke);
                             break;
                         default:
-                            G.SoundMgr.Play((int)SoundClass.SpecialPickUp);
+                            G.SoundMgr.Play((int)G.Sound.loot_nade);
                             break;
                     }
                     break;
@@ -2998,14 +3061,14 @@ namespace SnowSurvival
                         }
                     }
                     prop.KillPublic();
-                    G.SoundMgr.Play((int)SoundClass.Play_Health_Insert);
+                    G.SoundMgr.Play((int)G.Sound.loot_life);
                     break;
                 case LootProp.Type_Health:
                     if (prop.Health > 0)
                     {
                         return;
                     }
-                    G.SoundMgr.Play((int)SoundClass.Play_Health_Insert);
+                    G.SoundMgr.Play((int)G.Sound.loot_life);
                     HealthMax += prop.Value;
                     Health = HealthMax;
                     prop.KillPublic();
@@ -3013,9 +3076,9 @@ namespace SnowSurvival
                         prop.Value, new Vector2(0.1f, -0.6f));
                     break;
                 case LootProp.Type_Cash:
-                    G.SoundMgr.Play((int)SoundClass.CoinCollected);
+                    G.SoundMgr.Play((int)G.Sound.efx_cash_register);
                     int amountCash = prop.Value;
-                    if (G.GameDirector.PlayMode == G.PlayMode_Coop)
+                    if (G.GameDirector.PlayMode == (int)G.GAMEMODE.CAMPAIGN)
                     {
                         if (StatsManager.GenData.ShareCash && G.SignInManager.ActivePlayersPlayingCount > 1)
                         {
@@ -3076,7 +3139,7 @@ namespace SnowSurvival
             {
                 return;
             }
-            WeaponProp weaponProp = CurrentMap.AddWeaponProp(WeaponClass.Kick, null, Position, 0);
+            WeaponProp weaponProp = CurrentMap.AddWeaponProp((int)G.PropName.Field_Kick, null, Position, 0);
             weaponProp.PickUp(this, Player.PlayerNumber);
             WeaponKick = weaponProp;
         }

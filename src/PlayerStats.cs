@@ -55,7 +55,7 @@ namespace SnowSurvival
             IsWindowsLive = isWindowsLive;
 
             Mode = new Dictionary<int, Stats>();
-            Mode.Add((int)G.GAME_MODE.SURVIVAL, new Stats(true, (int)G.GAME_MODE.SURVIVAL, Name, Color.White));
+            Mode.Add((int)G.GAMEMODE.SURVIVAL, new Stats(true, (int)G.GAMEMODE.SURVIVAL, Name, Color.White));
         }
 
 
@@ -75,7 +75,7 @@ namespace SnowSurvival
             }
 
             RoundEndStatsCreateCopy();
-            GameStartStats = Mode[(int)G.GAME_MODE.SURVIVAL].GetCopy();
+            GameStartStats = Mode[(int)G.GAMEMODE.SURVIVAL].GetCopy();
         }
 
         public void RoundEndStatsCreateCopy()
@@ -518,7 +518,7 @@ namespace SnowSurvival
                     // corrupt or empty file behind.
                     using (Stream stream = container.OpenFile(StatsFileName, FileMode.Create))
                     {
-                        statsSaved=WriteToDisk(stream, (int)G.GAME_MODE.SURVIVAL);
+                        statsSaved=WriteToDisk(stream, (int)G.GAMEMODE.SURVIVAL);
                     }
                 }
             }

@@ -53,6 +53,14 @@ namespace SnowSurvival
 	}
     public struct Upgrade
     {
+        /// <summary>
+        /// Type values: the weapon upgrades are G.UpgradeType's; Health raises the player's
+        /// maximum health instead (PlayerProp.BuyUpgrade).
+        /// </summary>
+        public const int UpgradeType_Damage = (int)G.UpgradeType.Damage;
+        public const int UpgradeType_ClipSize = (int)G.UpgradeType.ClipSize;
+        public const int UpgradeType_Health = 4;
+
         public int Level;
         public int Cost;
         public int Type;

@@ -3,7 +3,7 @@ using Microsoft.Xna.Framework;
 
 namespace SnowSurvival
 {
-    public sealed class PropSetup
+    public sealed partial class PropSetup
     {
         /// <summary>
         /// Creates and returns the master dictionary of projectile properties / details.

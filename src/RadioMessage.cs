@@ -76,7 +76,7 @@ namespace SnowSurvival
             Color drawColor = new Color(alpha, alpha, alpha, alpha);
             Vector2 screenPosition = new Vector2(340, 100);
             G.Draw((short)101, screenPosition, drawColor);
-            G.DrawString(10, this.Text, screenPosition + new Vector2(80, 55), drawColor, 0);
+            G.DrawString(G.Fonts.mir_custom_60_r, this.Text, screenPosition + new Vector2(80, 55), drawColor, 0);
         }
 
         /// <summary>

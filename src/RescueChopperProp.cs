@@ -21,7 +21,7 @@ namespace SnowSurvival
         private bool IsActive;
         private int AnimationTickGapCounter;
 
-        private short SheetName = G.INDEX.TEX_PROP_RESCUE_CHOPPER;
+        private short SheetName = (short)G.TextureSheet.SPACESTATIONPARTS;
         
         private float MaxSpeed = 5;
         private float Acceleration = .01f;
@@ -48,7 +48,7 @@ namespace SnowSurvival
         #region Sound
         public void StartSound()
         {
-            G.SoundMgr.Play(SFXLibrary.HELLIPAD_A, ref SoundCue);
+            G.SoundMgr.Play((int)G.Sound.efx_helicopter, ref SoundCue);
         }
 
         public void StopAndClearSound()
@@ -278,14 +278,14 @@ namespace SnowSurvival
             CurrentFrame += 1;
 
             // Frames advance one per tick and wrap within the FLIGHT range of the sheet.
-            if (CurrentFrame > G.TextureSheets[SheetName].GetAnimationFrameRange(G.ANIMATION.FLIGHT).End)
-                CurrentFrame = G.TextureSheets[SheetName].GetAnimationFrameRange(G.ANIMATION.FLIGHT).Start;
+            if (CurrentFrame > G.TextureSheets[SheetName].GetAnimationFrameRange((int)G.Animation.FLIGHT).End)
+                CurrentFrame = G.TextureSheets[SheetName].GetAnimationFrameRange((int)G.Animation.FLIGHT).Start;
 
         }
 
         private Rectangle PickUpZone
         {
-            get { return new Rectangle((int)PickUpPosition.X - 160, (int)(PickUpPosition.Y + 6 - G.TextureSheets[G.INDEX.TEX_PROP_EVAC_POINT].GetSpriteDimensions().Y / 2), (int)(G.TextureSheets[G.INDEX.TEX_PROP_EVAC_POINT].GetSpriteDimensions().X), (int)(G.TextureSheets[G.INDEX.TEX_PROP_EVAC_POINT].GetSpriteDimensions().Y)); }
+            get { return new Rectangle((int)PickUpPosition.X - 160, (int)(PickUpPosition.Y + 6 - G.TextureSheets[(short)G.TextureSheet.HOVER_A].GetSpriteDimensions().Y / 2), (int)(G.TextureSheets[(short)G.TextureSheet.HOVER_A].GetSpriteDimensions().X), (int)(G.TextureSheets[(short)G.TextureSheet.HOVER_A].GetSpriteDimensions().Y)); }
         }
 
         private void UpdateEvacGraphicFlash()
@@ -313,7 +313,7 @@ namespace SnowSurvival
             if (Position == PickUpPosition && EvacDrawFlashCounter > 10)
             {
                 plotsWhere = (Position - screenPosition) * G.Zoom;
-                G.Draw(G.INDEX.TEX_PROP_EVAC_POINT, plotsWhere, 0, 0, G.Zoom);
+                G.Draw((short)G.TextureSheet.HOVER_A, plotsWhere, 0, 0, G.Zoom);
             }
         }
 

@@ -64,15 +64,15 @@ namespace SnowSurvival
         {
             switch (action)
             {
-                case (int)G.USERINPUT.UNHANDLED:
+                case (int)G.MenuActions.YButton:
                 // Start is ignored, so the same button press that paused the game cannot confirm
                 // or dismiss this dialog.
-                case (int)G.USERINPUT.START:
+                case (int)G.MenuActions.StartButton:
                     {
                         break;
                     }
 
-                case (int)G.USERINPUT.SELECT:
+                case (int)G.MenuActions.AButton:
                     {
                         switch (CurrentSelection)
                         {
@@ -115,8 +115,8 @@ namespace SnowSurvival
                     }
 
                 // Primary fire and Back both act as Cancel.
-                case (int)G.USERINPUT.PRIMARYFIRE:
-                case (int)G.USERINPUT.BACK:
+                case (int)G.MenuActions.RightTrigger:
+                case (int)G.MenuActions.BButton:
                     {
                         //Select the 'cancel' option by default:
                         CurrentSelection = 1;
@@ -124,7 +124,7 @@ namespace SnowSurvival
                         break;
                     }
 
-                case (int)G.USERINPUT.DOWN:
+                case (int)G.MenuActions.DPadDown:
                     {
                         // Clamps rather than wrapping: with two options, Down from Cancel stays on
                         // Cancel and Up from Confirm stays on Confirm.
@@ -137,7 +137,7 @@ namespace SnowSurvival
                         break;
                     }
 
-                case (int)G.USERINPUT.UP:
+                case (int)G.MenuActions.DPadUp:
                     {
                         CurrentSelection -= 1;
                         //Stop the selection going past the bounds of the max # of items on the current menu screen:
@@ -159,9 +159,9 @@ namespace SnowSurvival
             overlayColor.A = 125;
             // Semi-transparent black (alpha 125) over the whole 1280x720 screen, darkening the
             // menus underneath.
-            m_SpriteBatch.Draw(G.TextureSheets[(int)G.TextureSheet.whitepixel].GetTexture(), new Rectangle(0, 0, 1280, 720), null, overlayColor);
+            m_SpriteBatch.Draw(G.TextureSheets[(int)G.TextureSheet.WHITE_PIXEL].GetTexture(), new Rectangle(0, 0, 1280, 720), null, overlayColor);
 
-            m_SpriteBatch.Draw(G.TextureSheets[(int)G.TextureSheet.confirmation_title].GetTexture(), MenuPosition + new Vector2(-130, -23), null, Color.White);
+            m_SpriteBatch.Draw(G.TextureSheets[(int)G.TextureSheet.XMLBANNER].GetTexture(), MenuPosition + new Vector2(-130, -23), null, Color.White);
             DrawOptions();
 
 

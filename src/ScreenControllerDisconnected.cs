@@ -3,7 +3,6 @@ using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.GamerServices;
-using SnowSurvival.StatsObjs;
 
 namespace SnowSurvival
 {
@@ -46,7 +45,7 @@ namespace SnowSurvival
 
             Color c = Color.Black;
             c.A = 150;
-            m_SpriteBatch.Draw(G.TextureSheets[(short)G.TextureNames.LEVEL_MENU_BACKGROUND].GetTexture(),
+            m_SpriteBatch.Draw(G.TextureSheets[(short)G.TextureSheet.BLACKSCREEN].GetTexture(),
 							   new Rectangle(0, 0, 1280, 720), null, c);
 
             G.DrawString(G.Fonts.mir_custom_70_b,

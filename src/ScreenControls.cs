@@ -93,7 +93,7 @@ namespace SnowSurvival
         /// </summary>
         private void NextPage()
         {
-            G.SoundMgr.Play((short)G.SOUNDS.MENU_NAV);
+            G.SoundMgr.Play((short)G.Sound.ui_navigate);
             CurrentPage++;
             // Wraps forward, so the page after 3 is 0.
             if (CurrentPage > 3)
@@ -104,7 +104,7 @@ namespace SnowSurvival
 
         private void PreviousPage()
         {
-            G.SoundMgr.Play((short)G.SOUNDS.MENU_NAV);
+            G.SoundMgr.Play((short)G.Sound.ui_navigate);
             CurrentPage--;
             if (CurrentPage < 0)
             {
@@ -150,42 +150,42 @@ namespace SnowSurvival
             // RUN sits at y 182.
             int page_y_offset = 20;
 
-            G.Draw((short)G.IMAGES.CONTROLS01, new Vector2(640, page_y_offset + 348), 0, 0, 1);
+            G.Draw((short)G.TextureSheet.EARTH_BACKLIGHTS, new Vector2(640, page_y_offset + 348), 0, 0, 1);
 
-            G.DrawString(G.Fonts.mir_custom_70_r, "RUN", new Vector2(187, page_y_offset + 162), Color.White, G.LEFT_JUSTIFY_ALIGN);
-            G.DrawString(G.Fonts.mir_custom_70_r, "PREV WEAPON", new Vector2(187, page_y_offset + 244), Color.White, G.LEFT_JUSTIFY_ALIGN);
-            G.DrawString(G.Fonts.mir_custom_70_r, "MOVE", new Vector2(187, page_y_offset + 358), Color.White, G.LEFT_JUSTIFY_ALIGN);
-            G.DrawString(G.Fonts.mir_custom_60_r, "(CLICK TO RELOAD)", new Vector2(187, page_y_offset + 388), Color.White, G.LEFT_JUSTIFY_ALIGN);
-            G.DrawString(G.Fonts.mir_custom_70_r, "SPECIAL ACTION", new Vector2(187, page_y_offset + 482), Color.White, G.LEFT_JUSTIFY_ALIGN);
+            G.DrawString(G.Fonts.mir_custom_70_r, "RUN", new Vector2(187, page_y_offset + 162), Color.White, (int)G.Justification.Left);
+            G.DrawString(G.Fonts.mir_custom_70_r, "PREV WEAPON", new Vector2(187, page_y_offset + 244), Color.White, (int)G.Justification.Left);
+            G.DrawString(G.Fonts.mir_custom_70_r, "MOVE", new Vector2(187, page_y_offset + 358), Color.White, (int)G.Justification.Left);
+            G.DrawString(G.Fonts.mir_custom_60_r, "(CLICK TO RELOAD)", new Vector2(187, page_y_offset + 388), Color.White, (int)G.Justification.Left);
+            G.DrawString(G.Fonts.mir_custom_70_r, "SPECIAL ACTION", new Vector2(187, page_y_offset + 482), Color.White, (int)G.Justification.Left);
 
-            G.DrawString(G.Fonts.mir_custom_70_r, "FIRE", new Vector2(1092, page_y_offset + 162), Color.White, G.RIGHT_JUSTIFY_ALIGN);
-            G.DrawString(G.Fonts.mir_custom_70_r, "NEXT WEAPON", new Vector2(1092, page_y_offset + 244), Color.White, G.RIGHT_JUSTIFY_ALIGN);
-            G.DrawString(G.Fonts.mir_custom_70_r, "AIM", new Vector2(1092, page_y_offset + 462), Color.White, G.RIGHT_JUSTIFY_ALIGN);
-            G.DrawString(G.Fonts.mir_custom_60_r, "(CLICK TO KICK)", new Vector2(1092, page_y_offset + 492), Color.White, G.RIGHT_JUSTIFY_ALIGN);
+            G.DrawString(G.Fonts.mir_custom_70_r, "FIRE", new Vector2(1092, page_y_offset + 162), Color.White, (int)G.Justification.Right);
+            G.DrawString(G.Fonts.mir_custom_70_r, "NEXT WEAPON", new Vector2(1092, page_y_offset + 244), Color.White, (int)G.Justification.Right);
+            G.DrawString(G.Fonts.mir_custom_70_r, "AIM", new Vector2(1092, page_y_offset + 462), Color.White, (int)G.Justification.Right);
+            G.DrawString(G.Fonts.mir_custom_60_r, "(CLICK TO KICK)", new Vector2(1092, page_y_offset + 492), Color.White, (int)G.Justification.Right);
         }
 
         private void DrawPage_1()
         {
             int page_y_offset = 30;
 
-            G.Draw((short)G.IMAGES.CONTROLS02, new Vector2(640, page_y_offset + 320), 0, 0, 1);
+            G.Draw((short)G.TextureSheet.SPACESTATION_PARTICLES, new Vector2(640, page_y_offset + 320), 0, 0, 1);
 
-            G.DrawString(G.Fonts.mir_custom_70_r, "SPECIAL ACTION", new Vector2(146, page_y_offset + 210), Color.White, G.LEFT_JUSTIFY_ALIGN);
-            G.DrawString(G.Fonts.mir_custom_70_r, "EMPTY SLOTS", new Vector2(146, page_y_offset + 372), Color.White, G.LEFT_JUSTIFY_ALIGN);
+            G.DrawString(G.Fonts.mir_custom_70_r, "SPECIAL ACTION", new Vector2(146, page_y_offset + 210), Color.White, (int)G.Justification.Left);
+            G.DrawString(G.Fonts.mir_custom_70_r, "EMPTY SLOTS", new Vector2(146, page_y_offset + 372), Color.White, (int)G.Justification.Left);
 
-            G.DrawString(G.Fonts.mir_custom_70_r, "HEALTH", new Vector2(1140, page_y_offset + 346), Color.White, G.RIGHT_JUSTIFY_ALIGN);
+            G.DrawString(G.Fonts.mir_custom_70_r, "HEALTH", new Vector2(1140, page_y_offset + 346), Color.White, (int)G.Justification.Right);
 
             // The run of spaces leaves the gap where the icon at x 756 is drawn. Changing this
             // text or font moves the gap away from the icon.
-            G.DrawString(G.Fonts.mir_custom_60_b, "(Use Special Action =          )", new Vector2(640, page_y_offset + 468), Color.White, G.CENTER_JUSTIFY_ALIGN);
+            G.DrawString(G.Fonts.mir_custom_60_b, "(Use Special Action =          )", new Vector2(640, page_y_offset + 468), Color.White, (int)G.Justification.Center);
             // Drawn at 0.35 scale so it fits inside the text gap.
-            G.Draw((short)G.IMAGES.CONTROLS_016, new Vector2(756, page_y_offset + 475), 0, 0, 0.35f);
+            G.Draw((short)G.TextureSheet.BRIEFING_SCREEN, new Vector2(756, page_y_offset + 475), 0, 0, 0.35f);
         }
 
         private void DrawPage_2()
         {
-            G.Draw((short)G.IMAGES.CONTROLS04, new Vector2(640, 340), 0, 0, 1);
-            G.DrawString(G.Fonts.mir_custom_70_b, "'Revive' a fallen teammate by standing near them.", new Vector2(640, 480), Color.White, G.CENTER_JUSTIFY_ALIGN);
+            G.Draw((short)G.TextureSheet.CAMERA_GRID, new Vector2(640, 340), 0, 0, 1);
+            G.DrawString(G.Fonts.mir_custom_70_b, "'Revive' a fallen teammate by standing near them.", new Vector2(640, 480), Color.White, (int)G.Justification.Center);
         }
 
         private void DrawPage_3()
@@ -198,19 +198,19 @@ namespace SnowSurvival
             // The rows sit at y 254, 318 and 382 in each of the three columns.
             int y_gap = 64;
 
-            G.Draw((short)G.IMAGES.CONTROLS03, new Vector2(618, page_y_offset + 338), 0, 0, 1);
+            G.Draw((short)G.TextureSheet.DARKNESS, new Vector2(618, page_y_offset + 338), 0, 0, 1);
 
-            G.DrawString(G.Fonts.mir_custom_70_r, "GRENADE", new Vector2(x_col_1, page_y_offset + y_top), Color.White, G.LEFT_JUSTIFY_ALIGN);
-            G.DrawString(G.Fonts.mir_custom_70_r, "LAND-MINE", new Vector2(x_col_1, page_y_offset + y_top + y_gap), Color.White, G.LEFT_JUSTIFY_ALIGN);
-            G.DrawString(G.Fonts.mir_custom_70_r, "CLUSTER-MINE", new Vector2(x_col_1, page_y_offset + y_top + y_gap * 2), Color.White, G.LEFT_JUSTIFY_ALIGN);
+            G.DrawString(G.Fonts.mir_custom_70_r, "GRENADE", new Vector2(x_col_1, page_y_offset + y_top), Color.White, (int)G.Justification.Left);
+            G.DrawString(G.Fonts.mir_custom_70_r, "LAND-MINE", new Vector2(x_col_1, page_y_offset + y_top + y_gap), Color.White, (int)G.Justification.Left);
+            G.DrawString(G.Fonts.mir_custom_70_r, "CLUSTER-MINE", new Vector2(x_col_1, page_y_offset + y_top + y_gap * 2), Color.White, (int)G.Justification.Left);
 
-            G.DrawString(G.Fonts.mir_custom_70_r, "TURRET", new Vector2(x_col_2, page_y_offset + y_top), Color.White, G.LEFT_JUSTIFY_ALIGN);
-            G.DrawString(G.Fonts.mir_custom_70_r, "AIR STRIKE", new Vector2(x_col_2, page_y_offset + y_top + y_gap), Color.White, G.LEFT_JUSTIFY_ALIGN);
-            G.DrawString(G.Fonts.mir_custom_70_r, "RADIO", new Vector2(x_col_2, page_y_offset + y_top + y_gap * 2), Color.White, G.LEFT_JUSTIFY_ALIGN);
+            G.DrawString(G.Fonts.mir_custom_70_r, "TURRET", new Vector2(x_col_2, page_y_offset + y_top), Color.White, (int)G.Justification.Left);
+            G.DrawString(G.Fonts.mir_custom_70_r, "AIR STRIKE", new Vector2(x_col_2, page_y_offset + y_top + y_gap), Color.White, (int)G.Justification.Left);
+            G.DrawString(G.Fonts.mir_custom_70_r, "RADIO", new Vector2(x_col_2, page_y_offset + y_top + y_gap * 2), Color.White, (int)G.Justification.Left);
 
-            G.DrawString(G.Fonts.mir_custom_70_r, "NUKE", new Vector2(x_col_3, page_y_offset + y_top), Color.White, G.LEFT_JUSTIFY_ALIGN);
-            G.DrawString(G.Fonts.mir_custom_70_r, "EXTRA LIFE", new Vector2(x_col_3, page_y_offset + y_top + y_gap), Color.White, G.LEFT_JUSTIFY_ALIGN);
-            G.DrawString(G.Fonts.mir_custom_70_r, "EXTRA HEALTH", new Vector2(x_col_3, page_y_offset + y_top + y_gap * 2), Color.White, G.LEFT_JUSTIFY_ALIGN);
+            G.DrawString(G.Fonts.mir_custom_70_r, "NUKE", new Vector2(x_col_3, page_y_offset + y_top), Color.White, (int)G.Justification.Left);
+            G.DrawString(G.Fonts.mir_custom_70_r, "EXTRA LIFE", new Vector2(x_col_3, page_y_offset + y_top + y_gap), Color.White, (int)G.Justification.Left);
+            G.DrawString(G.Fonts.mir_custom_70_r, "EXTRA HEALTH", new Vector2(x_col_3, page_y_offset + y_top + y_gap * 2), Color.White, (int)G.Justification.Left);
         }
 
         /// <summary>
@@ -249,11 +249,11 @@ namespace SnowSurvival
 
             int y_offset = 16;
             // The title sits at y 586 and the arrows 11 pixels lower, at 597.
-            G.DrawString(G.Fonts.mir_custom_70_b, title, new Vector2(640, y_offset + 570), Color.White, G.CENTER_JUSTIFY_ALIGN);
+            G.DrawString(G.Fonts.mir_custom_70_b, title, new Vector2(640, y_offset + 570), Color.White, (int)G.Justification.Center);
 
             // draw page flip controls
-            G.Draw((short)G.IMAGES.NAV_ARROW_R, new Vector2(l_arrow_nudge + 548, y_offset + 581), 0, 0, 1);
-            G.Draw((short)G.IMAGES.NAV_ARROW_L, new Vector2(r_arrow_nudge + 730, y_offset + 581), 0, 0, 1);
+            G.Draw((short)G.TextureSheet.HUD_OVL_GUIDE_RIGHT, new Vector2(l_arrow_nudge + 548, y_offset + 581), 0, 0, 1);
+            G.Draw((short)G.TextureSheet.HUD_OVL_GUIDE_LEFT, new Vector2(r_arrow_nudge + 730, y_offset + 581), 0, 0, 1);
         }
     }
 }

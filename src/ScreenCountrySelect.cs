@@ -99,7 +99,7 @@ namespace SnowSurvival
 		{
 			switch (action)
 			{
-				case (int)G.ACTION.MENU_SELECT:
+				case (int)G.MenuActions.AButton:
 					// select the country
 					if (ActivePlayer != null)
 					{
@@ -107,29 +107,29 @@ namespace SnowSurvival
 						ActivePlayer.Country = (short)G.GameEngine.CountryIndexList[HighlightedCountryIndex];
 					}
 					break;
-				case (int)G.ACTION.MENU_BACK:
-				case (int)G.ACTION.MENU_BACK2:
+				case (int)G.MenuActions.BButton:
+				case (int)G.MenuActions.BackButton:
 					// finish select, go back
 					G.GameEngine.PopGameScreen(G.GAMESCREEN.COUNTRY_SELECT);
 					break;
-				case (int)G.ACTION.MENU_PAGE_PREV:
-				case (int)G.ACTION.MENU_PAGE_LEFT:
+				case (int)G.MenuActions.LeftShoulder:
+				case (int)G.MenuActions.LeftTrigger:
 					PageLeft();
 					break;
-				case (int)G.ACTION.MENU_PAGE_NEXT:
-				case (int)G.ACTION.MENU_PAGE_RIGHT:
+				case (int)G.MenuActions.RightShoulder:
+				case (int)G.MenuActions.RightTrigger:
 					PageRight();
 					break;
-				case (int)G.ACTION.MENU_RIGHT:
+				case (int)G.MenuActions.DPadRight:
 					NavigateHighlightRight();
 					break;
-				case (int)G.ACTION.MENU_LEFT:
+				case (int)G.MenuActions.DPadLeft:
 					NavigateHighlightLeft();
 					break;
-				case (int)G.ACTION.MENU_UP:
+				case (int)G.MenuActions.DPadUp:
 					NavigateHighlightUp();
 					break;
-				case (int)G.ACTION.MENU_DOWN:
+				case (int)G.MenuActions.DPadDown:
 					NavigateHighlightDown();
 					break;
 			}

@@ -5,7 +5,6 @@ using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.GamerServices;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
-using G = SnowSurvival.Global;
 
 namespace SnowSurvival
 {
@@ -356,25 +355,25 @@ namespace SnowSurvival
         {
             switch (action)
             {
-                case (int)InputMenu.UserInputQueryResult.CANCEL:
-                case (int)InputMenu.UserInputQueryResult.BACK:
+                case (int)G.MenuActions.BButton:
+                case (int)G.MenuActions.BackButton:
                     // The page is reset before the pop as well, so a screen that is kept alive and
                     // shown again starts on page 0.
                     CurrentPage = 0;
                     G.GameEngine.PopGameScreen(G.GAMESCREEN.CREDITS);
                     break;
 
-                case (int)InputMenu.UserInputQueryResult.LEFT:
-                case (int)InputMenu.UserInputQueryResult.LB:
-                case (int)InputMenu.UserInputQueryResult.L2:
-                case (int)InputMenu.UserInputQueryResult.LT:
+                case (int)G.MenuActions.DPadLeft:
+                case (int)G.MenuActions.LeftShoulder:
+                case (int)G.MenuActions.RightStickLeft:
+                case (int)G.MenuActions.LeftTrigger:
                     PreviousPage();
                     break;
 
-                case (int)InputMenu.UserInputQueryResult.RIGHT:
-                case (int)InputMenu.UserInputQueryResult.RB:
-                case (int)InputMenu.UserInputQueryResult.R2:
-                case (int)InputMenu.UserInputQueryResult.RT:
+                case (int)G.MenuActions.DPadRight:
+                case (int)G.MenuActions.RightShoulder:
+                case (int)G.MenuActions.RightStickRight:
+                case (int)G.MenuActions.RightTrigger:
                     NextPage();
                     break;
             }
@@ -430,14 +429,14 @@ namespace SnowSurvival
                 (int)G.Justification.Center);
 
             G.Draw(
-                G.TEXTURES.cog_c,
+                (short)G.TextureSheet.TR_FHELPER,
                 new Vector2(550, 630),
                 0,
                 0,
                 1);
 
             G.Draw(
-                G.TEXTURES.cog_d,
+                (short)G.TextureSheet.LEADERBOARD_GRID_MODEL,
                 new Vector2(670, 630),
                 0,
                 0,

@@ -4,7 +4,6 @@ using Microsoft.Xna.Framework.Audio;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.GamerServices;
 using System.Collections.Generic;
-using LANDAVIOEngine;
 
 namespace SnowSurvival
 {
@@ -16,7 +15,7 @@ namespace SnowSurvival
     {
         public Vector2 Position = Vector2.Zero;
         public Vector2 Velocity = Vector2.Zero;
-        public int Justification = (int)Global.Justification.Centre;
+        public int Justification = (int)Global.Justification.Center;
         public int Font = (int)G.Fonts.mir_custom_50_l;
         public string Text = "";
         public float Alpha;

@@ -3,7 +3,6 @@ using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.GamerServices;
-using SnowSurvival.StatsObjs;
 
 namespace SnowSurvival
 {
@@ -23,7 +22,7 @@ namespace SnowSurvival
             BlockScreenBelowUpdate = false;
             // The background image is set, but Draw only opens and closes the batch, so what is
             // seen is the screen below.
-            BackgroundImage = (short)G.TextureNames.MenuPopups;
+            BackgroundImage = (short)G.TextureSheet.AWARD_BORDER;
 
             this.UserInput = new InputMenu(this);
             m_SpriteBatch = G.SpriteBatch;
@@ -66,12 +65,12 @@ namespace SnowSurvival
         {
             switch (action)
             {
-                case Actions.Button_LEFT:
-                case Actions.Button_RIGHT:
-                case Actions.Button_A:
-                case Actions.Button_START:
-                case Actions.Button_B:
-                case Actions.Button_BACK:
+                case (int)G.MenuActions.DPadLeft:
+                case (int)G.MenuActions.DPadRight:
+                case (int)G.MenuActions.AButton:
+                case (int)G.MenuActions.StartButton:
+                case (int)G.MenuActions.BButton:
+                case (int)G.MenuActions.BackButton:
                     PopTimer = 0;
                     break;
             }

@@ -63,7 +63,7 @@ namespace SnowSurvival
 
             m_SpriteBatch.Begin();
             Rectangle pos = new Rectangle(0, 0, G.VduSize.X, G.VduSize.Y);
-            m_SpriteBatch.Draw(G.TextureSheets[GAME_IMAGESA.BLANK].GetTexture(), pos, null, new Color(0, 0, 0, (byte)FadeAlpha));
+            m_SpriteBatch.Draw(G.TextureSheets[(short)G.TextureSheet.WHITE_PIXEL].GetTexture(), pos, null, new Color(0, 0, 0, (int)FadeAlpha));
             m_SpriteBatch.End();
 
         

@@ -63,7 +63,7 @@ namespace SnowSurvival
                 {
                     // && binds tighter than ||, so DEVICE passes on its own and only CLOUD needs a
                     // connected storage manager.
-                    if (G.GameEngine.GeneralStoragePreference == GeneralStoragePreferences.DEVICE || G.GameEngine.GeneralStoragePreference == GeneralStoragePreferences.CLOUD && G.GameEngine.GeneralStorageManager != null && G.GameEngine.GeneralStorageManager.IsDeviceConnected())
+                    if (G.GameEngine.GeneralStoragePreference == (int)G.STORAGEPREF.USE_STORAGE || G.GameEngine.GeneralStoragePreference == (int)G.STORAGEPREF.USE_STORAGE && G.GameEngine.GeneralStorageManager != null && G.GameEngine.GeneralStorageManager.IsDeviceConnected())
                     {
                         G.GameEngine.PushMenuScreen(G.GAMESCREEN.HOME, null);
                         // The home screen is pushed before general data loads, so loading runs
@@ -87,8 +87,8 @@ namespace SnowSurvival
         {
             switch (action)
             {
-                case (int)InputMenu.MenuAction.START:
-                case (int)InputMenu.MenuAction.A:
+                case (int)G.MenuActions.StartButton:
+                case (int)G.MenuActions.AButton:
                     // Start or A is ignored until someone is signed in.
                     if (G.SignInManager.ActivePlayersCount > 0)
                     {

@@ -122,14 +122,14 @@ namespace SnowSurvival
             // 255.
             byte alpha = (byte)G.GameDirector.CampFadeInAlpha;
             Color c = new Color(alpha, alpha, alpha, alpha);
-            G.Draw((short)Sprites.Blank_Screen, new Rectangle(0, 0, G.VduSize.X, G.VduSize.Y), c);
+            G.Draw((short)G.TextureSheet.WHITE_PIXEL, new Rectangle(0, 0, G.VduSize.X, G.VduSize.Y), c);
         }
 
         private void DrawSurvivedMessage()
         {
             byte alpha = (byte)G.GameDirector.SurvivedFadeInAlpha;
             Color c = new Color(alpha, alpha, alpha, alpha);
-            G.DrawString((short)Images.Survived, 
+            G.DrawString(G.Fonts.mir_custom_100_r, 
                 "Survived", 
                 new Vector2(G.VduSize.X/2, 
                     G.VduSize.Y/2), 
@@ -142,7 +142,7 @@ namespace SnowSurvival
             if (G.GameDirector.CampFadeOutAlpha <= 0) { return; }
             byte alpha = (byte)G.GameDirector.CampFadeOutAlpha;
             Color c = new Color(alpha, alpha, alpha, alpha);
-            G.Draw((short)Sprites.Blank_Screen, new Rectangle(0, 0, G.VduSize.X, G.VduSize.Y), c);
+            G.Draw((short)G.TextureSheet.WHITE_PIXEL, new Rectangle(0, 0, G.VduSize.X, G.VduSize.Y), c);
         }
 
         private void DrawWithNukeShader()

@@ -76,7 +76,7 @@ namespace SnowSurvival
 
         private void TurnGlobalStatsOn()
         {
-            G.SoundMgr.Play(Sound.Swt_Pause_Open);
+            G.SoundMgr.Play((int)G.Sound.ui_select);
             // Trial mode never turns online scores on here; ButtonPressed_A sends trial players to
             // the buy screen before reaching this.
             if (G.GameEngine.InTrialMode) return;
@@ -100,7 +100,7 @@ namespace SnowSurvival
             //Press "A" to turn on global charts
             if (DisplayGlobal)
             {
-                G.SoundMgr.Play(Sound.Swt_Pause_Open);
+                G.SoundMgr.Play((int)G.Sound.ui_select);
                 if (G.GameEngine.InTrialMode)
                 {
                     this.OpenBuy(3);
@@ -118,14 +118,14 @@ namespace SnowSurvival
         {
             switch (action)
             {
-                case (int) G.MenuAction.Xbox_A_Button_1B:
+                case (int) G.MenuActions.AButton:
                 {
                   this.ButtonPressed_A();
                     break;                    
                 }
 
 
-                case (int) G.MenuAction.Xbox_B_Button:
+                case (int) G.MenuActions.BButton:
                     {
                         // Resets the chart so a later push starts on the single player chart,
                         // although AfterPushSetup resets it too.
@@ -135,9 +135,9 @@ namespace SnowSurvival
                     }
 
 
-                case (int)G.MenuAction.Xbox_Y_Button_1B:
+                case (int)G.MenuActions.YButton:
                     {
-                        G.SoundMgr.Play(Sound.Swt_Menu_In);
+                        G.SoundMgr.Play((int)G.Sound.ui_navigate);
                         if (DisplayGlobal)
                         {
                             DisplayGlobal = false;
@@ -151,13 +151,13 @@ namespace SnowSurvival
 
                     //D Pad left
 
-                case (int)G.MenuAction.Xbox_BumperLeft_Button_1B:
-                case (int)G.MenuAction.Xbox_Dpad_Left_1B:
-                case (int)G.MenuAction.Xbox_TriggerLeft_1B:
-                case (int)G.MenuAction.Xbox_LeftStick_Left_1B:
+                case (int)G.MenuActions.LeftShoulder:
+                case (int)G.MenuActions.DPadLeft:
+                case (int)G.MenuActions.LeftTrigger:
+                case (int)G.MenuActions.RightStickLeft:
                     
                     {
-                        G.SoundMgr.Play(Sound.Swt_Menu_In);
+                        G.SoundMgr.Play((int)G.Sound.ui_navigate);
                         // Left stops at chart 0; any out-of-range value also lands on 0.
                         switch (CurrentChart)
                         {
@@ -178,13 +178,13 @@ namespace SnowSurvival
 
 
                     //D pad right
-                case (int)G.MenuAction.Xbox_BumperRight_Button_1B:
-                case (int)G.MenuAction.Xbox_Dpad_Right_1B:
-                case (int)G.MenuAction.Xbox_TriggerRight_1B:
-                case (int)G.MenuAction.Xbox_LeftStick_Right_1B: 
+                case (int)G.MenuActions.RightShoulder:
+                case (int)G.MenuActions.DPadRight:
+                case (int)G.MenuActions.RightTrigger:
+                case (int)G.MenuActions.RightStickRight: 
                         
                     {
-                        G.SoundMgr.Play(Sound.Swt_Menu_In);
+                        G.SoundMgr.Play((int)G.Sound.ui_navigate);
                         // Right stops at chart 2 rather than wrapping, matching the greyed arrow
                         // in DrawChartNavagation.
                         switch (CurrentChart)
@@ -207,14 +207,14 @@ namespace SnowSurvival
 
                     
                     //up
-                case (int)G.MenuAction.Xbox_RightTrigger_Button:
+                case (int)G.MenuActions.DPadDown:
                     {
                         this.NextPage();
                         break;                                            
                     }
 
                     //dn
-                case (int)G.MenuAction.Xbox_LeftStick_Up_1B:                
+                case (int)G.MenuActions.DPadUp:                
                     {
                         this.PreviousPage();
                         break;                    
@@ -258,7 +258,7 @@ namespace SnowSurvival
             // PageCountZeroBased never returns below zero, so this guard never returns early.
             if (maxPages < 0) return;
 
-            G.SoundMgr.Play(Sound.Swt_Pause_Open);
+            G.SoundMgr.Play((int)G.Sound.ui_select);
             PageIndex++;
             if (PageIndex > maxPages) PageIndex = maxPages;
             
@@ -269,7 +269,7 @@ namespace SnowSurvival
             int maxPages = this.PageCountZeroBased();
             if (maxPages < 0) return;
 
-            G.SoundMgr.Play(Sound.Swt_Pause_Open);
+            G.SoundMgr.Play((int)G.Sound.ui_select);
             PageIndex--;
             if (PageIndex < 0) PageIndex = 0;            
         }
@@ -538,7 +538,7 @@ namespace SnowSurvival
                         // dictionary; unknown codes leave the column blank.
                         if ((sp.Country >= 0) && (G.GameEngine.CountryDict.ContainsKey((int)sp.Country)))
                         {
-                            G.Draw((short)GAME_IMAGESA.COUNTRY_FLAGS, new Vector2(ColumnPosX_4 - 36, lineTop.Y + 14), G.GameEngine.CountryDict[(int)sp.Country].ImageNumber, 0f, 0.3f);
+                            G.Draw((short)G.TextureSheet.LEADERBOARD_GRIDBG, new Vector2(ColumnPosX_4 - 36, lineTop.Y + 14), G.GameEngine.CountryDict[(int)sp.Country].ImageNumber, 0f, 0.3f);
 
 
                         }
@@ -594,7 +594,7 @@ namespace SnowSurvival
 
         private void DrawChartTitle()
         {
-            G.Draw(GAME_IMAGESA.SNOW_TITLE, new Vector2(G.HalfVDU.X, 116), 0, 0f, 1f);
+            G.Draw((short)G.TextureSheet.LOGO, new Vector2(G.HalfVDU.X, 116), 0, 0f, 1f);
 
             string topleft = "Global High Scores";
             
@@ -626,12 +626,12 @@ namespace SnowSurvival
 
             Color arrowColor = Color.White;
             if (CurrentChart == 0) arrowColor = Color.DimGray;
-            G.Draw(GAME_IMAGESA.LEFTARROW, stringPosVec + new Vector2(-150, -6), arrowColor);
+            G.Draw((short)G.TextureSheet.HUD_OVL_GUIDE_LEFT, stringPosVec + new Vector2(-150, -6), arrowColor);
 
             arrowColor = Color.White;
 
             if (CurrentChart == 2) arrowColor = Color.DimGray;
-            G.Draw(GAME_IMAGESA.RIGHTARROW, stringPosVec + new Vector2(120, -6), arrowColor);
+            G.Draw((short)G.TextureSheet.HUD_OVL_GUIDE_RIGHT, stringPosVec + new Vector2(120, -6), arrowColor);
 
         }
 
@@ -651,11 +651,11 @@ namespace SnowSurvival
             // The arrow artwork is swapped against position: the up arrow marks the previous page
             // and sits right, the down arrow the next page and sits left.
             if (displayPage <= 1) arrowColor = Color.DimGray;
-            G.Draw(GAME_IMAGESA.UPARROW, new Vector2(pageNavX + 70, pageNavY - 6), arrowColor);
+            G.Draw((short)G.TextureSheet.AIM_FORWARD, new Vector2(pageNavX + 70, pageNavY - 6), arrowColor);
 
             arrowColor = Color.White;
             if (displayPage >= totalPages) arrowColor = Color.DimGray;
-            G.Draw(GAME_IMAGESA.DOWNARROW, new Vector2(pageNavX - 104, pageNavY - 6), arrowColor);
+            G.Draw((short)G.TextureSheet.AIM_TOPPER, new Vector2(pageNavX - 104, pageNavY - 6), arrowColor);
 
 
         }

@@ -4,7 +4,6 @@ using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.GamerServices;
-using SnowSurvival.StatsObjs;
 
 namespace SnowSurvival
 {
@@ -87,7 +86,7 @@ namespace SnowSurvival
         {
             foreach (KeyValuePair<int, GamePlayer> p in G.SignInManager.Players)
             {
-                if (p.Value.IsActive && p.Key != startingPlayer && p.Value.StoragePreference == (int)GamePlayer.StoragePreferenceState.Local)
+                if (p.Value.IsActive && p.Key != startingPlayer && p.Value.StoragePreference == (int)G.StoragePreference.SELECTED)
                 {
                     return p.Key;
                 }
@@ -99,8 +98,8 @@ namespace SnowSurvival
             //Checks validity of action
             switch (action)
             {
-                case Actions.Button_A:
-                case Actions.Button_START:
+                case (int)G.MenuActions.AButton:
+                case (int)G.MenuActions.StartButton:
 
                     G.SoundMgr.Play(141);
                     switch (CurrentSelection)
@@ -109,20 +108,20 @@ namespace SnowSurvival
                             // Sets the play mode before JOIN_GAME is pushed. If START confirmed
                             // the choice, that player is marked as playing straight away; an A
                             // press isn't.
-                            G.GameDirector.SetPlayMode = (int)GameDirector.PlayModes.Campaign;
+                            G.GameDirector.SetPlayMode = (int)G.GAMEMODE.CAMPAIGN;
                             G.GameEngine.PushMenuScreen(G.GAMESCREEN.JOIN_GAME, null);
                             //Add player if one is found
-                            int buttonPressedBy = UserInput.ButtonWasPressedBy(Actions.Button_START);
+                            int buttonPressedBy = UserInput.ButtonWasPressedBy((int)G.MenuActions.StartButton);
                             if (buttonPressedBy != -1)
                             {
                                 G.SignInManager.Players[buttonPressedBy].IsPlaying = true;
                             }
                             break;
                         case 1:
-                            G.GameDirector.SetPlayMode = (int)GameDirector.PlayModes.Survival;
+                            G.GameDirector.SetPlayMode = (int)G.GAMEMODE.SURVIVAL;
                             G.GameEngine.PushMenuScreen(G.GAMESCREEN.JOIN_GAME, null);
                             //Add player if one is found
-                            buttonPressedBy = UserInput.ButtonWasPressedBy(Actions.Button_START);
+                            buttonPressedBy = UserInput.ButtonWasPressedBy((int)G.MenuActions.StartButton);
                             if (buttonPressedBy != -1)
                             {
                                 G.SignInManager.Players[buttonPressedBy].IsPlaying = true;
@@ -158,13 +157,13 @@ namespace SnowSurvival
                             // Only a START press identifies whose profile to show. A press with A,
                             // or a player without local storage, gets the stats-unavailable
                             // screen.
-                            int playersIndex = PlayerWhoPressed(Actions.Button_START);
+                            int playersIndex = PlayerWhoPressed((int)G.MenuActions.StartButton);
                             if (playersIndex == -1)
                             {
                                 G.GameEngine.PushMenuScreen(G.GAMESCREEN.STATS_NOT_AVAILABLE, null);
                                 break;
                             }
-                            if (G.SignInManager.Players[playersIndex].StoragePreference != (int)GamePlayer.StoragePreferenceState.Local)
+                            if (G.SignInManager.Players[playersIndex].StoragePreference != (int)G.StoragePreference.SELECTED)
                             {
                                 G.GameEngine.PushMenuScreen(G.GAMESCREEN.STATS_NOT_AVAILABLE, null);
                                 break;
@@ -191,7 +190,7 @@ namespace SnowSurvival
 
                     }
                     break;
-                case Actions.Button_DOWN:
+                case (int)G.MenuActions.DPadDown:
                     // Wraps around: moving down from the last item goes to 0, moving up from 0
                     // goes to the last item.
                     CurrentSelection += 1;
@@ -200,7 +199,7 @@ namespace SnowSurvival
                         CurrentSelection = 0;
                     }
                     break;
-                case Actions.Button_UP:
+                case (int)G.MenuActions.DPadUp:
                     CurrentSelection -= 1;
                     if (CurrentSelection < 0)
                     {
@@ -221,7 +220,7 @@ namespace SnowSurvival
 			{
 				foreach (KeyValuePair<int, GamePlayer> p in G.SignInManager.Players)
 				{
-					if (p.Value.IsActive && UserInput.SpecificPlayerAction[p.Key] == Actions.Button_START)
+					if (p.Value.IsActive && UserInput.SpecificPlayerAction[p.Key] == (int)G.MenuActions.StartButton)
 					{
 						G.GameEngine.CheckTrialMode();
 						GamePlayer player = p.Value;
@@ -289,9 +288,9 @@ namespace SnowSurvival
             
             returnMessage = "I'm going to slaughter more zombies than you in '" + StatsManager.GameName + "' on Xbox Indie Games!";
 
-            if (player.StoragePreference == (int)GamePlayer.StoragePreferenceState.Local)
+            if (player.StoragePreference == (int)G.StoragePreference.SELECTED)
             {
-                Stats currentStats = StatsManager.Players[player.XboxName].Mode[(int)GameDirector.PlayModes.Survival];
+                Stats currentStats = StatsManager.Players[player.XboxName].Mode[(int)G.GAMEMODE.SURVIVAL];
                 int killCount = currentStats.TotalKills();
                 int awardsCount = currentStats.EarnedAwardCount();
                 if (killCount > 0)

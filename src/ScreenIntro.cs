@@ -27,7 +27,7 @@ namespace SnowSurvival
             // Runs while Slides is still empty, so only the index and flag are reset; the slides
             // are built by SetupSlides below.
             Reset();
-            SoundAmbient_Base = (int)G.SOUND_AMBIENT_BASE.INTRO;
+            SoundAmbient_Base = (int)G.Sound.music_rising;
 
             SetupSlides();
         }
@@ -119,15 +119,15 @@ namespace SnowSurvival
                 default:
                     break;
 
-                case (int)G.COMMAND.ACTION:
+                case (int)G.MenuActions.AButton:
                     NextSlide();
                     break;
 
 
-                case (int)G.COMMAND.NO: //Skip intro
-                case (int)G.COMMAND.CANCEL:
-                case (int)G.COMMAND.START:
-                case (int)G.COMMAND.NAV_RESUME:
+                case (int)G.MenuActions.XButton: //Skip intro
+                case (int)G.MenuActions.BButton:
+                case (int)G.MenuActions.StartButton:
+                case (int)G.MenuActions.BackButton:
                     IsComplete = true;
                     break;
             }

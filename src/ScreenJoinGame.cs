@@ -90,7 +90,7 @@ namespace SnowSurvival
             G.SignInManager.Players[playerNumber].IsPlaying = false;
             ReadyCountDown_Counter = ReadyCountDown;
 
-            if (G.GameDirector.PlayMode == PlayMode.SURVIVAL)
+            if (G.GameDirector.PlayMode == (int)G.GAMEMODE.SURVIVAL)
             {
                 WeaponSelects_Survival[playerNumber].IsDisplayed = false;
             }
@@ -120,7 +120,7 @@ namespace SnowSurvival
                 G.SignInManager.Players[playerNumber].SelectedCharNumber = 5;
                 G.SignInManager.Players[playerNumber].IsPlaying = true;
 
-                if (G.GameDirector.PlayMode == PlayMode.SURVIVAL)
+                if (G.GameDirector.PlayMode == (int)G.GAMEMODE.SURVIVAL)
                 {
                     WeaponSelects_Survival[playerNumber].IsDisplayed = true;
                 }
@@ -138,7 +138,7 @@ namespace SnowSurvival
                 G.SignInManager.Players[playerNumber].SelectedSurvivalWeapon_B = G.NOSELECTION;
                 G.SignInManager.Players[playerNumber].IsPlaying = true;
 
-                if (G.GameDirector.PlayMode == PlayMode.SURVIVAL)
+                if (G.GameDirector.PlayMode == (int)G.GAMEMODE.SURVIVAL)
                 {
                     WeaponSelects_Survival[playerNumber].IsDisplayed = false;
                 }
@@ -156,7 +156,7 @@ namespace SnowSurvival
                 G.SignInManager.Players[playerNumber].SelectedCharNumber = newCharSelection;
                 G.SignInManager.Players[playerNumber].IsPlaying = true;
 
-                if (G.GameDirector.PlayMode == PlayMode.SURVIVAL)
+                if (G.GameDirector.PlayMode == (int)G.GAMEMODE.SURVIVAL)
                 {
                     WeaponSelects_Survival[playerNumber].IsDisplayed = true;
                 }
@@ -245,7 +245,7 @@ namespace SnowSurvival
                 {
                     // In survival an open weapon selector takes all of that player's input; their
                     // character selector only gets input once it closes.
-                    if (G.GameDirector.PlayMode == PlayMode.SURVIVAL && WeaponSelects_Survival[player.PlayerNumber].IsDisplayed)
+                    if (G.GameDirector.PlayMode == (int)G.GAMEMODE.SURVIVAL && WeaponSelects_Survival[player.PlayerNumber].IsDisplayed)
                     {
                         WeaponSelects_Survival[player.PlayerNumber].Update();
                         WeaponSelects_Survival[player.PlayerNumber].UpdateInput(UserInput.SpecificPlayerAction[player.PlayerNumber]);
@@ -334,7 +334,7 @@ namespace SnowSurvival
                 {
                     // The weapon-selector check covers every slot, including players who have not
                     // joined.
-                    if ((player.IsPlaying && player.SelectedCharNumber == G.NOTCHOSENYET) || (G.GameDirector.PlayMode == PlayMode.SURVIVAL && WeaponSelects_Survival[player.PlayerNumber].IsDisplayed))
+                    if ((player.IsPlaying && player.SelectedCharNumber == G.NOTCHOSENYET) || (G.GameDirector.PlayMode == (int)G.GAMEMODE.SURVIVAL && WeaponSelects_Survival[player.PlayerNumber].IsDisplayed))
                     {
                         return;
                     }
@@ -384,7 +384,7 @@ namespace SnowSurvival
             }
             else
             {
-                if(G.GameDirector.PlayMode == PlayMode.SURVIVAL)
+                if(G.GameDirector.PlayMode == (int)G.GAMEMODE.SURVIVAL)
                 {
                     picture = G.TextureSheets[G.SOLDIER_1_UNCHOSEN];
                 }
@@ -406,7 +406,7 @@ namespace SnowSurvival
             }
             else
             {
-                if (G.GameDirector.PlayMode == PlayMode.SURVIVAL)
+                if (G.GameDirector.PlayMode == (int)G.GAMEMODE.SURVIVAL)
                 {
                     picture = G.TextureSheets[G.ROBOT_X_UNCHOSEN];
                 }
@@ -428,7 +428,7 @@ namespace SnowSurvival
             }
             else
             {
-                if (G.GameDirector.PlayMode == PlayMode.SURVIVAL)
+                if (G.GameDirector.PlayMode == (int)G.GAMEMODE.SURVIVAL)
                 {
                     picture = G.TextureSheets[G.FOXTEMPEST_UNCHOSEN];
                 }
@@ -452,7 +452,7 @@ namespace SnowSurvival
             }
             else
             {
-                if (G.GameDirector.PlayMode == PlayMode.SURVIVAL)
+                if (G.GameDirector.PlayMode == (int)G.GAMEMODE.SURVIVAL)
                 {
                     picture = G.TextureSheets[G.TANKYARD_UNCHOSEN];
                 }
@@ -508,7 +508,7 @@ namespace SnowSurvival
             m_SpriteBatch.Draw(GetPlayer(playerNumber).AvatarPicture, source, null, Color.White);
 
             avatarPosition = JoinDisplayPositions[playerNumber] + new Vector2(154f, 50f);
-            if (G.GameDirector.PlayMode == PlayMode.SURVIVAL)
+            if (G.GameDirector.PlayMode == (int)G.GAMEMODE.SURVIVAL)
             {
                 // In survival the name moves up 5 pixels to make room for the extra Best Score
                 // line under it.
@@ -522,24 +522,24 @@ namespace SnowSurvival
             // Reads the Mode[1] stats for every play mode; the lookup uses the player's name as
             // the key.
             Stats stats = StatsManager.Players[player.XboxName].Mode[1];
-            if (G.GameDirector.PlayMode == PlayMode.SURVIVAL)
+            if (G.GameDirector.PlayMode == (int)G.GAMEMODE.SURVIVAL)
             {
                 avatarPosition = JoinDisplayPositions[playerNumber] + new Vector2(155f, 70f);
                 G.DrawString(G.Fonts.mir_custom_60_r, "Best Score:", avatarPosition, Color.White);
                 avatarPosition = JoinDisplayPositions[playerNumber] + new Vector2(440f, 70f);
-                G.DrawString(G.Fonts.mir_custom_60_r, "$" + Utilities.NumberAddComma(stats.BestScore), avatarPosition, Color.White, G.STRING_ALIGN_RIGHT);
+                G.DrawString(G.Fonts.mir_custom_60_r, "$" + Utilities.NumberAddComma(stats.BestScore), avatarPosition, Color.White, (int)G.Justification.Right);
 
                 avatarPosition = JoinDisplayPositions[playerNumber] + new Vector2(155f, 92f);
                 G.DrawString(G.Fonts.mir_custom_60_r, "Total Kills:", avatarPosition, Color.White);
                 avatarPosition = JoinDisplayPositions[playerNumber] + new Vector2(440f, 92f);
-                G.DrawString(G.Fonts.mir_custom_60_r, Utilities.NumberAddComma(stats.TotalKills()), avatarPosition, Color.White, G.STRING_ALIGN_RIGHT);
+                G.DrawString(G.Fonts.mir_custom_60_r, Utilities.NumberAddComma(stats.TotalKills()), avatarPosition, Color.White, (int)G.Justification.Right);
             }
             else
             {
                 avatarPosition = JoinDisplayPositions[playerNumber] + new Vector2(155f, 88f);
                 G.DrawString(G.Fonts.mir_custom_60_r, "Total Kills:", avatarPosition, Color.White);
                 avatarPosition = JoinDisplayPositions[playerNumber] + new Vector2(440f, 88f);
-                G.DrawString(G.Fonts.mir_custom_60_r, Utilities.NumberAddComma(stats.TotalKills()), avatarPosition, Color.White, G.STRING_ALIGN_RIGHT);
+                G.DrawString(G.Fonts.mir_custom_60_r, Utilities.NumberAddComma(stats.TotalKills()), avatarPosition, Color.White, (int)G.Justification.Right);
 
             }
 
@@ -580,7 +580,7 @@ namespace SnowSurvival
             {
                 case G.SOLDIER_1:
                     {
-                        if (G.GameDirector.PlayMode == PlayMode.SURVIVAL)
+                        if (G.GameDirector.PlayMode == (int)G.GAMEMODE.SURVIVAL)
                         {
                             picture = G.TextureSheets[G.SOLDIER_1_UNCHOSEN];
                         }
@@ -592,7 +592,7 @@ namespace SnowSurvival
                     }
                 case G.ROBOT_X:
                     {
-                        if (G.GameDirector.PlayMode == PlayMode.SURVIVAL)
+                        if (G.GameDirector.PlayMode == (int)G.GAMEMODE.SURVIVAL)
                         {
                             picture = G.TextureSheets[G.ROBOT_X_UNCHOSEN];
                         }
@@ -604,7 +604,7 @@ namespace SnowSurvival
                     }
                 case G.FOXTEMPEST:
                     {
-                        if (G.GameDirector.PlayMode == PlayMode.SURVIVAL)
+                        if (G.GameDirector.PlayMode == (int)G.GAMEMODE.SURVIVAL)
                         {
                             picture = G.TextureSheets[G.FOXTEMPEST_UNCHOSEN];
                         }
@@ -616,7 +616,7 @@ namespace SnowSurvival
                     }
                 case G.TANKYARD:
                     {
-                        if (G.GameDirector.PlayMode == PlayMode.SURVIVAL)
+                        if (G.GameDirector.PlayMode == (int)G.GAMEMODE.SURVIVAL)
                         {
                             picture = G.TextureSheets[G.TANKYARD_UNCHOSEN];
                         }
@@ -628,7 +628,7 @@ namespace SnowSurvival
                     }
             }
             m_SpriteBatch.Draw(picture.GetTexture(), position, Color.White);
-            if (G.GameDirector.PlayMode == PlayMode.SURVIVAL)
+            if (G.GameDirector.PlayMode == (int)G.GAMEMODE.SURVIVAL)
             {
                 int weaponA = G.SignInManager.Players[playerNumber].SelectedSurvivalWeapon_A;
                 int weaponB = G.SignInManager.Players[playerNumber].SelectedSurvivalWeapon_B;
@@ -676,7 +676,7 @@ namespace SnowSurvival
                 {
                     DrawCharSelectQuad(player.Value.PlayerNumber);
                 }
-                else if (G.GameDirector.PlayMode == PlayMode.SURVIVAL && WeaponSelects_Survival[player.Value.PlayerNumber].IsDisplayed)
+                else if (G.GameDirector.PlayMode == (int)G.GAMEMODE.SURVIVAL && WeaponSelects_Survival[player.Value.PlayerNumber].IsDisplayed)
                 {
                     DrawWeaponSelectQuad(player.Value.PlayerNumber);
                 }
@@ -700,11 +700,11 @@ namespace SnowSurvival
                     !G.SignInManager.Players[G.PLAYERNUMBERFOUR].IsPlaying)
                 {
                     string text = "Select your character";
-                    if (G.GameDirector.PlayMode == PlayMode.SURVIVAL)
+                    if (G.GameDirector.PlayMode == (int)G.GAMEMODE.SURVIVAL)
                     {
                         text = "Select your character and weapons.";
                     }
-                    G.DrawString(G.Fonts.mir_custom_60_r, "(" + text + ")", new Vector2(640, 614), Color.LightGray, G.STRING_ALIGN_CENTRE);
+                    G.DrawString(G.Fonts.mir_custom_60_r, "(" + text + ")", new Vector2(640, 614), Color.LightGray, (int)G.Justification.Center);
                 }
             }
             catch

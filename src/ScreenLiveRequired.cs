@@ -76,7 +76,7 @@ namespace SnowSurvival
 
             Color opacity = Color.Black;
             opacity.A = 190;
-            m_SpriteBatch.Draw(G.TextureSheets[(short)G.IMAGES.WHITE].GetTexture(), new Rectangle(0, 0, 1280, 720), null, opacity);
+            m_SpriteBatch.Draw(G.TextureSheets[(short)G.TextureSheet.WHITE_PIXEL].GetTexture(), new Rectangle(0, 0, 1280, 720), null, opacity);
             G.DrawString(G.Fonts.mir_custom_70_b, "LIVE Account Required", new Vector2(640, 345), Color.White, 2);
 
             m_SpriteBatch.End();

@@ -75,9 +75,9 @@ namespace SnowSurvival
 
             G.GameEngine.ClearAllControllerVibrations();
 
-            G.SoundMgr.StopCat((int)G.SOUNDCAT.ALARM_LOOP);
-            G.SoundMgr.StopCat((int)G.SOUNDCAT.ALARM);
-            G.SoundMgr.StopCat((int)G.SOUNDCAT.ALERTS);
+            G.SoundMgr.StopCat((int)G.SoundCat.Sound);
+            G.SoundMgr.StopCat((int)G.SoundCat.Sound);
+            G.SoundMgr.StopCat((int)G.SoundCat.Voice);
 
             G.SoundMgr.StopAllSounds();
         }
@@ -152,8 +152,8 @@ namespace SnowSurvival
 
                 switch (UserInput.SpecificPlayerAction[player.Value.PlayerNumber])
                 {
-                    case (int)G.SIGNIN_ACTION.B:
-                    case (int)G.SIGNIN_ACTION.ESCAPE:
+                    case (int)G.MenuActions.BButton:
+                    case (int)G.MenuActions.BackButton:
                         CurrentSelection = 0;
                         // The screen is popped and every player is marked not playing. `continue`
                         // keeps the loop going, so a later player's input in the same frame is
@@ -161,11 +161,11 @@ namespace SnowSurvival
                         G.GameEngine.PopGameScreen(G.GAMESCREEN.MAP_END);
                         G.SignInManager.SetAllPlayersToNotPlaying();
                         continue;
-                    case (int)G.SIGNIN_ACTION.Y:
+                    case (int)G.MenuActions.YButton:
                         PlayerStats[player.Value.PlayerNumber].UpdateDisplayedStatFigures(player.Value.PlayerNumber, true, true);
                         continue;
-                    case (int)G.SIGNIN_ACTION.A:
-                    case (int)G.SIGNIN_ACTION.START:
+                    case (int)G.MenuActions.AButton:
+                    case (int)G.MenuActions.StartButton:
                         if (PlayerStats[player.Value.PlayerNumber].AnimationIsComplete==true)
                         {
                             CurrentSelection = 0;

@@ -131,7 +131,7 @@ namespace SnowSurvival
             m_SpriteBatch.Begin();
 
             DrawBackground();
-            m_SpriteBatch.Draw(G.TextureSheets[93].GetTexture(), Utilities.CenterPosition(G.TextureSheet.window_popup_large) + new Vector2(5f, 0f), null, Color.White);
+            m_SpriteBatch.Draw(G.TextureSheets[93].GetTexture(), Utilities.CenterPosition(G.TextureSheet.AWARD_BORDER) + new Vector2(5f, 0f), null, Color.White);
       
             G.DrawString(G.Fonts.mir_custom_70_b, "WARNING!", new Vector2(640f, 244f), Color.White, 2);
             G.DrawString(G.Fonts.mir_custom_60_r, "Save device not found,\nstats and high scores\nwill not be saved.", new Vector2(640f, 280f), Color.White, 2);

@@ -4,7 +4,6 @@ using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.GamerServices;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
-using G = SnowSurvival.Global;
 
 namespace SnowSurvival
 {
@@ -74,8 +73,8 @@ namespace SnowSurvival
                 }
 
                 // Action
-                if (UserInput.SpecificPlayerAction[kvp.Key] == (int)InputMenu.UserInputQueryResult.CONFIRM ||
-                    UserInput.SpecificPlayerAction[kvp.Key] == (int)InputMenu.UserInputQueryResult.START)
+                if (UserInput.SpecificPlayerAction[kvp.Key] == (int)G.MenuActions.AButton ||
+                    UserInput.SpecificPlayerAction[kvp.Key] == (int)G.MenuActions.StartButton)
                 {
                     GamePlayer gamePlayer = kvp.Value;
                     if (gamePlayer != null)
@@ -154,7 +153,7 @@ namespace SnowSurvival
         {
             switch (action)
             {
-                case (int)InputMenu.UserInputQueryResult.CONFIRM:
+                case (int)G.MenuActions.AButton:
 
                     switch (CurrentSelection)
                     {
@@ -166,12 +165,12 @@ namespace SnowSurvival
 
                     break;
 
-                case (int)InputMenu.UserInputQueryResult.CANCEL:
-                case (int)InputMenu.UserInputQueryResult.BACK:
+                case (int)G.MenuActions.BButton:
+                case (int)G.MenuActions.BackButton:
                     G.GameEngine.PopGameScreen(G.GAMESCREEN.NOT_AVAILABLE_IN_TRIAL);
                     break;
 
-                case (int)InputMenu.UserInputQueryResult.DOWN:
+                case (int)G.MenuActions.DPadDown:
                     CurrentSelection++;
                     if (CurrentSelection > MenuOptions.Length - 1)
                     {
@@ -179,7 +178,7 @@ namespace SnowSurvival
                     }
                     break;
 
-                case (int)InputMenu.UserInputQueryResult.UP:
+                case (int)G.MenuActions.DPadUp:
                     CurrentSelection--;
                     if (CurrentSelection < 0)
                     {
@@ -200,8 +199,8 @@ namespace SnowSurvival
             // over it.
             m_SpriteBatch.Begin();
             m_SpriteBatch.Draw(
-                G.TextureSheets[G.TextureSheets.NOTIFICATION_SCREEN].GetTexture(),
-                Utilities.CenterPosition(G.TextureSheet.window_popup_large),
+                G.TextureSheets[(short)G.TextureSheet.AWARD_BORDER].GetTexture(),
+                Utilities.CenterPosition(G.TextureSheet.AWARD_BORDER),
                 null,
                 Color.White);
 

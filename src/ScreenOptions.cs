@@ -1,6 +1,5 @@
 using System;
 using Microsoft.Xna.Framework;
-using LANDAVIOEngine;
 using System.Collections.Generic;
 using Microsoft.Xna.Framework.GamerServices;
 
@@ -86,7 +85,7 @@ namespace SnowSurvival
         {
             switch (action)
             {
-                case (int)Global.GameAction.Left:
+                case (int)G.MenuActions.DPadLeft:
                     #region left
                     // Boolean rows toggle the same way on Left and Right. Only the volume and
                     // blood rows have a direction.
@@ -97,11 +96,11 @@ namespace SnowSurvival
                         {
                             case (int)Options.SoundFxVol:
                                 #region SoundFxVol
-                                G.SoundMgr.Play(Cues.sndMenuClick);
+                                G.SoundMgr.Play((int)G.Sound.ui_navigate);
                                 // ItemChanged is only set when the manager reports the volume
                                 // moved. A press at the bottom of the range does not count as a
                                 // change by itself.
-                                if (G.SoundMgr.CatVolumeDown((int)SoundMgr.CategoryIndex.SoundFX, 0.1f))
+                                if (G.SoundMgr.CatVolumeDown((int)G.SoundCat.Sound, 0.1f))
                                 {
                                     ItemChanged = true;
                                 }
@@ -110,8 +109,8 @@ namespace SnowSurvival
 
                             case (int)Options.MusicVol:
                                 #region MusicVol
-                                G.SoundMgr.Play(Cues.sndMenuClick);
-                                if (G.SoundMgr.CatVolumeDown((int)SoundMgr.CategoryIndex.Music, 0.1f))
+                                G.SoundMgr.Play((int)G.Sound.ui_navigate);
+                                if (G.SoundMgr.CatVolumeDown((int)G.SoundCat.Music, 0.1f))
                                 {
                                     ItemChanged = true;
                                 }
@@ -120,8 +119,8 @@ namespace SnowSurvival
 
                             case (int)Options.AmbianceVol:
                                 #region AmbianceVol
-                                G.SoundMgr.Play(Cues.sndMenuClick);
-                                if (G.SoundMgr.CatVolumeDown((int)SoundMgr.CategoryIndex.Ambient, 0.1f))
+                                G.SoundMgr.Play((int)G.Sound.ui_navigate);
+                                if (G.SoundMgr.CatVolumeDown((int)G.SoundCat.Voice, 0.1f))
                                 {
                                     ItemChanged = true;
 
@@ -132,7 +131,7 @@ namespace SnowSurvival
 
                             case (int)Options.BloodLevel:
                                 #region BloodLevel
-                                G.SoundMgr.Play(Cues.sndMenuClick);
+                                G.SoundMgr.Play((int)G.Sound.ui_navigate);
                                 // Left cycles backwards, Low -> Bloodbath -> Normal -> Low.
                                 // Bloodbath is reachable even in the trial, where it is shown
                                 // greyed with a lock and is reverted on leaving the row or the
@@ -186,7 +185,7 @@ namespace SnowSurvival
                     #endregion
 
                 // This mirrors the Left case, but with the opposite volume and blood direction.
-                case (int)Global.GameAction.Right:
+                case (int)G.MenuActions.DPadRight:
                     #region right
                     if (CurrentSelection != (int)Options.CashSharing && CurrentSelection != (int)Options.Intro
                         && CurrentSelection != (int)Options.ControllerVibration && CurrentSelection != (int)Options.GlobalStats)
@@ -195,8 +194,8 @@ namespace SnowSurvival
                         {
                             case (int)Options.SoundFxVol:
                                 #region SoundFxVol
-                                G.SoundMgr.Play(Cues.sndMenuClick);
-                                if (G.SoundMgr.CatVolumeUp((int)SoundMgr.CategoryIndex.SoundFX, 0.1f))
+                                G.SoundMgr.Play((int)G.Sound.ui_navigate);
+                                if (G.SoundMgr.CatVolumeUp((int)G.SoundCat.Sound, 0.1f))
                                 {
                                     ItemChanged = true;
                                 }
@@ -205,8 +204,8 @@ namespace SnowSurvival
 
                             case (int)Options.MusicVol:
                                 #region MusicVol
-                                G.SoundMgr.Play(Cues.sndMenuClick);
-                                if (G.SoundMgr.CatVolumeUp((int)SoundMgr.CategoryIndex.Music, 0.1f))
+                                G.SoundMgr.Play((int)G.Sound.ui_navigate);
+                                if (G.SoundMgr.CatVolumeUp((int)G.SoundCat.Music, 0.1f))
                                 {
                                     ItemChanged = true;
                                 }
@@ -215,8 +214,8 @@ namespace SnowSurvival
 
                             case (int)Options.AmbianceVol:
                                 #region AmbianceVol
-                                G.SoundMgr.Play(Cues.sndMenuClick);
-                                if (G.SoundMgr.CatVolumeUp((int)SoundMgr.CategoryIndex.Ambient, 0.1f))
+                                G.SoundMgr.Play((int)G.Sound.ui_navigate);
+                                if (G.SoundMgr.CatVolumeUp((int)G.SoundCat.Voice, 0.1f))
                                 {
                                     ItemChanged = true;
                                 }
@@ -225,7 +224,7 @@ namespace SnowSurvival
 
                             case (int)Options.BloodLevel:
                                 #region BloodLevel
-                                G.SoundMgr.Play(Cues.sndMenuClick);
+                                G.SoundMgr.Play((int)G.Sound.ui_navigate);
                                 // Right cycles forwards, Low -> Normal -> Bloodbath -> Low, the
                                 // same order as ToggleBloodLevel.
                                 switch (StatsManager.GenData.BloodLevel)
@@ -277,7 +276,7 @@ namespace SnowSurvival
                 #endregion
 
                 // Shoot only toggles. Volume rows are ignored here because they need a direction.
-                case (int)Global.GameAction.Shoot:
+                case (int)G.MenuActions.AButton:
                     #region shoot
                     switch (CurrentSelection)
                     {
@@ -314,20 +313,20 @@ namespace SnowSurvival
                     #endregion
 
 
-                case (int)Global.GameAction.MenuUp:
+                case (int)G.MenuActions.DPadUp:
                     #region menuup
                     MenuUp();
                     break;
                 #endregion
 
-                case (int)Global.GameAction.MenuDown:
+                case (int)G.MenuActions.DPadDown:
                     #region menudown
                     MenuDown();
                     break;
 
                 #endregion
 
-                case (int)Global.GameAction.Back:
+                case (int)G.MenuActions.BButton:
                     #region back
 
                     // The cursor is reset before leaving so that the next visit starts on the
@@ -346,7 +345,7 @@ namespace SnowSurvival
 
                 // This leads to buying Bloodbath. BloodbathOpenMarket ignores it unless every
                 // condition holds.
-                case (int)Global.GameAction.OpenBuy:
+                case (int)G.MenuActions.XButton:
                     #region OpenBuy
                     BloodbathOpenMarket();
                     break;
@@ -380,7 +379,7 @@ namespace SnowSurvival
 
         private void ToggleControllerVibration()
         {
-            G.SoundMgr.Play(Cues.sndMenuClick);
+            G.SoundMgr.Play((int)G.Sound.ui_navigate);
 
             // The buzz only runs when turning vibration on, so the player feels the new setting.
             if (StatsManager.GenData.ControllerVibrationOn)
@@ -400,7 +399,7 @@ namespace SnowSurvival
         {
             foreach (KeyValuePair<int, GamePlayer> gp in G.SignInManager.Players)
             {
-                if (gp.Value.IsActive && UserInput.SpecificPlayerAction[gp.Key] != (int)Global.GameAction.Shoot && UserInput.SpecificPlayerAction[gp.Key] != (int)Global.GameAction.Right && UserInput.SpecificPlayerAction[gp.Key] == (int)Global.GameAction.Left)
+                if (gp.Value.IsActive && UserInput.SpecificPlayerAction[gp.Key] != (int)G.MenuActions.AButton && UserInput.SpecificPlayerAction[gp.Key] != (int)G.MenuActions.DPadRight && UserInput.SpecificPlayerAction[gp.Key] == (int)G.MenuActions.DPadLeft)
                 {
                 }
             }
@@ -410,7 +409,7 @@ namespace SnowSurvival
 
         private void ToggleCashSharing()
         {
-            G.SoundMgr.Play(Cues.sndMenuClick);
+            G.SoundMgr.Play((int)G.Sound.ui_navigate);
             if (StatsManager.GenData.ShareCash)
             {
                 StatsManager.GenData.ShareCash = false;
@@ -425,7 +424,7 @@ namespace SnowSurvival
 
         private void ToggleIntro()
         {
-            G.SoundMgr.Play(Cues.sndMenuClick);
+            G.SoundMgr.Play((int)G.Sound.ui_navigate);
             if (StatsManager.GenData.IntroOn)
             {
                 StatsManager.GenData.IntroOn = false;
@@ -440,7 +439,7 @@ namespace SnowSurvival
 
         private void ToggleBloodLevel()
         {
-            G.SoundMgr.Play(Cues.sndMenuClick);
+            G.SoundMgr.Play((int)G.Sound.ui_navigate);
             switch (StatsManager.GenData.BloodLevel)
             {
                 case (short)G.BloodLevel.Low:
@@ -624,7 +623,7 @@ namespace SnowSurvival
                 return;
             }
 
-            OpenBuy((int)G.Item.Bloodbath);
+            OpenBuy((int)G.MenuActions.XButton);
         }
 
         /// <summary>
@@ -742,13 +741,13 @@ namespace SnowSurvival
                     switch (option)
                     {
                         case (int)Options.SoundFxVol:
-                            tempVol = G.SoundMgr.GetCatVolume((int)SoundMgr.CategoryIndex.SoundFX);
+                            tempVol = G.SoundMgr.GetCatVolume((int)G.SoundCat.Sound);
                             break;
                         case (int)Options.MusicVol:
-                            tempVol = G.SoundMgr.GetCatVolume((int)SoundMgr.CategoryIndex.Music);
+                            tempVol = G.SoundMgr.GetCatVolume((int)G.SoundCat.Music);
                             break;
                         case (int)Options.AmbianceVol:
-                            tempVol = G.SoundMgr.GetCatVolume((int)SoundMgr.CategoryIndex.Ambient);
+                            tempVol = G.SoundMgr.GetCatVolume((int)G.SoundCat.Voice);
                             break;
 
                         default:
@@ -795,7 +794,7 @@ namespace SnowSurvival
                             {
                                 //Shown as not available but here just so it faintly shows when going up
                                 G.DrawString(badValueFont, "Bloodbath", pos, Color.Gray, (int)Global.Justification.Left);
-                                G.Draw((short)G.SpriteNames.Market_LockedIcon, pos + new Vector2(0,0));
+                                G.Draw((short)G.TextureSheet.AWARD_PLATINUM, pos + new Vector2(0,0));
                             }
                             break;
                     }
@@ -816,7 +815,7 @@ namespace SnowSurvival
             DrawDefaultBackground();
 
             #region barnwall
-            G.Draw((short)G.SpriteNames.Various_BarnWallFront, Vector2.Zero);
+            G.Draw((short)G.TextureSheet.FLOORLEAF, Vector2.Zero);
             #endregion
 
             #region titles
@@ -892,7 +891,7 @@ namespace SnowSurvival
             if (desc != "")
             {
                 pos = new Vector2(640, 614);
-                G.DrawString(G.Fonts.mir_custom_60_r, "(" + desc + ")", pos, Color.White, (int)Global.Justification.Centre);
+                G.DrawString(G.Fonts.mir_custom_60_r, "(" + desc + ")", pos, Color.White, (int)Global.Justification.Center);
 
                 // The X button icon is shown whenever the trial Bloodbath level is set. This
                 // matches the OpenBuy prompt, but the check here does not require the BloodLevel
@@ -911,17 +910,17 @@ namespace SnowSurvival
 
             if (StatsManager.GenData.BloodLevel == (short)G.BloodLevel.Low)
             {
-                G.Draw((short)G.SpriteNames.BloodIcon_Low, pos, Color.White);
+                G.Draw((short)G.TextureSheet.AWARD_DARK, pos, Color.White);
             }
             
             if (StatsManager.GenData.BloodLevel == (short)G.BloodLevel.Normal)
             {
-                G.Draw((short)G.SpriteNames.BloodIcon_Normal, pos, Color.White);
+                G.Draw((short)G.TextureSheet.AWARD_GOLD, pos, Color.White);
             }
 
             if (StatsManager.GenData.BloodLevel == (short)G.BloodLevel.Bloodbath)
             {
-                G.Draw((short)G.SpriteNames.BloodIcon_Bloodbath, pos, Color.White);
+                G.Draw((short)G.TextureSheet.AWARD_PURPLE, pos, Color.White);
             }
             #endregion
 

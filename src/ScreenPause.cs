@@ -81,13 +81,13 @@ namespace SnowSurvival
         {
             switch (action)
             {
-                case (int)G.USERINPUT.UNHANDLED:
-                case (int)G.USERINPUT.SECONDARYFIRE:
+                case (int)G.MenuActions.YButton:
+                case (int)G.MenuActions.LeftTrigger:
                     {
                         break;
                     }
 
-                case (int)G.USERINPUT.SELECT:
+                case (int)G.MenuActions.AButton:
                     {
                         G.SoundMgr.Play(141);
                         switch (CurrentSelection)
@@ -158,9 +158,9 @@ namespace SnowSurvival
                     }
 
                 // Primary fire, Back and Start all close the menu just like Resume Game.
-                case (int)G.USERINPUT.PRIMARYFIRE:
-                case (int)G.USERINPUT.BACK:
-                case (int)G.USERINPUT.START:
+                case (int)G.MenuActions.RightTrigger:
+                case (int)G.MenuActions.BButton:
+                case (int)G.MenuActions.StartButton:
                     {
                         //make sure we start at the right place the next time the game is paused:
                         CurrentSelection = 0;
@@ -173,7 +173,7 @@ namespace SnowSurvival
                         break;
                     }
 
-                case (int)G.USERINPUT.DOWN:
+                case (int)G.MenuActions.DPadDown:
                     {
                         // Wraps around: moving down from Exit Game (4) goes to Resume Game (0),
                         // and up from 0 goes to 4.
@@ -185,7 +185,7 @@ namespace SnowSurvival
                         break;
                     }
 
-                case (int)G.USERINPUT.UP:
+                case (int)G.MenuActions.DPadUp:
                     {
                         CurrentSelection -= 1;
                         if (CurrentSelection < 0)
@@ -204,7 +204,7 @@ namespace SnowSurvival
             // Overwrites the position set in the constructor on every draw, so layout changes
             // belong here.
             MenuPosition = new Vector2(636, 270);
-            m_SpriteBatch.Draw(G.TextureSheets[(int)G.TextureSheet.window_popup_large].GetTexture(), Utilities.CenterPosition(G.TextureSheet.window_popup_large), null, Color.White);
+            m_SpriteBatch.Draw(G.TextureSheets[(int)G.TextureSheet.AWARD_BORDER].GetTexture(), Utilities.CenterPosition(G.TextureSheet.AWARD_BORDER), null, Color.White);
             DrawOptions();
 
             // Offsets from MenuPosition for the button hints; the button icons are drawn at 0.3
@@ -215,8 +215,8 @@ namespace SnowSurvival
 
             G.DrawString(G.Fonts.mir_custom_50_r, "Select", MenuPosition + new Vector2(x_pos - 2, y_pos - 9), Color.White);
             G.DrawString(G.Fonts.mir_custom_50_r, "Back", MenuPosition + new Vector2(x_pos + 98, y_pos - 9), Color.White);
-            m_SpriteBatch.Draw(G.TextureSheets[(int)G.TextureSheet.controlbutton_small].GetTexture(), MenuPosition + new Vector2(x_pos + 71, y_pos), G.TextureSheets[(int)G.TextureSheet.controlbutton_small].GetSprite((int)G.BUTTONSECTION.A), Color.White, 0, G.TextureSheets[(int)G.TextureSheet.controlbutton_small].GetSpriteCenter((int)G.BUTTONSECTION.A), 0.3f, SpriteEffects.None, 0);
-            m_SpriteBatch.Draw(G.TextureSheets[(int)G.TextureSheet.controlbutton_small].GetTexture(), MenuPosition + new Vector2(x_pos + 156, y_pos), G.TextureSheets[(int)G.TextureSheet.controlbutton_small].GetSprite((int)G.BUTTONSECTION.B), Color.White, 0, G.TextureSheets[(int)G.TextureSheet.controlbutton_small].GetSpriteCenter((int)G.BUTTONSECTION.B), 0.3f, SpriteEffects.None, 0);
+            m_SpriteBatch.Draw(G.TextureSheets[(int)G.TextureSheet.HUD_WEAPON_BTN0].GetTexture(), MenuPosition + new Vector2(x_pos + 71, y_pos), G.TextureSheets[(int)G.TextureSheet.HUD_WEAPON_BTN0].GetSprite((int)G.BUTTONSECTION.A), Color.White, 0, G.TextureSheets[(int)G.TextureSheet.HUD_WEAPON_BTN0].GetSpriteCenter((int)G.BUTTONSECTION.A), 0.3f, SpriteEffects.None, 0);
+            m_SpriteBatch.Draw(G.TextureSheets[(int)G.TextureSheet.HUD_WEAPON_BTN0].GetTexture(), MenuPosition + new Vector2(x_pos + 156, y_pos), G.TextureSheets[(int)G.TextureSheet.HUD_WEAPON_BTN0].GetSprite((int)G.BUTTONSECTION.B), Color.White, 0, G.TextureSheets[(int)G.TextureSheet.HUD_WEAPON_BTN0].GetSpriteCenter((int)G.BUTTONSECTION.B), 0.3f, SpriteEffects.None, 0);
             m_SpriteBatch.End();
         }
     }

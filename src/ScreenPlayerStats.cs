@@ -22,7 +22,7 @@ namespace SnowSurvival
 
         Dictionary<int, String>WeaponStatStrings = new Dictionary<int,String>();
 
-        int ActiveMode = (int)G.GAMEMODE.Survival;
+        int ActiveMode = (int)G.GAMEMODE.SURVIVAL;
         int AwardsDisplayedAcross = 10;
         #endregion
 
@@ -34,7 +34,7 @@ namespace SnowSurvival
             UserInput = new InputMenu(this);
             CurrentSelection = (int)Options.Country;
             m_SpriteBatch = G.SpriteBatch;
-            ActiveMode = (int)G.GAMEMODE.Survival;
+            ActiveMode = (int)G.GAMEMODE.SURVIVAL;
         }
 
 
@@ -65,30 +65,30 @@ namespace SnowSurvival
 
             switch (action)
             {
-                case (int)Input.BACK:
-                case (int)Input.PAUSE:
-                case (int)Input.LARROW:
-                case (int)Input.SELECT_ITEM:
-                case (int)Input.MESSAGE_ACTION_A:
-                case (int)Input.MESSAGE_ACTION_B:
+                case (int)G.MenuActions.BackButton:
+                case (int)G.MenuActions.StartButton:
+                case (int)G.MenuActions.LeftShoulder:
+                case (int)G.MenuActions.AButton:
+                case (int)G.MenuActions.XButton:
+                case (int)G.MenuActions.BButton:
                     ToggleNavigatingAwards();
                     break;
 
 
-                case (int)Input.RIGHTSTICK_RIGHT:
-                case (int)Input.RIGHT:
+                case (int)G.MenuActions.RightStickRight:
+                case (int)G.MenuActions.DPadRight:
                     NavigateAwardRight();
                     break;
-                case (int)Input.RIGHTSTICK_LEFT:
-                case (int)Input.LEFT:
+                case (int)G.MenuActions.RightStickLeft:
+                case (int)G.MenuActions.DPadLeft:
                     NavigateAwardLeft();
                     break;
-                case (int)Input.RIGHTSTICK_DOWN:
-                case (int)Input.DOWN:
+                case (int)G.MenuActions.RightStickDown:
+                case (int)G.MenuActions.DPadDown:
                     NavigateAwardDown();
                     break;
-                case (int)Input.RIGHTSTICK_UP:
-                case (int)Input.UP:
+                case (int)G.MenuActions.RightStickUp:
+                case (int)G.MenuActions.DPadUp:
                     NavigateAwardUp();
                     break;
             }
@@ -204,7 +204,7 @@ namespace SnowSurvival
 
             switch (action)
             {
-                case (int)Input.SELECT_ITEM:
+                case (int)G.MenuActions.AButton:
 
                     switch (CurrentSelection)
                     {
@@ -228,9 +228,9 @@ namespace SnowSurvival
                     
                     break;
 
-                case (int)Input.BACK:
-                case (int)Input.PAUSE:
-                case (int)Input.MESSAGE_ACTION_B:
+                case (int)G.MenuActions.BackButton:
+                case (int)G.MenuActions.StartButton:
+                case (int)G.MenuActions.BButton:
                     CurrentSelection = (int)Options.Country;
                     SelectedSlot = G.WeaponSlot.ALL;
                     // Data is written only when something was edited, so closing without changes
@@ -244,31 +244,31 @@ namespace SnowSurvival
                     break;
 
                 #region Skip between weapons
-                case (int)Input.RIGHT:
-                case (int)Input.MESSAGE_ACTION_X:
-                case (int)Input.RIGHTSTICK_RIGHT:
+                case (int)G.MenuActions.DPadRight:
+                case (int)G.MenuActions.XButton:
+                case (int)G.MenuActions.RightStickRight:
                     NextWeaponSlot();
                     break;
-                case (int)Input.LEFT:
-                case (int)Input.MESSAGE_ACTION_Y:
-                case (int)Input.RIGHTSTICK_LEFT:
+                case (int)G.MenuActions.DPadLeft:
+                case (int)G.MenuActions.YButton:
+                case (int)G.MenuActions.RightStickLeft:
                     PreviousWeaponSlot();
                     break;
                 #endregion
 
-                case (int)Input.RIGHT_BUMPER:
+                case (int)G.MenuActions.RightShoulder:
                     NextPlayer();
                     break;
-                case (int)Input.LEFT_BUMPER:
+                case (int)G.MenuActions.LeftShoulder:
                     PreviousPlayer();
                     break;
 
-                case (int)Input.RIGHTSTICK_DOWN:
-                case (int)Input.DOWN:
+                case (int)G.MenuActions.RightStickDown:
+                case (int)G.MenuActions.DPadDown:
                     MenuDown();
                     break;
-                case (int)Input.UP:
-                case (int)Input.RIGHTSTICK_UP:
+                case (int)G.MenuActions.DPadUp:
+                case (int)G.MenuActions.RightStickUp:
                     MenuUp();
                     break;
 
@@ -486,7 +486,7 @@ namespace SnowSurvival
         {
             base.Draw();
             m_SpriteBatch.Begin();
-            G.Draw((short)SpriteLibrary.Sprites.MENU_MAINBG, Vector2.Zero);
+            G.Draw((short)G.TextureSheet.BLACKSCREEN, Vector2.Zero);
             // The avatar is drawn before everything else and without any try block. A missing
             // player here throws out of Draw, while the later parts swallow their own errors.
             m_SpriteBatch.Draw(G.SignInManager.Players[ActivePlayerNumber].AvatarPicture, new Vector2(160 - 25, 80), Color.White);
@@ -540,7 +540,7 @@ namespace SnowSurvival
             {
                 // The hint line appears only for the three selectable rows that have a
                 // description.
-                G.DrawString(G.Fonts.mir_custom_60_r, "(" + Suffix + ")", new Vector2(GameEngine.SCREEN_WIDTH_HALF, 600 + 14), Color.LightGray, 2);
+                G.DrawString(G.Fonts.mir_custom_60_r, "(" + Suffix + ")", new Vector2(G.VduSize.X / 2, 600 + 14), Color.LightGray, 2);
             }
             
 
@@ -820,7 +820,7 @@ namespace SnowSurvival
                 float RightShiftStats = 623f;//This is roughly measured,  its the X component for the stats
                 if (leftHalfOfScreen == false)
                 {
-                    LeftShiftStats = GameEngine.SCREEN_WIDTH_HALF + 59; //This is roughly measured, its the X component position for titles or stat labels
+                    LeftShiftStats = G.VduSize.X / 2 + 59; //This is roughly measured, its the X component position for titles or stat labels
                     RightShiftStats = 1137; //This is roughly measured,  its the X component for the stats
                 }
 
@@ -864,7 +864,7 @@ namespace SnowSurvival
                             StringPos.X = LeftShiftStats;
                             G.DrawString(FontToUse_Value, G.GameEngine.CountryDict[(int)Player.Country].Name.ToString(), StringPos, FontToUse_Color, 0);
 
-                            G.Draw((int)SpriteLibrary.Sprites.MENU_HIGHSCORE_FLAG, new Vector2(RightShiftStats, yPos) + new Vector2(-32, -2), G.GameEngine.CountryDict[(int)Player.Country].ImageNumber, 0f, 0.5f);
+                            G.Draw((int)G.TextureSheet.LEADERBOARD_GRIDBG, new Vector2(RightShiftStats, yPos) + new Vector2(-32, -2), G.GameEngine.CountryDict[(int)Player.Country].ImageNumber, 0f, 0.5f);
                             // When a country is set, its name is drawn in the label position. The
                             // title is cleared so "Country" is not drawn over it.
                             title = "";
@@ -975,9 +975,9 @@ namespace SnowSurvival
 
                                             #region Draw Weapon Icons
                                             int HUDSpriteNumber = G.MasterWeaponDetailsList[Weapon].HudSpriteNumber;
-                                            int HalfWidth = (int)G.TextureSheets[(short)SpriteLibrary.Sprites.EXTRA_QUARTERSIZE].GetSpriteDimensions(HUDSpriteNumber).X;
+                                            int HalfWidth = (int)G.TextureSheets[(short)G.TextureSheet.WEAPON_ICONS].GetSpriteDimensions(HUDSpriteNumber).X;
                                             HalfWidth /= 2;
-                                            G.Draw((int)SpriteLibrary.Sprites.EXTRA_QUARTERSIZE, StringPos + new Vector2(-HalfWidth, 10), HUDSpriteNumber, Color.White, 0f, .81f);
+                                            G.Draw((int)G.TextureSheet.WEAPON_ICONS, StringPos + new Vector2(-HalfWidth, 10), HUDSpriteNumber, Color.White, 0f, .81f);
                                             #endregion
                                             break;
                                         default:
@@ -1011,39 +1011,39 @@ namespace SnowSurvival
                     case (int)Options.WeaponCategory:
                         StringPos.X = RightShiftStats;
 
-                        G.Draw((int)SpriteLibrary.Sprites.BACKPAGE_LEFT, StringPos + new Vector2(-82, -7));
-                        G.Draw((int)SpriteLibrary.Sprites.BACKPAGE_RIGHT, StringPos + new Vector2(-82 + 62, -7));
+                        G.Draw((int)G.TextureSheet.HUD_OVL_GUIDE_LEFT, StringPos + new Vector2(-82, -7));
+                        G.Draw((int)G.TextureSheet.HUD_OVL_GUIDE_RIGHT, StringPos + new Vector2(-82 + 62, -7));
 
                         short HUDGraphic = 0;
                         String ShopStatement = "";
                         switch (SelectedSlot)
                         {
                             case G.WeaponSlot.PISTOL:
-                                HUDGraphic = (int)SpriteLibrary.Sprites.EXTRA_HUD_PISTOL;
+                                HUDGraphic = (int)G.TextureSheet.HUD_TURRET_BORDER;
                                 ShopStatement = "Handguns";
                                 break;
                             case G.WeaponSlot.SMG:
-                                HUDGraphic = (int)SpriteLibrary.Sprites.EXTRA_HUD_SMG;
+                                HUDGraphic = (int)G.TextureSheet.HUD_TURRET_BALANCE;
                                 ShopStatement = "Sub Machine-guns";
                                 break;
                             case G.WeaponSlot.SHOTGUN:
-                                HUDGraphic = (int)SpriteLibrary.Sprites.EXTRA_HUD_SHOTGUN;
+                                HUDGraphic = (int)G.TextureSheet.HUD_TURRET_POWER;
                                 ShopStatement = "Shotguns";
                                 break;
                             case G.WeaponSlot.RIFLE:
-                                HUDGraphic = (int)SpriteLibrary.Sprites.EXTRA_HUD_RIFLE;
+                                HUDGraphic = (int)G.TextureSheet.HUD_TURRET_DPS;
                                 ShopStatement = "Assault Rifles";
                                 break;
                             case G.WeaponSlot.SNIPER:
-                                HUDGraphic = (int)SpriteLibrary.Sprites.EXTRA_HUD_SNIPER;
+                                HUDGraphic = (int)G.TextureSheet.HUD_VEHICLE_POWER;
                                 ShopStatement = "Sniper Rifles";
                                 break;
                             case G.WeaponSlot.OTHER:
-                                HUDGraphic = (int)SpriteLibrary.Sprites.EXTRA_HUD_SPECIAL;
+                                HUDGraphic = (int)G.TextureSheet.HUD_VEHICLE_DPS;
                                 ShopStatement = "Specials";
                                 break;
                             case G.WeaponSlot.ALL:
-                                HUDGraphic = (int)SpriteLibrary.Sprites.EXTRA_HUD_ALLWEAPONS;
+                                HUDGraphic = (int)G.TextureSheet.AWARD_SHOP_STOPSIGN;
                                 ShopStatement = "All Weapons";
                                 break;
                         }

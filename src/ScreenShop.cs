@@ -168,7 +168,7 @@ namespace SnowSurvival
 		{
             m_SpriteBatch.Begin();
 
-            G.Draw(G.INDEX.SHOP_BACKGROUND, new Vector2(0,0));
+            G.Draw((short)G.TextureSheet.WAREHOUSE, new Vector2(0,0));
 
             Dictionary<int, Vector2> quadPositions = new Dictionary<int, Vector2>();
 

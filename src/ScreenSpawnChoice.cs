@@ -24,7 +24,7 @@ namespace SnowSurvival
         {
             BlockScreenBelowDraw = false;
             BlockScreenBelowUpdate = true;
-            BackgroundImage = (int)G.TS.SPAWN_CHOICE;
+            BackgroundImage = (int)G.TextureSheet.FLOORICE;
 
             UserInput = new InputMenu(this);
             m_SpriteBatch = G.SpriteBatch;
@@ -86,8 +86,8 @@ namespace SnowSurvival
                 #region face buttons
                 // Each face button also matches one menu direction (Y is up, B is right, A is
                 // down, X is left), so either input picks the same wave.
-                case (int)G.COMMAND.YES: //Y
-                case (int)G.COMMAND.UP:
+                case (int)G.MenuActions.YButton: //Y
+                case (int)G.MenuActions.DPadUp:
                     if (WaveOptions.ContainsKey(0))
                     {
                         if (WaveOptions[0] != null)
@@ -99,8 +99,8 @@ namespace SnowSurvival
                     break;
 
                 // Cancel here picks the B wave; it does not close the screen.
-                case (int)G.COMMAND.RIGHT: // B
-                case (int)G.COMMAND.CANCEL:
+                case (int)G.MenuActions.DPadRight: // B
+                case (int)G.MenuActions.BButton:
                     if (WaveOptions.ContainsKey(1))
                     {
                         if (WaveOptions[1] != null)
@@ -111,8 +111,8 @@ namespace SnowSurvival
                     }
                     break;
 
-                case (int)G.COMMAND.DOWN: // A
-                case (int)G.COMMAND.ACTION:
+                case (int)G.MenuActions.DPadDown: // A
+                case (int)G.MenuActions.AButton:
                     if (WaveOptions.ContainsKey(2))
                     {
                         if (WaveOptions[2] != null)
@@ -123,8 +123,8 @@ namespace SnowSurvival
                     }
                     break;
 
-                case (int)G.COMMAND.LEFT: // X
-                case (int)G.COMMAND.NO:
+                case (int)G.MenuActions.DPadLeft: // X
+                case (int)G.MenuActions.XButton:
                     if (WaveOptions.ContainsKey(3))
                     {
                         if (WaveOptions[3] != null)
@@ -140,8 +140,8 @@ namespace SnowSurvival
 
                 // Pause is pushed over this screen, and the choice is still waiting once play
                 // resumes.
-                case (int)G.COMMAND.NAV_RESUME:
-                case (int)G.COMMAND.START:
+                case (int)G.MenuActions.BackButton:
+                case (int)G.MenuActions.StartButton:
                     G.GameEngine.PushMenuScreen(G.GAMESCREEN.PAUSE, null);
                     break;
 
@@ -164,13 +164,13 @@ namespace SnowSurvival
         {
             // Positions place each label at its face button's spot in the diamond layout.
             if (MenuOptions[0] != null)
-                m_SpriteBatch.DrawString(G.FontsOld[(int)G.FontNum.PAUSE_MENU], "Y :" + MenuOptions[0], new Vector2(550, 280), Color.Gold);
+                m_SpriteBatch.DrawString(G.FontsOld[(int)G.Fonts.Size_18_r], "Y :" + MenuOptions[0], new Vector2(550, 280), Color.Gold);
             if (MenuOptions[1] != null)
-                m_SpriteBatch.DrawString(G.FontsOld[(int)G.FontNum.PAUSE_MENU], "B :" + MenuOptions[1], new Vector2(625, 335), Color.Red);
+                m_SpriteBatch.DrawString(G.FontsOld[(int)G.Fonts.Size_18_r], "B :" + MenuOptions[1], new Vector2(625, 335), Color.Red);
             if (MenuOptions[2] != null)
-                m_SpriteBatch.DrawString(G.FontsOld[(int)G.FontNum.PAUSE_MENU], "A :" + MenuOptions[2], new Vector2(600, 440), Color.LightGreen);
+                m_SpriteBatch.DrawString(G.FontsOld[(int)G.Fonts.Size_18_r], "A :" + MenuOptions[2], new Vector2(600, 440), Color.LightGreen);
             if (MenuOptions[3] != null)
-                m_SpriteBatch.DrawString(G.FontsOld[(int)G.FontNum.PAUSE_MENU], "X :" + MenuOptions[3], new Vector2(460, 375), Color.Blue);
+                m_SpriteBatch.DrawString(G.FontsOld[(int)G.Fonts.Size_18_r], "X :" + MenuOptions[3], new Vector2(460, 375), Color.Blue);
         }
 
         #endregion

@@ -62,7 +62,7 @@ namespace SnowSurvival
                 if (!G.GameEngine.InTrialMode)
                 {
                     G.GameEngine.PopGameScreen(G.GAMESCREEN.TRIAL_OVER);
-                    G.SoundMgr.Stop((int)G.SOUND.POOR_PERSON); //Stop music.
+                    G.SoundMgr.Stop((int)G.Sound.music_final_count); //Stop music.
 
                     G.GameEngine.CheckForNetworkStart();
                     
@@ -84,7 +84,7 @@ namespace SnowSurvival
             CurrentSelection = 0;
             CheckIsTrialCounter = 0;
             CheckForGameBecomeingUnlocked();
-            G.SoundMgr.PlayIfNotPlaying((int)G.SOUND.POOR_PERSON);
+            G.SoundMgr.PlayIfNotPlaying((int)G.Sound.music_final_count);
         }
 
 
@@ -97,19 +97,19 @@ namespace SnowSurvival
 
                 #region confirm
 
-                case (int)G.COMMAND.ACTION:
+                case (int)G.MenuActions.AButton:
                     switch (CurrentSelection)
                     {
                         default:
                             break;
 
                         case 0: //Unlock full game
-                            OpenBuy((int)G.COMMAND.ACTION);
+                            OpenBuy((int)G.MenuActions.AButton);
                             break;
 
                         case 1: //Quit
                             G.GameEngine.PopGameScreen(G.GAMESCREEN.TRIAL_OVER);
-                            G.SoundMgr.Stop((int)G.SOUND.POOR_PERSON); //Stop music.
+                            G.SoundMgr.Stop((int)G.Sound.music_final_count); //Stop music.
                             G.GameDirector.EndGame();
                             break;
                     }
@@ -117,7 +117,7 @@ namespace SnowSurvival
                 #endregion
 
                 // Down and up stop at the first and last option and do not wrap around.
-                case (int)G.COMMAND.DOWN:
+                case (int)G.MenuActions.DPadDown:
                     CurrentSelection++;
                     if (CurrentSelection > MenuOptions.Length - 1)
                     {
@@ -125,7 +125,7 @@ namespace SnowSurvival
                     }
                     break;
 
-                case (int)G.COMMAND.UP:
+                case (int)G.MenuActions.DPadUp:
                     CurrentSelection--;
                     if (CurrentSelection < 0)
                     {
@@ -144,17 +144,17 @@ namespace SnowSurvival
 
             int TextXPos = 646;
 
-            G.Draw((int)G.TS.ALERT_MAIN, new Vector2(TextXPos, 430), (int)G.Position.CENTER, 0, 1);
+            G.Draw((int)G.TextureSheet.XMLBANNER, new Vector2(TextXPos, 430), (int)G.Justification.Center, 0, 1);
 
-            G.DrawString(G.Fonts.mir_custom_70_r, "Your trial has expired but the\ncarnage has just begun...", new Vector2(TextXPos, 292), Color.White, (int)G.Position.CENTER);
+            G.DrawString(G.Fonts.mir_custom_70_r, "Your trial has expired but the\ncarnage has just begun...", new Vector2(TextXPos, 292), Color.White, (int)G.Justification.Center);
 
             // Overrides the position and gap set in the constructor each time the screen is drawn.
             MenuPosition = new Vector2(TextXPos, 400);
             MenuPositionItemGap = new Vector2(0, 34);
             DrawOptions();
   
-            G.DrawString(G.Fonts.mir_custom_50_r, "OK", new Vector2(TextXPos + 208, 500), Color.White, (int)G.Position.LEFT);
-            Utilities.DrawButton(m_SpriteBatch, new Vector2(TextXPos + 222, 508), 0.35f, (int)G.Position.LEFT); 
+            G.DrawString(G.Fonts.mir_custom_50_r, "OK", new Vector2(TextXPos + 208, 500), Color.White, (int)G.Justification.Left);
+            Utilities.DrawButton(m_SpriteBatch, new Vector2(TextXPos + 222, 508), 0.35f, (int)G.Justification.Left); 
 
             m_SpriteBatch.End();
         }

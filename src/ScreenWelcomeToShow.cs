@@ -21,7 +21,7 @@ namespace SnowSurvival
             UserInput = new InputMenu(this);
             m_SpriteBatch = G.SpriteBatch;
             Reset();
-            SoundAmbient_Base = (int)G.SOUND_AMBIENT_BASE.INTRO;
+            SoundAmbient_Base = (int)G.Sound.music_rising;
         }
 
         #endregion
@@ -95,7 +95,7 @@ namespace SnowSurvival
             {
                 Reset();
                 G.GameEngine.PopGameScreen(G.GAMESCREEN.WELCOME_TO_SHOW);
-                G.SoundMgr.Stop((int)G.SOUND.WELCOME);
+                G.SoundMgr.Stop((int)G.Sound.music_rising);
       
             }
             else //update stuff.
@@ -197,17 +197,17 @@ namespace SnowSurvival
             {
                 FocusPos2.X = 0; //Gone past 0, set to 0;
             }
-            if (FocusPos2.X > G.TextureSheets[(int)G.TS.WELCOME_MAP].GetTexture().Width - G.VduSize.X/ Zoom)  //Gone past image width - set to max
+            if (FocusPos2.X > G.TextureSheets[(int)G.TextureSheet.WORLD_FLOOR].GetTexture().Width - G.VduSize.X/ Zoom)  //Gone past image width - set to max
             {
-                FocusPos2.X = G.TextureSheets[(int)G.TS.WELCOME_MAP].GetTexture().Width - G.VduSize.X / Zoom;
+                FocusPos2.X = G.TextureSheets[(int)G.TextureSheet.WORLD_FLOOR].GetTexture().Width - G.VduSize.X / Zoom;
             }
             if (FocusPos2.Y < 0)
             {
                 FocusPos2.Y = 0; //Gone past 0, set to 0
             }
-            if (FocusPos2.Y > G.TextureSheets[(int)G.TS.WELCOME_MAP].GetTexture().Height - G.VduSize.Y / Zoom) //Gone past image height - set to max
+            if (FocusPos2.Y > G.TextureSheets[(int)G.TextureSheet.WORLD_FLOOR].GetTexture().Height - G.VduSize.Y / Zoom) //Gone past image height - set to max
             {
-                FocusPos2.Y = G.TextureSheets[(int)G.TS.WELCOME_MAP].GetTexture().Height - G.VduSize.Y / Zoom;
+                FocusPos2.Y = G.TextureSheets[(int)G.TextureSheet.WORLD_FLOOR].GetTexture().Height - G.VduSize.Y / Zoom;
             }
 
             ScreenPosition = FocusPos2;
@@ -228,10 +228,10 @@ namespace SnowSurvival
                 default:
                     break;
 
-                case (int)G.COMMAND.CANCEL: //Skip intro
-                case (int)G.COMMAND.ACTION:
-                case (int)G.COMMAND.START:
-                case (int)G.COMMAND.NAV_RESUME:
+                case (int)G.MenuActions.BButton: //Skip intro
+                case (int)G.MenuActions.AButton:
+                case (int)G.MenuActions.StartButton:
+                case (int)G.MenuActions.BackButton:
                     Complete = true;
                     break;
             }
@@ -245,8 +245,8 @@ namespace SnowSurvival
             // larger part of the map and scales it down to fit the screen.
             Rectangle sourceRectangle = new Rectangle((int)ScreenPosition.X, (int)ScreenPosition.Y, (int)(G.VduSize.X / Zoom), (int)(G.VduSize.Y / Zoom));
             
-            m_SpriteBatch.Draw(G.TextureSheets[(int)G.TS.WELCOME_MAP].GetTexture(), new Rectangle(0, 0, G.VduSize.X, G.VduSize.Y), sourceRectangle, new Color(255,255,255, (byte)FadeInAlpha));
-            m_SpriteBatch.Draw(G.TextureSheets[(int)G.TS.WELCOME_SANTA].GetTexture(), new Rectangle(0, 0, G.VduSize.X, G.VduSize.Y), sourceRectangle, new Color(255, 255, 255, (byte)FadeInAlpha));
+            m_SpriteBatch.Draw(G.TextureSheets[(int)G.TextureSheet.WORLD_FLOOR].GetTexture(), new Rectangle(0, 0, G.VduSize.X, G.VduSize.Y), sourceRectangle, new Color(255,255,255, (int)FadeInAlpha));
+            m_SpriteBatch.Draw(G.TextureSheets[(int)G.TextureSheet.SKYDOME].GetTexture(), new Rectangle(0, 0, G.VduSize.X, G.VduSize.Y), sourceRectangle, new Color(255, 255, 255, (int)FadeInAlpha));
         }
         
 

@@ -95,7 +95,7 @@ namespace SnowSurvival
 
             // This quad shows the relevant colour
             //
-            G.Draw(G.INDEX.PLAYERQ_SHOP_BG, screenPosition);
+            G.Draw((short)G.TextureSheet.BRIGADE_MENU, screenPosition);
         
         }
 
@@ -160,23 +160,23 @@ namespace SnowSurvival
                 switch (tabNumber)
                 {
                     case 0:
-                        _tex = G.TextureSheets[G.INDEX.SHOP_TAB_SELECTED_WEAPONS];
+                        _tex = G.TextureSheets[(short)G.TextureSheet.AWARD_MM];
                         break;
 
                     case 1:
-                        _tex = G.TextureSheets[G.INDEX.SHOP_TAB_SELECTED_ARMOUR];
+                        _tex = G.TextureSheets[(short)G.TextureSheet.AWARD_CREDITS];
                         break;
 
                     case 2:
-                        _tex = G.TextureSheets[G.INDEX.SHOP_TAB_SELECTED_AMMO];
+                        _tex = G.TextureSheets[(short)G.TextureSheet.AWARD_GRID];
                         break;
 
                     case 3:
-                        _tex = G.TextureSheets[G.INDEX.SHOP_TAB_SELECTED_TOOLS];
+                        _tex = G.TextureSheets[(short)G.TextureSheet.AWARD_SETTINGS];
                         break;
 
                     case 4:
-                        _tex = G.TextureSheets[G.INDEX.SHOP_TAB_SELECTED_POWERUP];
+                        _tex = G.TextureSheets[(short)G.TextureSheet.AWARD_MUSIC];
                         break;
                     
                 }   
@@ -186,23 +186,23 @@ namespace SnowSurvival
                 switch (tabNumber)
                 {
                     case 0:
-                        _tex = G.TextureSheets[G.INDEX.SHOP_TAB_WEAPONS];
+                        _tex = G.TextureSheets[(short)G.TextureSheet.AWARD_RESTORE];
                         break;
 
                     case 1:
-                        _tex = G.TextureSheets[G.INDEX.SHOP_TAB_ARMOUR];
+                        _tex = G.TextureSheets[(short)G.TextureSheet.AWARD_CHARGE];
                         break;
 
                     case 2:
-                        _tex = G.TextureSheets[G.INDEX.SHOP_TAB_AMMO];
+                        _tex = G.TextureSheets[(short)G.TextureSheet.AWARD_FLASH];
                         break;
 
                     case 3:
-                        _tex = G.TextureSheets[G.INDEX.SHOP_TAB_TOOLS];
+                        _tex = G.TextureSheets[(short)G.TextureSheet.AWARD_LANDMINE];
                         break;
 
                     case 4:
-                        _tex = G.TextureSheets[G.INDEX.SHOP_TAB_POWERUP];
+                        _tex = G.TextureSheets[(short)G.TextureSheet.AWARD_ROCKET];
                         break;
                    
                 }   
@@ -241,12 +241,12 @@ namespace SnowSurvival
             if (G.SignInManager.Players[PlayerNumber].Prop == null || action == -1) 
                 return;
             
-            G.Action A = (G.Action)action;
+            G.MenuActions A = (G.MenuActions)action;
            
             switch (A)
             { 
-                case G.Action.MENU_UP_1:
-                case G.Action.MENU_X_1:
+                case G.MenuActions.RightStickUp:
+                case G.MenuActions.XButton:
 
                     // When the shop is already shown, this button switches to the stats panel
                     // instead. It is blocked while a purchase is waiting for confirmation.
@@ -263,8 +263,8 @@ namespace SnowSurvival
 
                     break;
 
-                case G.Action.MENU_DOWN_1:
-                case G.Action.MENU_Y_1:
+                case G.MenuActions.RightStickDown:
+                case G.MenuActions.YButton:
 
                     // The close button is swallowed while a confirm-buy prompt is open, so it can
                     // reach the tab and cancel the prompt there.
@@ -276,9 +276,9 @@ namespace SnowSurvival
 
                     break;
 
-                case G.Action.MENU_RIGHT_1:
-                case G.Action.MENU_SHOULDER_RIGHT:
-                case G.Action.MENU_RTRIGGER_1:
+                case G.MenuActions.DPadRight:
+                case G.MenuActions.RightShoulder:
+                case G.MenuActions.RightTrigger:
 
                     // Tab switches return early so the active tab never sees these buttons as item
                     // navigation.
@@ -286,9 +286,9 @@ namespace SnowSurvival
                     return;
                  
 
-                case G.Action.MENU_LEFT_1:
-                case G.Action.MENU_SHOULDER_LEFT:
-                case G.Action.MENU_LTRIGGER_1:
+                case G.MenuActions.DPadLeft:
+                case G.MenuActions.LeftShoulder:
+                case G.MenuActions.LeftTrigger:
 
                     TabLeft();
                     return;
@@ -319,7 +319,7 @@ namespace SnowSurvival
 
         protected void TabRight()
         {
-            G.SoundMgr.Play(SFXLibrary.MENU_EDGE);
+            G.SoundMgr.Play((int)G.Sound.ui_select_error);
 
             // Tab cycling wraps around in both directions. For example, right from tab 4 goes to
             // tab 0, and left from tab 0 goes to tab 4.
@@ -335,7 +335,7 @@ namespace SnowSurvival
 
         protected void TabLeft()
         {
-            G.SoundMgr.Play(SFXLibrary.MENU_EDGE);
+            G.SoundMgr.Play((int)G.Sound.ui_select_error);
 
             if (ActiveTab > 0)
             {

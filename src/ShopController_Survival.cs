@@ -55,11 +55,11 @@ namespace SnowSurvival
             G.DrawString(G.Fonts.mir_custom_60_r, "A)", screenPosition + new Vector2(46, 10), player.PlayerColor_Font);
 
             if (CurrentPlayer.SelectedSurvivalWeapon_A != -1)
-                G.Draw(G.INDEX.HUD_WEAPON, screenPosition + new Vector2(118, 20), MasterWeaponList[CurrentPlayer.SelectedSurvivalWeapon_A].HudSpriteNumber, Color.White, 0, .8f);
+                G.Draw((short)G.TextureSheet.WEAPON_ICONS, screenPosition + new Vector2(118, 20), MasterWeaponList[CurrentPlayer.SelectedSurvivalWeapon_A].HudSpriteNumber, Color.White, 0, .8f);
             
             G.DrawString(G.Fonts.mir_custom_60_r, "B)", screenPosition + new Vector2(164, 10), player.PlayerColor_Font);
             if (CurrentPlayer.SelectedSurvivalWeapon_B != -1)
-                G.Draw(G.INDEX.HUD_WEAPON, screenPosition + new Vector2(232, 20), MasterWeaponList[CurrentPlayer.SelectedSurvivalWeapon_B].HudSpriteNumber, Color.White, 0, .8f);
+                G.Draw((short)G.TextureSheet.WEAPON_ICONS, screenPosition + new Vector2(232, 20), MasterWeaponList[CurrentPlayer.SelectedSurvivalWeapon_B].HudSpriteNumber, Color.White, 0, .8f);
         }
 
         /// <summary>
@@ -71,42 +71,42 @@ namespace SnowSurvival
             if (action == -1)
                 return;
 
-            G.Action input = (G.Action)action;
+            G.MenuActions input = (G.MenuActions)action;
 
             switch (input)
             {
                 // START = Continue
                 //
-                case G.Action.START_1: 
+                case G.MenuActions.StartButton: 
                    
                     if (OkToContinue)
                     {
-                        G.SoundMgr.Play(SFXLibrary.MENU_CONFIRM);
+                        G.SoundMgr.Play((int)G.Sound.ui_select);
                         CloseShop();
                     }
                     
                     break;
 
                 
-                case G.Action.MENU_UP_1:
-                case G.Action.MENU_X_1:
+                case G.MenuActions.RightStickUp:
+                case G.MenuActions.XButton:
                     // In survival mode this button backs out to character select instead of
                     // opening the stats panel.
                     Pressed_B();
 
                     break;
 
-                case G.Action.MENU_RIGHT_1:
-                case G.Action.MENU_SHOULDER_RIGHT:
-                case G.Action.MENU_RTRIGGER_1:
+                case G.MenuActions.DPadRight:
+                case G.MenuActions.RightShoulder:
+                case G.MenuActions.RightTrigger:
                     TabRight();
                     return;
 
                  
 
-                case G.Action.MENU_LEFT_1:
-                case G.Action.MENU_SHOULDER_LEFT:
-                case G.Action.MENU_LTRIGGER_1:
+                case G.MenuActions.DPadLeft:
+                case G.MenuActions.LeftShoulder:
+                case G.MenuActions.LeftTrigger:
                     TabLeft();
                     return;
             }
@@ -139,7 +139,7 @@ namespace SnowSurvival
 
         private void Pressed_B()
         {
-            G.SoundMgr.Play(SFXLibrary.MENU_CONFIRM);
+            G.SoundMgr.Play((int)G.Sound.ui_select);
 
             // Backing out only works while both slots are empty. IsPlaying stays true, and
             // ScreenShop.Update checks SelectedCharNumber 0 to keep the screen open.

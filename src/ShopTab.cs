@@ -426,7 +426,7 @@ namespace SnowSurvival
             // A translucent black rectangle (alpha 150) darkens the tab behind the dialog.
             G.Draw(179, new Rectangle((int) screenPosition.X + 10, (int) screenPosition.Y + 38, 493, 235), new Color(0, 0, 0, 150));
 
-            SpriteBatch.Draw(G.TextureSheets[(Int16)G.TEXTURESHEETS.QUICK_GRAPHICS_SHEET].GetTexture(),
+            SpriteBatch.Draw(G.TextureSheets[(Int16)G.TextureSheet.AWARD_DIAMOND].GetTexture(),
                                         screenPosition + new Vector2(116f, 64f),
                                         null,
                                         Color.White);
@@ -456,21 +456,21 @@ namespace SnowSurvival
             G.DrawString(G.Fonts.mir_custom_50_r, "Accept", screenPosition + new Vector2(btnTextStartX-11, btnTextStartY-9), Color.White);
             G.DrawString(G.Fonts.mir_custom_50_r, "Back", screenPosition + new Vector2(btnTextStartX+100, btnTextStartY-9), Color.White);
 
-            SpriteBatch.Draw(G.TextureSheets[(Int16)G.TEXTURESHEETS.SURVIVAL_GAME_SHEET].GetTexture(),
+            SpriteBatch.Draw(G.TextureSheets[(Int16)G.TextureSheet.HUD_WEAPON_BTN0].GetTexture(),
                                         screenPosition + new Vector2(btnTextStartX + 73, btnTextStartY - 2),
-                                        G.TextureSheets[(Int16)G.TEXTURESHEETS.SURVIVAL_GAME_SHEET].GetSprite(1),
+                                        G.TextureSheets[(Int16)G.TextureSheet.HUD_WEAPON_BTN0].GetSprite(1),
                                         Color.White,
                                         0,
-                                        G.TextureSheets[(Int16)G.TEXTURESHEETS.SURVIVAL_GAME_SHEET].GetSpriteCenter(1),
+                                        G.TextureSheets[(Int16)G.TextureSheet.HUD_WEAPON_BTN0].GetSpriteCenter(1),
                                         0.3f,
                                         SpriteEffects.None,
                                         0f);
-            SpriteBatch.Draw(G.TextureSheets[(Int16)G.TEXTURESHEETS.SURVIVAL_GAME_SHEET].GetTexture(),
+            SpriteBatch.Draw(G.TextureSheets[(Int16)G.TextureSheet.HUD_WEAPON_BTN0].GetTexture(),
                                         screenPosition + new Vector2(btnTextStartX + 158, btnTextStartY - 2),
-                                        G.TextureSheets[(Int16)G.TEXTURESHEETS.SURVIVAL_GAME_SHEET].GetSprite(2),
+                                        G.TextureSheets[(Int16)G.TextureSheet.HUD_WEAPON_BTN0].GetSprite(2),
                                         Color.White,
                                         0,
-                                        G.TextureSheets[(Int16)G.TEXTURESHEETS.SURVIVAL_GAME_SHEET].GetSpriteCenter(2),
+                                        G.TextureSheets[(Int16)G.TextureSheet.HUD_WEAPON_BTN0].GetSpriteCenter(2),
                                         0.3f,
                                         SpriteEffects.None,
                                         0f);

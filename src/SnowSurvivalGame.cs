@@ -102,7 +102,7 @@ namespace SnowSurvival
                 {
                     // A restart is held off while the lobby is the top screen, and the flag stays
                     // set until some other screen is on top.
-                    if (G.GameEngine.GetTopScreen() != G.GAMESCREEN.GAME_LOBBY)
+                    if (G.GameEngine.GetTopScreen() != (int)G.GAMESCREEN.GAME_LOBBY)
                     {                    
                         RestartGame = false;
 

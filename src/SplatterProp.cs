@@ -375,11 +375,11 @@ namespace SnowSurvival
 
                         if (SplatterType == 2)
                         {
-                            G.DrawString(10, "+Max HP", (Position - screenPosition) * G.Zoom, SplatterColour, 0);
+                            G.DrawString(G.Fonts.mir_custom_60_r, "+Max HP", (Position - screenPosition) * G.Zoom, SplatterColour, 0);
                         }
                         else
                         {
-                            G.DrawString(11, "$" + CashValue.ToString(), (Position - screenPosition) * G.Zoom, SplatterColour, 0);
+                            G.DrawString(G.Fonts.mir_custom_70_b, "$" + CashValue.ToString(), (Position - screenPosition) * G.Zoom, SplatterColour, 0);
                         }
                     }
                 }

@@ -11,6 +11,13 @@ namespace SnowSurvival
     /// </summary>
     public static class StatsManager
     {
+        /// <summary>
+        /// GenData.BloodLevel values.
+        /// </summary>
+        public const short LEVEL_BLOODLEVEL_REDUCED = (short)G.BloodLevel.Low;
+        public const short LEVEL_BLOODLEVEL_NORMAL = (short)G.BloodLevel.Normal;
+        public const short LEVEL_BLOODLEVEL_INCREASED = (short)G.BloodLevel.Bloodbath;
+
         public static string GameName = "Attack of the Zombie Horde";
         public static string GlobalChartFileName = "GlobalCharts.zom";
         public static string GlobalChartFileName_B = " - Global";

@@ -14,6 +14,20 @@ namespace SnowSurvival
     /// </summary>
     public class StatsTab
     {
+        /// <summary>
+        /// The stats a tab shows, in the order of the map-end tab.
+        /// </summary>
+        protected enum STAT_NAMES
+        {
+            CASH_EARNED,
+            KILLS,
+            DAMAGE,
+            ACCURACY,
+            RESCUES,
+            TIME,
+            AWARDS
+        }
+
         protected string Title;
         protected SpriteBatch SpriteBatch
         {

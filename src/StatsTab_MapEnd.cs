@@ -40,7 +40,7 @@ namespace SnowSurvival
         }
         public void DrawQuadBackground(Vector2 screenPosition)
         {
-            G.Draw((short)Globals.ArtIndex.UI_Misc_QuadBackground2, screenPosition);
+            G.Draw((short)G.TextureSheet.AWARD_MAX, screenPosition);
         }
         protected void DrawPlayerAvatar(Vector2 screenPosition, GamePlayer player)
         {

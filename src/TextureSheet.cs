@@ -61,7 +61,7 @@ namespace SnowSurvival
             HasAriseAnimation = false;
             Dictionary<string, string> AnimationNameInstances = new Dictionary<string, string>();
 
-            using (System.Xml.XmlReader reader = System.Xml.XmlReader.Create(path + ".xml"))
+            using (System.Xml.XmlReader reader = System.Xml.XmlReader.Create(TitleContainer.OpenStream(path + ".xml"), new System.Xml.XmlReaderSettings { CloseInput = true }))
             {
                 while (reader.Read())
                 {

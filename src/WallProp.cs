@@ -1,5 +1,4 @@
 using Microsoft.Xna.Framework;
-using G = SnowSurvival.Global;
 
 namespace SnowSurvival
 {

@@ -329,7 +329,7 @@ namespace SnowSurvival
             : base()
         {
             Type = (int)G.PropType.Weapon;
-            ArrayIndex = (int)G.ActiveProp.Weapons;
+            ArrayIndex = (int)G.PropArrayIndex.Weapons;
             DrawOrder = 4;
             ChildWeaponClassName = -1;
             ClipSizeBase = 1;
@@ -617,7 +617,7 @@ namespace SnowSurvival
                         // pending, and IsReloading depends on that.
                         ReloadEndTime = (long)(G.GameEngine.GameTime.TotalGameTime.TotalMilliseconds) + ReloadTimeActive;
                         //notify player so they can change their sprites etc
-                        if(PlayerOwner != null && ClassName != (short)G.WeaponClassNames.Both_FireExtinguisher && ClassName != (short)G.WeaponClassNames.Both_HoloGun)
+                        if(PlayerOwner != null && ClassName != (short)G.PropName.Flamethrower_E2 && ClassName != (short)G.PropName.SMG_Heavy_Minigun)
                         {
                             PlayerOwner.TriggerReload();
                         }
@@ -723,7 +723,7 @@ namespace SnowSurvival
                         // Secondary weapons load one round per step. After each round, another
                         // ReloadTimeLoop wait is scheduled, until the clip is full or the player
                         // tries to fire.
-                        if (WeaponSlot == (int)G.WeaponSlot.Secondary && !ClipIsFull)
+                        if (WeaponSlot == (int)G.WeaponSlot.SHOTGUN && !ClipIsFull)
                         {
                             ClipContains++;
 
@@ -745,7 +745,7 @@ namespace SnowSurvival
 
                                 ReloadEndTime = (long)(G.GameEngine.GameTime.TotalGameTime.TotalMilliseconds) + ReloadTimeLoop;
                                 //notify player so they can change their sprites etc
-                                if (PlayerOwner != null && ClassName != (short)G.WeaponClassNames.Both_FireExtinguisher && ClassName != (short)G.WeaponClassNames.Both_HoloGun)
+                                if (PlayerOwner != null && ClassName != (short)G.PropName.Flamethrower_E2 && ClassName != (short)G.PropName.SMG_Heavy_Minigun)
                                 {
                                     PlayerOwner.TriggerReload();
                                 }
@@ -819,7 +819,7 @@ namespace SnowSurvival
         {
             if (WindUpdelayCounter > 0 && !AttemptedToFire)
             {
-                G.SoundMgr.PlayIfNotPlaying((int)G.BankedWeaponResourceID.Thunderbolt_WindUpLoop);
+                G.SoundMgr.PlayIfNotPlaying((int)G.Sound.wep_special_minigun_winddown);
 
 
                 // Wind-up builds by 1 per frame while firing but drops by 30 per frame once the
@@ -987,15 +987,15 @@ namespace SnowSurvival
 
         private float CustomRotationAdjustmet()
         {
-            if (ClassName == (short)G.WeaponClassNames.Shotgun_Katana)
+            if (ClassName == (short)G.PropName.ShotgunRapid_PA_12)
             {
                 return -0.03f;
             }
-            else if (ClassName == (short)G.WeaponClassNames.Shotgun_Bow)
+            else if (ClassName == (short)G.PropName.ShotgunRapid_R70_12)
             {
                 return -0.03f;
             }
-            else if (ClassName == (short)G.WeaponClassNames.Shotgun_DoubleBarrel)
+            else if (ClassName == (short)G.PropName.ShotgunRapid_TACT_712)
             {
                 return -0.04f;
             }
@@ -1017,11 +1017,11 @@ namespace SnowSurvival
             Vector2 laserPos = laserOffset;
             laserPos += Position;
 
-            Rectangle startTexture = G.TextureSheets[(int)G.TextureResourceID.Sprite_Lasers].GetSprite((int)G.LaserTexture.Start);
+            Rectangle startTexture = G.TextureSheets[(int)G.TextureSheet.LASER_BEAM].GetSprite((int)G.LaserTexture.Start);
             float rotation = Rotation + CustomRotationAdjustmet();
 
 
-            spriteBatch.Draw(G.TextureSheets[(int)G.TextureResourceID.Sprite_Lasers].GetTexture(),
+            spriteBatch.Draw(G.TextureSheets[(int)G.TextureSheet.LASER_BEAM].GetTexture(),
                 (laserPos - screenPosition) * G.Zoom,
                 new Rectangle?(startTexture),
                 color, rotation, new Vector2(0, 3),
@@ -1031,10 +1031,10 @@ namespace SnowSurvival
             Vector2 xx = laserPos + roatationV2;
 
             xx = (xx - screenPosition) * G.Zoom;
-            spriteBatch.Draw(G.TextureSheets[(int)G.TextureResourceID.Sprite_LaserEndDot].GetTexture(),
+            spriteBatch.Draw(G.TextureSheets[(int)G.TextureSheet.AIM_CROSSHAIR].GetTexture(),
                 xx,
-                new Rectangle?(G.TextureSheets[(int)G.TextureResourceID.Sprite_LaserEndDot].GetSprite(0)),
-                color, rotation, G.TextureSheets[(int)G.TextureResourceID.Sprite_LaserEndDot].GetSpriteCenter(0), G.Zoom, SpriteEffects.None, 0);
+                new Rectangle?(G.TextureSheets[(int)G.TextureSheet.AIM_CROSSHAIR].GetSprite(0)),
+                color, rotation, G.TextureSheets[(int)G.TextureSheet.AIM_CROSSHAIR].GetSpriteCenter(0), G.Zoom, SpriteEffects.None, 0);
         }
 
         /// <summary>
@@ -1109,7 +1109,7 @@ namespace SnowSurvival
 
                 // A secondary weapon with rounds loaded may cancel its step-by-step reload to fire
                 // at once.
-                if (WeaponSlot == (int)G.WeaponSlot.Secondary && ClipContains > 0)
+                if (WeaponSlot == (int)G.WeaponSlot.SHOTGUN && ClipContains > 0)
                 {
                     ReloadEndTime = -1;
                 }
@@ -1363,8 +1363,8 @@ namespace SnowSurvival
         {
             switch (ClassName)
             {
-                case (short)G.WeaponClassNames.Shotgun_AssaultRifle:
-                    G.SoundMgr.PlayWeaponSound((int)G.BankedWeaponResourceID.Thunderbolt_WindUpStart);
+                case (short)G.PropName.Rifle_4RC_Minigun:
+                    G.SoundMgr.PlayWeaponSound((int)G.Sound.wep_special_minigun_windup);
 
                     break;
 

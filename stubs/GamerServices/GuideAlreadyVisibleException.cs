@@ -1,0 +1,9 @@
+// Stand-in for XNA 4.0's Microsoft.Xna.Framework.GamerServices.GuideAlreadyVisibleException (never thrown here).
+using System;
+
+namespace Microsoft.Xna.Framework.GamerServices
+{
+    public class GuideAlreadyVisibleException : Exception
+    {
+    }
+}

@@ -1,0 +1,131 @@
+using System;
+using System.Collections.Concurrent;
+using System.IO;
+using System.Runtime.InteropServices;
+using System.Threading;
+using Microsoft.Xna.Framework;
+using Xunit;
+
+namespace SnowSurvival.Tests
+{
+    /// <summary>
+    /// Runs one SnowSurvivalGame, started as Program.Main starts it, on a thread of its own (the GL
+    /// context belongs to the thread that made it); tests hand it work and step its frames.
+    /// Controllers are SDL virtual game controllers, read by MonoGame's GamePad like real ones.
+    /// </summary>
+    public sealed class GameHost : IDisposable
+    {
+        public static readonly string StorageFolder = Path.Combine(Path.GetTempPath(), "snowsurvival-tests-" + Environment.ProcessId);
+
+        private readonly BlockingCollection<Action> Work = new BlockingCollection<Action>();
+        private readonly Thread GameThread;
+        private readonly IntPtr[] Pads = new IntPtr[4];
+        public SnowSurvivalGame Game { get; private set; }
+
+        public GameHost()
+        {
+            Environment.SetEnvironmentVariable("SNOWSURVIVAL_STORAGE", StorageFolder);
+            Environment.SetEnvironmentVariable("SNOWSURVIVAL_PADSCRIPT", null);
+            GameThread = new Thread(() => { foreach (Action action in Work.GetConsumingEnumerable()) action(); });
+            GameThread.IsBackground = true;
+            GameThread.Start();
+            Run(() => Game = new SnowSurvivalGame());
+            Frames(3);
+        }
+
+        /// <summary>Runs the action on the game's thread and waits for it.</summary>
+        public void Run(Action action)
+        {
+            Exception error = null;
+            using (ManualResetEventSlim done = new ManualResetEventSlim())
+            {
+                Work.Add(() => { try { action(); } catch (Exception e) { error = e; } finally { done.Set(); } });
+                done.Wait();
+            }
+            if (error != null)
+            {
+                throw new Exception("on the game thread", error);
+            }
+        }
+
+        public T Get<T>(Func<T> read)
+        {
+            T value = default(T);
+            Run(() => value = read());
+            return value;
+        }
+
+        /// <summary>Steps the game as its own loop does, failing if an update made the game restart.</summary>
+        public void Frames(int count)
+        {
+            Run(() =>
+            {
+                for (int i = 0; i < count; i++)
+                {
+                    Engine engine = Game.GameEngine;
+                    Game.RunOneFrame();
+                    Assert.True(engine == null || (engine == Game.GameEngine && !Game.RestartGame), "a screen update threw, and the game restarted");
+                }
+            });
+        }
+
+        /// <summary>Holds the buttons down on controller number pad (1-4) for a frame, then lets go.</summary>
+        public void Press(int pad, params int[] buttons)
+        {
+            Run(() =>
+            {
+                if (Pads[pad - 1] == IntPtr.Zero)
+                {
+                    Pads[pad - 1] = Sdl.SDL_JoystickOpen(Sdl.SDL_JoystickAttachVirtual(1, 6, 15, 0));
+                    Game.RunOneFrame();
+                    Game.RunOneFrame();
+                }
+            });
+            SetButtons(pad, buttons);
+            Frames(1);
+            SetButtons(pad);
+            Frames(2);
+        }
+
+        private void SetButtons(int pad, params int[] buttons)
+        {
+            Run(() =>
+            {
+                for (int b = 0; b < 15; b++)
+                {
+                    Sdl.SDL_JoystickSetVirtualButton(Pads[pad - 1], b, (byte)(Array.IndexOf(buttons, b) >= 0 ? 1 : 0));
+                }
+                Sdl.SDL_JoystickUpdate();
+            });
+        }
+
+        public void Dispose()
+        {
+            Run(() => Game.Dispose());
+            Work.CompleteAdding();
+        }
+
+        // SDL's numbers for a virtual game controller's buttons.
+        public const int A = 0, B = 1, X = 2, Y = 3, Back = 4, Start = 6, DPadUp = 11, DPadDown = 12, DPadLeft = 13, DPadRight = 14;
+
+        private static class Sdl
+        {
+            [DllImport("SDL2")] public static extern int SDL_JoystickAttachVirtual(int type, int naxes, int nbuttons, int nhats);
+            [DllImport("SDL2")] public static extern IntPtr SDL_JoystickOpen(int deviceIndex);
+            [DllImport("SDL2")] public static extern int SDL_JoystickSetVirtualButton(IntPtr joystick, int button, byte value);
+            [DllImport("SDL2")] public static extern void SDL_JoystickUpdate();
+
+            // Binds "SDL2" to the library MonoGame loaded.
+            static Sdl()
+            {
+                IntPtr sdl = (IntPtr)typeof(Game).Assembly.GetType("Sdl").GetField("NativeLibrary").GetValue(null);
+                NativeLibrary.SetDllImportResolver(typeof(Sdl).Assembly, (name, assembly, path) => name == "SDL2" ? sdl : IntPtr.Zero);
+            }
+        }
+    }
+
+    [CollectionDefinition("game")]
+    public class GameCollection : ICollectionFixture<GameHost>
+    {
+    }
+}
