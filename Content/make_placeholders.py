@@ -184,6 +184,7 @@ def descriptions(value, asks):
 MAP_SIZE = 3072     # world size = map texture size (Map.LoadMap); the map zones assume 3072
 WHOLE_SIZE = 16     # any other sheet drawn whole is only drawn
 WHITE = ('WHITE_PIXEL', 'WHITE_MAIN', 'WHITE_SECOND', 'WHITE_HIGHLIGHT', 'onePixel')   # stretched and tinted
+BLACK = ('BLACKSCREEN', 'ICEFIELD')    # screen backgrounds: opaque and screen-sized, as menus draw nothing else under them
 
 
 def png(w, h, rgba):
@@ -195,8 +196,10 @@ def png(w, h, rgba):
             + chunk(b'IDAT', zlib.compress((b'\0' + bytes((w + 7) // 8)) * h, 9)) + chunk(b'IEND', b''))
 
 
-def texture_size(folder, kind, frame, cells):
+def texture_size(name, folder, kind, frame, cells):
     """XML sheets: one cell. Whole sheets: tiny, maps 3072. Grids: enough cells, in rows <= 4096."""
+    if name in BLACK:
+        return 1280, 720
     if kind == 'xml':
         return XML_CELL, XML_CELL
     if kind == 'whole':
@@ -335,15 +338,15 @@ def main():
 
     mgcb += ['', '/importer:TextureImporter', '/processor:TextureProcessor', '/processorParam:ColorKeyEnabled=False',
              '/processorParam:GenerateMipmaps=False', '/processorParam:TextureFormat=Color']
-    textures = [(name, folder, texture_size(folder, kind, frame, max(frames, asks.get(value('TextureSheet.' + name), ((), 1))[1])))
+    textures = [(name, folder, texture_size(name, folder, kind, frame, max(frames, asks.get(value('TextureSheet.' + name), ((), 1))[1])))
                 for name, folder, kind, frame, frames in sheets()]
     textures += [('screen_company_logo', 'Screens/Graphics', (WHOLE_SIZE, WHOLE_SIZE)), ('onePixel', 'Screens/Shared', (1, 1))]
     blanks = set()
     for name, folder, (w, h) in sorted(textures, key=lambda t: t[2] == (MAP_SIZE, MAP_SIZE)):
-        blank = f'Textures/Blank/{w}x{h}{"_white" if name in WHITE else ""}.png'
+        blank = f'Textures/Blank/{w}x{h}{"_white" if name in WHITE else "_black" if name in BLACK else ""}.png'
         if blank not in blanks:
             blanks.add(blank)
-            write(blank, png(w, h, (255, 255, 255, 255) if name in WHITE else (0, 0, 0, 0)))
+            write(blank, png(w, h, (255, 255, 255, 255) if name in WHITE else (0, 0, 0, 255) if name in BLACK else (0, 0, 0, 0)))
         if w == MAP_SIZE and '/processorParam:TextureFormat=Color16Bit' not in mgcb:
             mgcb.append('/processorParam:TextureFormat=Color16Bit')    # half the memory of Color
         mgcb.append(f'/build:{blank};Textures/{folder}/{name}.png')

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Concurrent;
 using System.IO;
+using System.Reflection;
 using System.Runtime.InteropServices;
 using System.Threading;
 using Microsoft.Xna.Framework;
@@ -21,6 +22,7 @@ namespace SnowSurvival.Tests
         private readonly Thread GameThread;
         private readonly IntPtr[] Pads = new IntPtr[4];
         public SnowSurvivalGame Game { get; private set; }
+        private Action PollEvents;
 
         public GameHost()
         {
@@ -29,7 +31,14 @@ namespace SnowSurvival.Tests
             GameThread = new Thread(() => { foreach (Action action in Work.GetConsumingEnumerable()) action(); });
             GameThread.IsBackground = true;
             GameThread.Start();
-            Run(() => Game = new SnowSurvivalGame());
+            Run(() =>
+            {
+                Game = new SnowSurvivalGame();
+                // Game.Run's loop polls SDL's events (controllers coming and going) before each
+                // tick; RunOneFrame alone does not, so a frame here does both.
+                object platform = typeof(Game).GetField("Platform", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Game);
+                PollEvents = (Action)Delegate.CreateDelegate(typeof(Action), platform, platform.GetType().GetMethod("SdlRunLoop", BindingFlags.NonPublic | BindingFlags.Instance));
+            });
             Frames(3);
         }
 
@@ -63,7 +72,7 @@ namespace SnowSurvival.Tests
                 for (int i = 0; i < count; i++)
                 {
                     Engine engine = Game.GameEngine;
-                    Game.RunOneFrame();
+                    Step();
                     Assert.True(engine == null || (engine == Game.GameEngine && !Game.RestartGame), "a screen update threw, and the game restarted");
                 }
             });
@@ -77,14 +86,20 @@ namespace SnowSurvival.Tests
                 if (Pads[pad - 1] == IntPtr.Zero)
                 {
                     Pads[pad - 1] = Sdl.SDL_JoystickOpen(Sdl.SDL_JoystickAttachVirtual(1, 6, 15, 0));
-                    Game.RunOneFrame();
-                    Game.RunOneFrame();
+                    Step();
+                    Step();
                 }
             });
             SetButtons(pad, buttons);
             Frames(1);
             SetButtons(pad);
             Frames(2);
+        }
+
+        private void Step()
+        {
+            PollEvents();
+            Game.RunOneFrame();
         }
 
         private void SetButtons(int pad, params int[] buttons)
