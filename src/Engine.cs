@@ -68,6 +68,11 @@ namespace SnowSurvival
 
         public KeyboardDevice Keyboard;
         public MouseDevice Mouse;
+        /// <summary>
+        /// Set by Program.Main from the --editor argument: the engine then opens the map editor in
+        /// place of the start-up screen.
+        /// </summary>
+        public static bool StartInEditor;
 
         public int SmokeMenuSpriteNumber = 0;
         Dictionary<int, Country> m_CountryDict = new Dictionary<int, Country>();
@@ -119,7 +124,7 @@ namespace SnowSurvival
             SetupScreens();
             // Screens must already be registered by SetupScreens, or this push is silently
             // ignored.
-            G.GameEngine.PushGameScreen(G.GAMESCREEN.GAME_START_UP);
+            G.GameEngine.PushGameScreen(StartInEditor ? G.GAMESCREEN.EDITOR : G.GAMESCREEN.GAME_START_UP);
 
             SetupAwards();
             SetupAwardOrderPositions();
@@ -745,6 +750,12 @@ namespace SnowSurvival
         void UpdateInputDevices()
         {
             G.SignInManager.UpdateAllGamePads();
+            // Keyboard and mouse serve only the map editor, so they are read while it is on top.
+            if (GetTopScreen() == (int)G.GAMESCREEN.EDITOR)
+            {
+                Keyboard.Update();
+                Mouse.Update();
+            }
         }
 
         //Draw

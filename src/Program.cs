@@ -15,6 +15,8 @@ namespace SnowSurvival
         /// </summary>
         static void Main(string[] args)
         {
+            // "--editor" starts in the map editor (Engine.StartInEditor) instead of "Press Start".
+            Engine.StartInEditor = System.Array.IndexOf(args, "--editor") >= 0;
             using (SnowSurvivalGame game = new SnowSurvivalGame())
             {
                 game.Run();

@@ -79,7 +79,18 @@ namespace SnowSurvival
         public ScreenEditor(G.GAMESCREEN name)
             : base(name)
         {
-
+            m_SpriteBatch = G.SpriteBatch;
+            UserInput = new InputEditor("InputEditor", this);
+            LoadedMaps = new Dictionary<string, Map>();
+            SetupButtonEffects();
+            SetupToolButtons();
+            SetupClipboardButtons();
+            SetupObjectButtons();
+            SetupObjectPropertyButtons();
+            SelectedClipboard = 65;
+            // The editor opens on tool 12, the one Save, Load, Fill and Highlight hand back to.
+            ActiveTool = 12;
+            ResetVisibleLayers();
         }
 
         private void SetupButtonEffects()
@@ -398,7 +409,15 @@ namespace SnowSurvival
         }
         private void DrawToolFrame()
         {
-
+            // The frame drawn without a map, and in object mode the wider sheet 3 panel under it,
+            // the strip InputEditor keeps map clicks out of.
+            DrawToolFrameWhenNoMap();
+            if (ActiveTool == 15)
+            {
+                Vector2 tempPos = new Vector2(G.VduSize.X - G.TextureSheets[3].GetSpriteDimensions().X, G.TextureSheets[4].GetSpriteDimensions().Y);
+                m_SpriteBatch.Draw(G.TextureSheets[3].GetTexture(), tempPos,
+                                          G.TextureSheets[3].GetSprite(0), Color.White);
+            }
         }
 
         private void DrawTextureSheetSelection()
@@ -705,9 +724,7 @@ namespace SnowSurvival
             text = "\n\n\n[Sec]" + "\nNO SECONDARY" + "\nNO SECONDARY";
             tempPositionUpper.X = tempPositionUpper.X + 30;
             this.m_SpriteBatch.DrawString(G.FontsOld[0], text, tempPositionUpper, Color.Black);
-            // The weapon panel passes "Monster", so it draws the monster up/down buttons. The
-            // "Weapon" group (53–56) is not drawn from here.
-            DrawPropertyModificationButtons("Monster");
+            DrawPropertyModificationButtons("Weapon");
         }
 
 
@@ -797,18 +814,35 @@ namespace SnowSurvival
             }
         }
 
+        /// <summary>
+        /// Reads the map file (one Map.SaveMapToDisk wrote) into a new Map, which the editor then
+        /// shows and edits, with a fresh undo history.
+        /// </summary>
         public void LoadMap(string mapName)
         {
+            ActiveMap = new Map();
+            ActiveMap.LoadMapFromDisk(mapName);
+            LoadedMaps[mapName] = ActiveMap;
+            ResetVisibleLayers();
         }
 
         public void CreateNewMap()
         {
-
+            ActiveMap = new Map();
+            ActiveMap.SetUpNewMap();
+            ResetVisibleLayers();
         }
 
+        /// <summary>
+        /// Shows terrain layers 0 to 9 and hides the wall overlay (71, InputEditor's Layers.Wall).
+        /// </summary>
         private void ResetVisibleLayers()
         {
-          
+            for (int layer = 0; layer < 10; layer++)
+            {
+                VisibleLayers[layer] = true;
+            }
+            VisibleLayers[71] = false;
         }
         
         public int SelectedClipboard

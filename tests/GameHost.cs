@@ -78,6 +78,24 @@ namespace SnowSurvival.Tests
             });
         }
 
+        /// <summary>
+        /// Restarts the game the way it restarts itself (RestartGame: a new Engine, cleared stats,
+        /// the start screen), so a test begins from a known state.
+        /// </summary>
+        public void Reset()
+        {
+            Run(() =>
+            {
+                Engine old = Game.GameEngine;
+                Game.RestartGame = true;
+                while (Game.GameEngine == old || Game.RestartGame)
+                {
+                    Step();
+                }
+            });
+            Frames(2);
+        }
+
         /// <summary>Holds the buttons down on controller number pad (1-4) for a frame, then lets go.</summary>
         public void Press(int pad, params int[] buttons)
         {
