@@ -149,9 +149,10 @@ namespace SnowSurvival
                     case (int)G.MenuActions.BButton:
                     case (int)G.MenuActions.AButton:
                         G.SoundMgr.Play((int)G.Sound.ui_select);
-                        // In campaign A or B after selecting goes to weapon select; otherwise it
-                        // deselects and keeps the choice highlighted.
-                        if (G.GameDirector.PlayMode == (int)G.GAMEMODE.CAMPAIGN)
+                        // In survival A or B after selecting goes back to weapon select (the lobby
+                        // shows it only there); otherwise it deselects and keeps the choice
+                        // highlighted.
+                        if (G.GameDirector.PlayMode == (int)G.GAMEMODE.SURVIVAL)
                         {
                             JoinScreen.OpenPlayerWeaponSelect(PlayerNumber);
                             

@@ -349,9 +349,9 @@ namespace SnowSurvival
 
             if (ThumbX != 0 || ThumbY != 0)
             {
-                // Turns a stick direction into a clockwise angle measured from straight up, e.g.
-                // the stick straight up (0,1) gives about 0.
-                float Angle = MathHelper.ToRadians((float)Math.PI / 2) - (float)Math.Atan2(ThumbY, ThumbX);   //Atan2(y,x)
+                // The stick's Y points up and the screen's down, so the angle is V2ToAngle of
+                // (x, -y): the stick straight up (0,1) gives -PI/2, facing up the screen.
+                float Angle = -(float)Math.Atan2(ThumbY, ThumbX);   //Atan2(y,x)
                 player.Prop.Rotation = Angle;
                 player.Prop.TriggerAiming();
                 return;
@@ -367,7 +367,7 @@ namespace SnowSurvival
 
                 if (ThumbX != 0 || ThumbY != 0)
                 {
-                    float Angle = MathHelper.ToRadians((float)Math.PI / 2) - (float)Math.Atan2(ThumbY, ThumbX);   //Atan2(y,x)
+                    float Angle = -(float)Math.Atan2(ThumbY, ThumbX);   //Atan2(y,x)
                     player.Prop.Rotation = Angle;
                     return;
                 }

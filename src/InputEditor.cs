@@ -87,6 +87,11 @@ namespace SnowSurvival
                     EditorScreen.CreateNewMap();
                     return;
                 }
+                // Everything below needs a loaded map.
+                if (EditorScreen.ActiveMap == null)
+                {
+                    return;
+                }
                 if (Keyboard.IsKeyDown(Keys.LeftControl) || Keyboard.IsKeyDown(Keys.RightControl))
                 {
                     if (Keyboard.WasKeyReleased(Keys.M))
@@ -166,8 +171,6 @@ namespace SnowSurvival
                         return;
                     }
                 }
-                // Everything below needs a loaded map. Several hotkeys above call ActiveMap before
-                // this check.
                 if (EditorScreen.ActiveMap != null)
                 {
                     // This is set when the cursor is over any editor button, so that a click on a
@@ -476,13 +479,13 @@ namespace SnowSurvival
                             int rowOfSprite =
                                 EditorScreen.SpriteSheetRows - (int)(invertedY / EditorScreen.SpriteDimension.Y);
                             rowOfSprite--;
-                            // The column comes from X over the sprite width. The sprites per row
-                            // come from the window width over the sprite height. For example, X=70
-                            // gives column 2, and an 800px width gives 25 per row, so the number
-                            // is 2+2*25 = 52.
+                            // The column comes from X over the sprite width, and the sprites per
+                            // row from the window width over the sprite width, as the picker is
+                            // drawn. For example, X=70 gives column 2, and an 800px width gives 25
+                            // per row, so the number is 2+2*25 = 52.
                             int columnOfSprite = (int)(Mouse.State.X / EditorScreen.SpriteDimension.X);
                             EditorScreen.SelectedTexture.Number = (short)(columnOfSprite +
-                                (rowOfSprite * (int)(G.VduSize.X / EditorScreen.SpriteDimension.Y)));
+                                (rowOfSprite * (int)(G.VduSize.X / EditorScreen.SpriteDimension.X)));
 
                             // The result is clamped to the range 0 to NumberOfSpritesInRow.
                             if (EditorScreen.SelectedTexture.Number < 0)
@@ -566,8 +569,39 @@ namespace SnowSurvival
 
             }
         }
+        /// <summary>
+        /// Pastes every terrain layer and the walk speed of each tile, all under one undo event.
+        /// An undo record holds all of a tile's layers, so each tile is recorded once, on its
+        /// first changed layer; a second record of the same tile would undo to the wrong state.
+        /// </summary>
         private void PasteDeep(int mouseX, int mouseY)
         {
+            EditorScreen.ActiveMap.CreateNewUndoEvent();
+            Point pasteLocation = EditorScreen.ActiveMap.GetTileScreenCoords(mouseX, mouseY);
+            foreach (Point pasteTile in EditorScreen.Clipboard[EditorScreen.SelectedClipboard])
+            {
+                Point originPoint = new Point(
+                    EditorScreen.ClipboardOrigin[EditorScreen.SelectedClipboard].X + pasteTile.X,
+                    EditorScreen.ClipboardOrigin[EditorScreen.SelectedClipboard].Y + pasteTile.Y);
+                Point offsetPoint = new Point(pasteLocation.X + pasteTile.X, pasteLocation.Y + pasteTile.Y);
+                bool recorded = false;
+                for (int layer = 0; layer < EditorScreen.ActiveMap.TerrainLayers; layer++)
+                {
+                    TextureDetails tex = EditorScreen.ActiveMap.GetTexture(originPoint, layer);
+                    TextureDetails old = EditorScreen.ActiveMap.GetTexture(offsetPoint, layer);
+                    if (recorded)
+                    {
+                        EditorScreen.ActiveMap.SetTileTexture(offsetPoint.X, offsetPoint.Y, layer, tex);
+                    }
+                    else
+                    {
+                        EditorScreen.ActiveMap.SetTileTextureWithUndo(offsetPoint.X, offsetPoint.Y, layer, tex, false);
+                        recorded = tex.Sheet != old.Sheet || tex.Number != old.Number;
+                    }
+                }
+                EditorScreen.ActiveMap.SetWallSpeed(offsetPoint.X, offsetPoint.Y,
+                    EditorScreen.ActiveMap.GetWallSpeed(originPoint.X, originPoint.Y));
+            }
         }
         /// <summary>
         /// Each tile's texture is read from the source at origin plus offset and written at the
@@ -1181,8 +1215,23 @@ namespace SnowSurvival
                     break;
             }
         }
+        /// <summary>
+        /// Selects the highest layer that is shown. With none shown the selection stays.
+        /// </summary>
         private void SetActiveLayerToHighest()
         {
+            int highest = -1;
+            foreach (KeyValuePair<int, bool> pair in EditorScreen.VisibleLayers)
+            {
+                if (pair.Value && pair.Key > highest)
+                {
+                    highest = pair.Key;
+                }
+            }
+            if (highest != -1)
+            {
+                EditorScreen.SelectedLayer = highest;
+            }
         }
     }
 }

@@ -6,6 +6,7 @@ using Microsoft.Xna.Framework.Content;
 using Microsoft.Xna.Framework.GamerServices;
 using Microsoft.Xna.Framework.Graphics;
 using System.Threading;
+using System.Xml;
 
 namespace SnowSurvival
 {
@@ -892,8 +893,43 @@ namespace SnowSurvival
             return false;
         }
 
+        /// <summary>
+        /// A blank map for the editor, 12 x 12 tiles of 256 pixels (the 3072 pixel square LoadMap
+        /// builds for map 0) on the editor's ten layers, with no undo history.
+        /// </summary>
         public void SetUpNewMap()
         {
+            SetUpBlankMap(new Point(12, 12), new Point(256, 256), 10);
+        }
+
+        /// <summary>
+        /// Builds the terrain as LoadMap does, every tile empty (sprite 0 of sheet 0) and walkable.
+        /// </summary>
+        private void SetUpBlankMap(Point tileCount, Point tilePixelCount, int layers)
+        {
+            m_TerrainLayers = layers;
+            m_MapTilesCount = tileCount;
+            m_SingleTilePixelCount = tilePixelCount;
+            m_MapTotalPixelCount = new Point(tileCount.X * tilePixelCount.X, tileCount.Y * tilePixelCount.Y);
+            MapRectangle = new Rectangle(0, 0, m_MapTotalPixelCount.X, m_MapTotalPixelCount.Y);
+            m_MapTerrainArray = new MapTile[MapTileCount.Y, MapTileCount.X];
+
+            m_DrawingPosition = new Rectangle(0, 0, m_SingleTilePixelCount.X, m_SingleTilePixelCount.Y);
+            MapViewport = new Rectangle(0, 0, G.VduSize.X, G.VduSize.Y);
+
+            for (int y = 0; y < MapTileCount.Y; y++)
+            {
+                for (int x = 0; x < MapTileCount.X; x++)
+                {
+                    m_MapTerrainArray[y, x] = new MapTile(m_TerrainLayers, 1, false);
+                }
+            }
+
+            SetupCollisionArray(m_MapTotalPixelCount);
+            CalculateMaxZoom();
+
+            UndoTileArray.Clear();
+            UndoCurrentEvent = 0;
         }
 
         #endregion
@@ -1518,9 +1554,109 @@ namespace SnowSurvival
         }
 
 
+        /// <summary>
+        /// Writes the map to map6.xml in the working folder, the file the editor's Load tool and
+        /// Ctrl+L read back (LoadMapFromDisk): the map's size, then per tile its walk speed, wall
+        /// flag and each layer's sheet (by name, as MapSegment keeps it) and sprite number, then
+        /// the props as their WriteToXml writes them.
+        /// </summary>
         public void SaveMapToDisk()
         {         
-            
+            XmlWriterSettings settings = new XmlWriterSettings();
+            settings.Indent = true;
+            using (XmlWriter w = XmlWriter.Create("map6.xml", settings))
+            {
+                w.WriteStartElement("map");
+                w.WriteAttributeString("TilesX", MapTileCount.X.ToString());
+                w.WriteAttributeString("TilesY", MapTileCount.Y.ToString());
+                w.WriteAttributeString("TileWidth", SingleTilePixelCount.X.ToString());
+                w.WriteAttributeString("TileHeight", SingleTilePixelCount.Y.ToString());
+                w.WriteAttributeString("Layers", TerrainLayers.ToString());
+                for (int y = 0; y < MapTileCount.Y; y++)
+                {
+                    for (int x = 0; x < MapTileCount.X; x++)
+                    {
+                        w.WriteStartElement("tile");
+                        w.WriteAttributeString("X", x.ToString());
+                        w.WriteAttributeString("Y", y.ToString());
+                        w.WriteAttributeString("WalkSpeed", m_MapTerrainArray[y, x].WalkSpeed.ToString());
+                        w.WriteAttributeString("WallAdjacent", m_MapTerrainArray[y, x].WallAdjacent.ToString());
+                        // One layer element per terrain layer, in layer order.
+                        for (int layer = 0; layer < m_TerrainLayers; layer++)
+                        {
+                            w.WriteStartElement("layer");
+                            w.WriteAttributeString("Sheet", ((G.TextureSheet)m_MapTerrainArray[y, x].Texture[layer].Sheet).ToString());
+                            w.WriteAttributeString("Number", m_MapTerrainArray[y, x].Texture[layer].Number.ToString());
+                            w.WriteEndElement();
+                        }
+                        w.WriteEndElement();
+                    }
+                }
+                for (int index = 0; index < PropCollectionArray.Length; index++)
+                {
+                    foreach (KeyValuePair<int, BaseProp> pair in PropCollectionArray[index])
+                    {
+                        pair.Value.WriteToXml(w);
+                    }
+                }
+                w.WriteEndElement();
+            }
+        }
+
+        /// <summary>
+        /// Reads a file SaveMapToDisk wrote: builds the blank map its size gives, fills in the
+        /// tiles, and adds its monsters and weapons as the editor places them.
+        /// </summary>
+        public void LoadMapFromDisk(string fileName)
+        {
+            int x = 0;
+            int y = 0;
+            int layer = 0;
+            using (XmlReader reader = XmlReader.Create(fileName))
+            {
+                while (reader.Read())
+                {
+                    if (reader.NodeType != XmlNodeType.Element)
+                    {
+                        continue;
+                    }
+                    switch (reader.Name)
+                    {
+                        case "map":
+                            SetUpBlankMap(new Point(int.Parse(reader.GetAttribute("TilesX")), int.Parse(reader.GetAttribute("TilesY"))),
+                                new Point(int.Parse(reader.GetAttribute("TileWidth")), int.Parse(reader.GetAttribute("TileHeight"))),
+                                int.Parse(reader.GetAttribute("Layers")));
+                            break;
+                        case "tile":
+                            x = int.Parse(reader.GetAttribute("X"));
+                            y = int.Parse(reader.GetAttribute("Y"));
+                            layer = 0;
+                            m_MapTerrainArray[y, x].WalkSpeed = float.Parse(reader.GetAttribute("WalkSpeed"));
+                            m_MapTerrainArray[y, x].WallAdjacent = bool.Parse(reader.GetAttribute("WallAdjacent"));
+                            break;
+                        case "layer":
+                            m_MapTerrainArray[y, x].Texture[layer] = new TextureDetails(
+                                (short)(G.TextureSheet)Enum.Parse(typeof(G.TextureSheet), reader.GetAttribute("Sheet")),
+                                short.Parse(reader.GetAttribute("Number")));
+                            layer++;
+                            break;
+                        case "object":
+                            int name = (int)(G.PropName)Enum.Parse(typeof(G.PropName), reader.GetAttribute("Name"));
+                            Vector2 position = new Vector2(float.Parse(reader.GetAttribute("PositionX")), float.Parse(reader.GetAttribute("PositionY")));
+                            float rotation = float.Parse(reader.GetAttribute("Rotation"));
+                            switch ((G.PropType)Enum.Parse(typeof(G.PropType), reader.GetAttribute("Type")))
+                            {
+                                case G.PropType.ENEMY:
+                                    AddMonster(name, position, rotation, 0);
+                                    break;
+                                case G.PropType.Weapon:
+                                    AddWeaponProp(name, reader.GetAttribute("Owner"), position, rotation);
+                                    break;
+                            }
+                            break;
+                    }
+                }
+            }
         }
 
         #endregion
@@ -2096,6 +2232,83 @@ namespace SnowSurvival
         public void EditorDraw(ScreenEditor screenEditor, SpriteBatch spriteBatch)
         {
             m_SpriteBatch = spriteBatch;
+
+            // Tiles are drawn from the origin tile, less the camera's offset into it, to the
+            // screen's edge, each shown layer over the one below. Sprite 0 is an empty tile, as
+            // in DrawMiniMap.
+            UpdateOriginTileAndOffset();
+            for (int layer = 0; layer < m_TerrainLayers; layer++)
+            {
+                if (!screenEditor.VisibleLayers[layer])
+                {
+                    continue;
+                }
+                for (int y = m_OriginTile.Y; y < MapTileCount.Y; y++)
+                {
+                    m_DrawingPosition.Y = (y - m_OriginTile.Y) * SingleTilePixelCount.Y - (int)m_CurrentSubPosition.Y;
+                    for (int x = m_OriginTile.X; x < MapTileCount.X; x++)
+                    {
+                        m_DrawingPosition.X = (x - m_OriginTile.X) * SingleTilePixelCount.X - (int)m_CurrentSubPosition.X;
+                        if (m_DrawingPosition.X >= G.VduSize.X || m_DrawingPosition.Y >= G.VduSize.Y)
+                        {
+                            break;
+                        }
+                        TextureDetails texture = m_MapTerrainArray[y, x].Texture[layer];
+                        if (texture.Number == 0)
+                        {
+                            continue;
+                        }
+                        m_SpriteBatch.Draw(G.TextureSheets[texture.Sheet].GetTexture(), m_DrawingPosition,
+                            G.TextureSheets[texture.Sheet].GetSprite(texture.Number), Color.White);
+                    }
+                }
+            }
+
+            // Props are drawn as in play, from a draw list built for this camera.
+            UpdateDrawList();
+            DrawProps();
+
+            // The selection gets an outline round its edge, the tile under the mouse one of its
+            // own.
+            foreach (Point tile in MapTerrainSelectHighlight)
+            {
+                foreach (int side in GetSelectionHighlightTexture(tile.X, tile.Y))
+                {
+                    DrawTileSide(tile, side, Color.Yellow);
+                }
+            }
+            for (int side = 1; side <= 4; side++)
+            {
+                DrawTileSide(MouseOverTileHighlight, side, Color.White);
+            }
+
+            if (ShowMiniMap)
+            {
+                DrawMiniMap();
+            }
+        }
+
+        /// <summary>
+        /// Draws one side of a tile's outline, 2 pixels wide: 1 up, 2 right, 3 down, 4 left, the
+        /// codes GetSelectionHighlightTexture returns.
+        /// </summary>
+        private void DrawTileSide(Point tile, int side, Color colour)
+        {
+            Vector2 position = GetPositionFromTile(tile) - CurrentPosition;
+            Rectangle line = new Rectangle((int)position.X, (int)position.Y, SingleTilePixelCount.X, 2);
+            switch (side)
+            {
+                case 2:
+                    line = new Rectangle((int)position.X + SingleTilePixelCount.X - 2, (int)position.Y, 2, SingleTilePixelCount.Y);
+                    break;
+                case 3:
+                    line.Y += SingleTilePixelCount.Y - 2;
+                    break;
+                case 4:
+                    line = new Rectangle((int)position.X, (int)position.Y, 2, SingleTilePixelCount.Y);
+                    break;
+            }
+            m_SpriteBatch.Draw(G.TextureSheets[(short)G.TextureSheet.WHITE_PIXEL].GetTexture(), line, colour);
         }
 
         public void ToggleMiniMap()

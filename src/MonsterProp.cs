@@ -242,6 +242,7 @@ namespace SnowSurvival
 
         public void SetCashAmountToDrop(int cashAmount)
         {
+            this.CashAmountToDrop = cashAmount;
         }
 
         /// <summary>
@@ -718,7 +719,13 @@ namespace SnowSurvival
         {
             get
             {
-                return true;
+                // The target must lie between the minimum and maximum special movement ranges.
+                float targetDist = Vector2.DistanceSquared(Position, Target.Position);
+                if (targetDist >= SpecialMovement_RangeMin_Sq && targetDist <= SpecialMovement_RangeMax_Sq)
+                {
+                    return true;
+                }
+                return false;
             }
         }
 

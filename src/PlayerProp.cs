@@ -873,6 +873,19 @@ namespace SnowSurvival
 
         private void CheckForLaserWallCollisions()
         {
+            // The laser runs from the weapon along the player's facing to the weapon's range, and
+            // stops short of the first tile with a wall speed of 0 (off the map counts as one).
+            LaserTo = ActiveWeapon.GetLaserPosition(Rotation, Position);
+            Vector2 laserStep = Utilities.AngleToV2(Rotation, 8f);
+            for (int distance = 0; distance < ActiveWeapon.ProjectileRangeActive; distance += 8)
+            {
+                Vector2 next = LaserTo + laserStep;
+                if (CurrentMap.GetWallSpeed((int)Math.Floor(next.X / CurrentMap.SingleTilePixelCount.X), (int)Math.Floor(next.Y / CurrentMap.SingleTilePixelCount.Y)) == 0)
+                {
+                    return;
+                }
+                LaserTo = next;
+            }
         }
 
         private void UpdateFootprints()
@@ -2292,6 +2305,12 @@ namespace SnowSurvival
         }
         public  void            DrawGroundHighlight(SpriteBatch spriteBatch, Vector2 screenPosition)
         {
+            // A blob in the player's colour under the player, as mines and distractions mark
+            // their owner.
+            Vector2 playerScreenPosition = (Position - screenPosition) * G.Zoom;
+            Color highlightColor = Player.PlayerColor;
+            highlightColor.A = 100;
+            G.Draw((short)G.TextureSheet.BLOBSHADOW, playerScreenPosition, 0, highlightColor, 0f, G.Zoom);
         }
         public void             DrawLegs(SpriteBatch spriteBatch, Vector2 screenPosition)
         {

@@ -20,8 +20,7 @@ namespace SnowSurvival
         {
             BlockScreenBelowDraw = false;
             BlockScreenBelowUpdate = false;
-            // The background image is set, but Draw only opens and closes the batch, so what is
-            // seen is the screen below.
+            // Drawn over the screen below, which stays visible.
             BackgroundImage = (short)G.TextureSheet.AWARD_BORDER;
 
             this.UserInput = new InputMenu(this);
@@ -79,8 +78,8 @@ namespace SnowSurvival
         public override void Draw()
         {
             m_SpriteBatch.Begin();
-
-
+            DrawBackground();
+            G.DrawString(G.Fonts.mir_custom_70_b, "You Died", new Vector2(640, 345), Color.White, (int)G.Justification.Center);
             m_SpriteBatch.End();
         }
     }

@@ -350,7 +350,9 @@ namespace SnowSurvival
         {
             // Everything is drawn in a single Begin/End batch, in call order, so later calls paint
             // over earlier ones. Property panels and the selection highlight therefore end up on
-            // top.
+            // top. Nothing else clears the screen and empty tiles draw nothing, so it is cleared
+            // first, to a grey the black labels show on.
+            G.GameEngine.GraphicsDevice.Clear(Color.Gray);
             m_SpriteBatch.Begin();
             if (ActiveMap != null)
             {

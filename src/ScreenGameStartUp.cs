@@ -89,8 +89,10 @@ namespace SnowSurvival
             {
                 case (int)G.MenuActions.StartButton:
                 case (int)G.MenuActions.AButton:
-                    // Start or A is ignored until someone is signed in.
-                    if (G.SignInManager.ActivePlayersCount > 0)
+                    // Start or A is ignored until someone is signed in and the general storage
+                    // choice is made; with storage, CheckForValidPlayerAvailable below then loads
+                    // the general data in this same update.
+                    if (G.SignInManager.ActivePlayersCount > 0 && G.GameEngine.GeneralStoragePreference != (int)G.STORAGEPREF.UNKNOWN)
                     {
                         G.GameEngine.PushMenuScreen(G.GAMESCREEN.HOME, null);
                     }

@@ -103,7 +103,7 @@ namespace SnowSurvival
                 G.SoundMgr.Play((int)G.Sound.ui_select);
                 if (G.GameEngine.InTrialMode)
                 {
-                    this.OpenBuy(3);
+                    this.OpenBuy((int)G.MenuActions.AButton);
                     return;
                 }
                 

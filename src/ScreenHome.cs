@@ -154,10 +154,10 @@ namespace SnowSurvival
 							}
 							break;
                         case 4:
-                            // Only a START press identifies whose profile to show. A press with A,
-                            // or a player without local storage, gets the stats-unavailable
+                            // The player who pressed A or START is the one whose profile is
+                            // shown. A player without local storage gets the stats-unavailable
                             // screen.
-                            int playersIndex = PlayerWhoPressed((int)G.MenuActions.StartButton);
+                            int playersIndex = PlayerWhoPressed(action);
                             if (playersIndex == -1)
                             {
                                 G.GameEngine.PushMenuScreen(G.GAMESCREEN.STATS_NOT_AVAILABLE, null);
@@ -210,7 +210,7 @@ namespace SnowSurvival
         }
 
         /// <summary>
-        /// Runs only for the active player who pressed START. A LIVE player gets a challenge
+        /// Runs only for the active player who pressed A or START. A LIVE player gets a challenge
         /// message in the full game or the marketplace in trial; otherwise the LIVE-required screen
         /// is pushed. An open guide stops the loop.
         /// </summary>
@@ -220,7 +220,7 @@ namespace SnowSurvival
 			{
 				foreach (KeyValuePair<int, GamePlayer> p in G.SignInManager.Players)
 				{
-					if (p.Value.IsActive && UserInput.SpecificPlayerAction[p.Key] == (int)G.MenuActions.StartButton)
+					if (p.Value.IsActive && (UserInput.SpecificPlayerAction[p.Key] == (int)G.MenuActions.StartButton || UserInput.SpecificPlayerAction[p.Key] == (int)G.MenuActions.AButton))
 					{
 						G.GameEngine.CheckTrialMode();
 						GamePlayer player = p.Value;

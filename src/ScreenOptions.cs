@@ -399,8 +399,10 @@ namespace SnowSurvival
         {
             foreach (KeyValuePair<int, GamePlayer> gp in G.SignInManager.Players)
             {
-                if (gp.Value.IsActive && UserInput.SpecificPlayerAction[gp.Key] != (int)G.MenuActions.AButton && UserInput.SpecificPlayerAction[gp.Key] != (int)G.MenuActions.DPadRight && UserInput.SpecificPlayerAction[gp.Key] == (int)G.MenuActions.DPadLeft)
+                // Only the pad of the player who switched it on (A, Right or Left) buzzes.
+                if (gp.Value.IsActive && (UserInput.SpecificPlayerAction[gp.Key] == (int)G.MenuActions.AButton || UserInput.SpecificPlayerAction[gp.Key] == (int)G.MenuActions.DPadRight || UserInput.SpecificPlayerAction[gp.Key] == (int)G.MenuActions.DPadLeft))
                 {
+                    gp.Value.GamePad.SetVibration(30, 1.0f, 1.0f);
                 }
             }
 

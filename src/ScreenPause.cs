@@ -106,13 +106,13 @@ namespace SnowSurvival
 
                             case 1:
                                 {
-                                    G.GameEngine.PushGameScreen(G.GAMESCREEN.CONTROLS);
+                                    G.GameEngine.PushMenuScreen(G.GAMESCREEN.CONTROLS, null);
                                     break;
                                 }
 
                             case 2:
                                 {
-                                    G.GameEngine.PushGameScreen(G.GAMESCREEN.OPTIONS);
+                                    G.GameEngine.PushMenuScreen(G.GAMESCREEN.OPTIONS, null);
                                     break;
                                 }
 

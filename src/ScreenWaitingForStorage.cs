@@ -28,10 +28,10 @@ namespace SnowSurvival
             TimeOutCounter = 0;
         }
 
-        public void AfterPushSetup(GamePlayer player)
+        public override void AfterPushSetup(object inputObject)
         {
             TimeOutCounter = 0;
-            PlayerWaitingOn = player;
+            PlayerWaitingOn = (GamePlayer)inputObject;
         }
         public override void Update()
         {

@@ -141,6 +141,18 @@ namespace SnowSurvival
                     }
                     Tabs[ActiveTab].UpdateDisplayedStatFigures(PlayerNumber, false, true);
                     break;
+
+                case (int)G.MenuActions.DPadRight:
+                case (int)G.MenuActions.RightShoulder:
+                case (int)G.MenuActions.RightTrigger:
+                    TabRight();
+                    break;
+
+                case (int)G.MenuActions.DPadLeft:
+                case (int)G.MenuActions.LeftShoulder:
+                case (int)G.MenuActions.LeftTrigger:
+                    TabLeft();
+                    break;
             }
         }
 
@@ -156,10 +168,31 @@ namespace SnowSurvival
 
         private void TabRight()
         {
+            G.SoundMgr.Play((int)G.Sound.ui_select_error);
+
+            // Tab cycling wraps around in both directions, as in the shop.
+            if (ActiveTab < Tabs.Count - 1)
+            {
+                ActiveTab++;
+            }
+            else
+            {
+                ActiveTab = 0;
+            }
         }
 
         private void TabLeft()
         {
+            G.SoundMgr.Play((int)G.Sound.ui_select_error);
+
+            if (ActiveTab > 0)
+            {
+                ActiveTab--;
+            }
+            else
+            {
+                ActiveTab = Tabs.Count - 1;
+            }
         }
         #endregion
     }

@@ -45,9 +45,9 @@ namespace SnowSurvival
             Players = new Dictionary<string, PlayerStats>();
             PlayerNames = new Dictionary<int, string>();
             MonsterScoreValue = new Dictionary<int, int>();
-            // GenData stays null until LoadGeneralData runs again, and until then SaveGeneralData
-            // returns false.
-            GenData = null;
+            // Fresh defaults, as at first start; LoadGeneralData replaces them once general
+            // storage is ready.
+            GenData = new GeneralData();
         }
 
         /// <summary>
@@ -347,7 +347,7 @@ namespace SnowSurvival
 
         public static bool SaveGeneralData()
         {
-            // GenData is null after Reset. This returns false without showing the failure warning.
+            // With no GenData this returns false without showing the failure warning.
             if (GenData == null)
             {
                 return false;
@@ -381,7 +381,7 @@ namespace SnowSurvival
                 G.GameEngine.ShowSavingFailedDataWarning();
             }
 
-            return true;
+            return success;
         }
 
         #endregion

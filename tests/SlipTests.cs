@@ -1,0 +1,239 @@
+using System;
+using System.IO;
+using System.Reflection;
+using System.Runtime.InteropServices;
+using Microsoft.Xna.Framework;
+using Xunit;
+
+namespace SnowSurvival.Tests
+{
+    /// <summary>
+    /// Issue 11: the plain slips (shared/gaps/jobs.md section 4) mended in place, each checked through
+    /// the game's own code.
+    /// </summary>
+    [Collection("game")]
+    public class SlipTests
+    {
+        private readonly GameHost Host;
+
+        public SlipTests(GameHost host)
+        {
+            Host = host;
+            Host.Reset();
+        }
+
+        private int Top()
+        {
+            return Host.Get(() => G.GameEngine.GetTopScreen());
+        }
+
+        private void ReachHome()
+        {
+            Host.Press(1, GameHost.Start);
+            Host.Frames(30);
+            Assert.Equal((int)G.GAMESCREEN.HOME, Top());
+        }
+
+        #region pad 1 held across frames (GameHost.Press holds a button for one frame and takes three)
+
+        private delegate int SetVirtualAxis(IntPtr joystick, int axis, short value);
+        private delegate void JoystickUpdate();
+        private static readonly IntPtr SdlLibrary = (IntPtr)typeof(Game).Assembly.GetType("Sdl").GetField("NativeLibrary").GetValue(null);
+        private static readonly SetVirtualAxis SetAxis = Marshal.GetDelegateForFunctionPointer<SetVirtualAxis>(NativeLibrary.GetExport(SdlLibrary, "SDL_JoystickSetVirtualAxis"));
+        private static readonly JoystickUpdate UpdateJoysticks = Marshal.GetDelegateForFunctionPointer<JoystickUpdate>(NativeLibrary.GetExport(SdlLibrary, "SDL_JoystickUpdate"));
+        // SDL's game controller axes, Y growing downwards.
+        private const int LeftX = 0, LeftY = 1, RightX = 2, RightY = 3;
+
+        /// <summary>Holds exactly these buttons of pad 1 down (none: all up) until the next call.</summary>
+        private void Hold(params int[] buttons)
+        {
+            typeof(GameHost).GetMethod("SetButtons", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Host, new object[] { 1, buttons });
+        }
+
+        /// <summary>Sets the sticks of pad 1, -1..1 with up as +1 as on the XNA pad.</summary>
+        private void Sticks(float leftX, float leftY, float rightX, float rightY)
+        {
+            Host.Run(() =>
+            {
+                IntPtr pad = ((IntPtr[])typeof(GameHost).GetField("Pads", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Host))[0];
+                SetAxis(pad, LeftX, (short)Math.Clamp(leftX * 32768, -32768, 32767));
+                SetAxis(pad, LeftY, (short)Math.Clamp(-leftY * 32768, -32768, 32767));
+                SetAxis(pad, RightX, (short)Math.Clamp(rightX * 32768, -32768, 32767));
+                SetAxis(pad, RightY, (short)Math.Clamp(-rightY * 32768, -32768, 32767));
+                UpdateJoysticks();
+            });
+        }
+
+        #endregion
+
+        /// <summary>
+        /// S1: a stick pushed up faces the player up the screen (rotation -PI/2, as V2ToAngle of
+        /// (0,-1)), and the left stick faces the way it walks the player.
+        /// </summary>
+        [Fact]
+        public void StickAimFacesWhereTheStickPoints()
+        {
+            ReachHome();
+            Host.Press(1, GameHost.A);
+            Host.Press(1, GameHost.Start);
+            Host.Press(1, GameHost.Start);
+            Host.Frames(60);
+            for (int i = 0; i < 10 && Top() != (int)G.GAMESCREEN.GAMING; i++)
+            {
+                Host.Press(1, GameHost.B);   // skips the intro
+                Host.Frames(30);
+            }
+            Assert.Equal((int)G.GAMESCREEN.GAMING, Top());
+
+            try
+            {
+                Sticks(0, 0, 0, 1);
+                Host.Frames(3);
+                Vector2 facing = Host.Get(() => Utilities.AngleToV2(G.SignInManager.Players[0].Prop.Rotation, 1f));
+                Assert.Equal(0f, facing.X, 0.001f);
+                Assert.Equal(-1f, facing.Y, 0.001f);
+
+                Sticks(0.7f, 0.7f, 0, 0);
+                Host.Frames(3);
+                float rotation = Host.Get(() => G.SignInManager.Players[0].Prop.Rotation);
+                float travel = Host.Get(() => Utilities.V2ToAngle(G.SignInManager.Players[0].Prop.Velocity));
+                Assert.Equal(-MathHelper.PiOver4, travel, 0.001f);
+                Assert.Equal(travel, rotation, 0.001f);
+            }
+            finally
+            {
+                Sticks(0, 0, 0, 0);
+                Host.Frames(1);
+            }
+        }
+
+        /// <summary>
+        /// S7: A, like START, acts for the player who pressed it: Player Profile opens that
+        /// player's stats, and item 2 (trial: Full Game) tells a player without LIVE that LIVE is
+        /// required.
+        /// </summary>
+        [Fact]
+        public void HomeItemsActOnAPress()
+        {
+            ReachHome();
+            for (int i = 0; i < 4; i++)
+            {
+                Host.Press(1, GameHost.DPadDown);
+            }
+            Host.Press(1, GameHost.A);
+            Assert.Equal((int)G.GAMESCREEN.PLAYER_STATS, Top());
+
+            Host.Run(() => G.GameEngine.PopGameScreen(G.GAMESCREEN.PLAYER_STATS));
+            Host.Press(1, GameHost.DPadUp);
+            Host.Press(1, GameHost.DPadUp);
+            Host.Press(1, GameHost.A);
+            Assert.Equal((int)G.GAMESCREEN.LIVE_REQUIRED, Top());
+        }
+
+        /// <summary>
+        /// S8: an A press on the start screen in the update after sign-in, before general storage
+        /// is chosen, no longer skips loading the general data: a saved setting is back.
+        /// </summary>
+        [Fact]
+        public void EarlyPressOnStartScreenStillLoadsGeneralData()
+        {
+            ReachHome();
+            Host.Run(() => { StatsManager.GenData.ShareCash = true; StatsManager.SaveGeneralData(); });
+            try
+            {
+                Host.Reset();
+                Hold(GameHost.Start);
+                Host.Frames(1);   // the press is seen: sign-in starts
+                Hold();
+                Host.Frames(1);   // the player is activated after the screens update
+                Hold(GameHost.A);
+                Host.Frames(1);   // the start screen sees A from a signed-in player, storage not chosen yet
+                Hold();
+                Host.Frames(30);
+                Assert.Equal((int)G.GAMESCREEN.HOME, Top());
+                Assert.True(Host.Get(() => StatsManager.GenData.ShareCash));
+            }
+            finally
+            {
+                Host.Run(() => { StatsManager.GenData.ShareCash = false; StatsManager.SaveGeneralData(); });
+            }
+        }
+
+        /// <summary>
+        /// S9: after a restart, a game played without general storage still has general data:
+        /// Options opens instead of the update throwing.
+        /// </summary>
+        [Fact]
+        public void OptionsOpenAfterARestartWithoutStorage()
+        {
+            Host.Run(() => G.GameEngine.DontUseStorage());
+            Host.Press(1, GameHost.Start);
+            Host.Frames(30);
+            Host.Press(1, GameHost.Start);
+            Assert.Equal((int)G.GAMESCREEN.HOME, Top());
+            Host.Press(1, GameHost.DPadUp);
+            Host.Press(1, GameHost.DPadUp);
+            Host.Press(1, GameHost.A);
+            Assert.Equal((int)G.GAMESCREEN.OPTIONS, Top());
+        }
+
+        /// <summary>
+        /// S10: StatsManager.SavePlayerData reports whether the stats were written.
+        /// </summary>
+        [Fact]
+        public void SavePlayerDataReportsAFailedSave()
+        {
+            ReachHome();
+            GamePlayer player = Host.Get(() => G.SignInManager.Players[0]);
+            Assert.True(Host.Get(() => StatsManager.SavePlayerData(player.StorageManager.Device, player.XboxName, (int)G.GAMEMODE.SURVIVAL)));
+
+            // A file where the stats container's folder should be makes the save fail.
+            string container = Path.Combine(GameHost.StorageFolder, Host.Get(() => StatsManager.Players[player.XboxName].StatsFileName));
+            Directory.Move(container, container + ".kept");
+            File.WriteAllText(container, "");
+            try
+            {
+                Assert.False(Host.Get(() => StatsManager.SavePlayerData(player.StorageManager.Device, player.XboxName, (int)G.GAMEMODE.SURVIVAL)));
+            }
+            finally
+            {
+                File.Delete(container);
+                Directory.Move(container + ".kept", container);
+            }
+        }
+
+        /// <summary>
+        /// S13: in a campaign lobby (no weapon picker there) A after picking a character un-picks
+        /// it; in survival it opens the weapon picker again.
+        /// </summary>
+        [Fact]
+        public void APressAfterPickingACharacter()
+        {
+            ReachHome();
+            Host.Press(1, GameHost.A);
+            Assert.Equal((int)G.GAMESCREEN.JOIN_GAME, Top());
+            Host.Press(1, GameHost.Start);
+            Host.Press(1, GameHost.Start);
+            Assert.NotEqual(G.NOTCHOSENYET, Host.Get(() => G.SignInManager.Players[0].SelectedCharNumber));
+            Host.Press(1, GameHost.A);
+            Assert.Equal(G.NOTCHOSENYET, Host.Get(() => G.SignInManager.Players[0].SelectedCharNumber));
+            Assert.True(Host.Get(() => G.SignInManager.Players[0].IsPlaying));
+            Host.Frames(60);
+            Assert.Equal((int)G.GAMESCREEN.JOIN_GAME, Top());
+
+            Host.Reset();
+            ReachHome();
+            Host.Press(1, GameHost.DPadDown);
+            Host.Press(1, GameHost.A);
+            Assert.Equal((int)G.GAMEMODE.SURVIVAL, Host.Get(() => G.GameDirector.PlayMode));
+            Host.Press(1, GameHost.Start);
+            Host.Press(1, GameHost.Start);
+            Host.Press(1, GameHost.Start);   // the picker closes with the default weapons
+            Host.Press(1, GameHost.A);
+            // The character stays picked, and the open picker holds the countdown.
+            Assert.NotEqual(G.NOTCHOSENYET, Host.Get(() => G.SignInManager.Players[0].SelectedCharNumber));
+            Host.Frames(60);
+            Assert.Equal((int)G.GAMESCREEN.JOIN_GAME, Top());
+        }
+    }
+}
