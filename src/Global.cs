@@ -1161,8 +1161,9 @@ namespace SnowSurvival
         }
 
         /// <summary>
-        /// BaseProp.Type of the props. PlayerGroundHighlight is the draw layer the player ground
-        /// highlights are drawn at. Nuke is also the weapon id nuke kills count under.
+        /// BaseProp.Type of the props. PlayerGroundHighlight is the players' draw layer (PlayerProp's
+        /// DrawOrder 14), where their ground highlights are drawn just before them. Nuke is also the
+        /// weapon id nuke kills count under.
         /// </summary>
         public enum PropType
         {
@@ -1170,7 +1171,7 @@ namespace SnowSurvival
             PLAYER = 1,
             Weapon = 3,
             ENEMY = 4,
-            PlayerGroundHighlight = 13,
+            PlayerGroundHighlight = 14,
             TURRET = 15,
             MINE = 16,
             DISTRACTION = 18,
