@@ -99,37 +99,55 @@ namespace SnowSurvival.Tests
         /// <summary>Holds the buttons down on controller number pad (1-4) for a frame, then lets go.</summary>
         public void Press(int pad, params int[] buttons)
         {
+            Hold(pad, buttons);
+            Frames(1);
+            Hold(pad);
+            Frames(2);
+        }
+
+        /// <summary>Holds exactly these buttons of the pad down (none: all up) until the next call.</summary>
+        public void Hold(int pad, params int[] buttons)
+        {
             Run(() =>
             {
-                if (Pads[pad - 1] == IntPtr.Zero)
+                for (int b = 0; b < 15; b++)
                 {
-                    Pads[pad - 1] = Sdl.SDL_JoystickOpen(Sdl.SDL_JoystickAttachVirtual(1, 6, 15, 0));
-                    Step();
-                    Step();
+                    Sdl.SDL_JoystickSetVirtualButton(Attach(pad), b, (byte)(Array.IndexOf(buttons, b) >= 0 ? 1 : 0));
                 }
+                Sdl.SDL_JoystickUpdate();
             });
-            SetButtons(pad, buttons);
-            Frames(1);
-            SetButtons(pad);
-            Frames(2);
+        }
+
+        /// <summary>Sets the pad's sticks, -1..1 with up as +1 as on the XNA pad.</summary>
+        public void Sticks(int pad, float leftX, float leftY, float rightX, float rightY)
+        {
+            Run(() =>
+            {
+                float[] axes = { leftX, -leftY, rightX, -rightY }; // SDL's Y grows downwards
+                for (int axis = 0; axis < axes.Length; axis++)
+                {
+                    Sdl.SDL_JoystickSetVirtualAxis(Attach(pad), axis, (short)Math.Clamp(axes[axis] * 32768, -32768, 32767));
+                }
+                Sdl.SDL_JoystickUpdate();
+            });
+        }
+
+        /// <summary>The pad's virtual controller, attached on first use; the game sees it two frames later.</summary>
+        private IntPtr Attach(int pad)
+        {
+            if (Pads[pad - 1] == IntPtr.Zero)
+            {
+                Pads[pad - 1] = Sdl.SDL_JoystickOpen(Sdl.SDL_JoystickAttachVirtual(1, 6, 15, 0));
+                Step();
+                Step();
+            }
+            return Pads[pad - 1];
         }
 
         private void Step()
         {
             PollEvents();
             Game.RunOneFrame();
-        }
-
-        private void SetButtons(int pad, params int[] buttons)
-        {
-            Run(() =>
-            {
-                for (int b = 0; b < 15; b++)
-                {
-                    Sdl.SDL_JoystickSetVirtualButton(Pads[pad - 1], b, (byte)(Array.IndexOf(buttons, b) >= 0 ? 1 : 0));
-                }
-                Sdl.SDL_JoystickUpdate();
-            });
         }
 
         public void Dispose()
@@ -146,6 +164,7 @@ namespace SnowSurvival.Tests
             [DllImport("SDL2")] public static extern int SDL_JoystickAttachVirtual(int type, int naxes, int nbuttons, int nhats);
             [DllImport("SDL2")] public static extern IntPtr SDL_JoystickOpen(int deviceIndex);
             [DllImport("SDL2")] public static extern int SDL_JoystickSetVirtualButton(IntPtr joystick, int button, byte value);
+            [DllImport("SDL2")] public static extern int SDL_JoystickSetVirtualAxis(IntPtr joystick, int axis, short value);
             [DllImport("SDL2")] public static extern void SDL_JoystickUpdate();
 
             // Binds "SDL2" to the library MonoGame loaded.

@@ -1,7 +1,5 @@
 using System;
 using System.IO;
-using System.Reflection;
-using System.Runtime.InteropServices;
 using Microsoft.Xna.Framework;
 using Xunit;
 
@@ -34,37 +32,6 @@ namespace SnowSurvival.Tests
             Assert.Equal((int)G.GAMESCREEN.HOME, Top());
         }
 
-        #region pad 1 held across frames (GameHost.Press holds a button for one frame and takes three)
-
-        private delegate int SetVirtualAxis(IntPtr joystick, int axis, short value);
-        private delegate void JoystickUpdate();
-        private static readonly IntPtr SdlLibrary = (IntPtr)typeof(Game).Assembly.GetType("Sdl").GetField("NativeLibrary").GetValue(null);
-        private static readonly SetVirtualAxis SetAxis = Marshal.GetDelegateForFunctionPointer<SetVirtualAxis>(NativeLibrary.GetExport(SdlLibrary, "SDL_JoystickSetVirtualAxis"));
-        private static readonly JoystickUpdate UpdateJoysticks = Marshal.GetDelegateForFunctionPointer<JoystickUpdate>(NativeLibrary.GetExport(SdlLibrary, "SDL_JoystickUpdate"));
-        // SDL's game controller axes, Y growing downwards.
-        private const int LeftX = 0, LeftY = 1, RightX = 2, RightY = 3;
-
-        /// <summary>Holds exactly these buttons of pad 1 down (none: all up) until the next call.</summary>
-        private void Hold(params int[] buttons)
-        {
-            typeof(GameHost).GetMethod("SetButtons", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Host, new object[] { 1, buttons });
-        }
-
-        /// <summary>Sets the sticks of pad 1, -1..1 with up as +1 as on the XNA pad.</summary>
-        private void Sticks(float leftX, float leftY, float rightX, float rightY)
-        {
-            Host.Run(() =>
-            {
-                IntPtr pad = ((IntPtr[])typeof(GameHost).GetField("Pads", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Host))[0];
-                SetAxis(pad, LeftX, (short)Math.Clamp(leftX * 32768, -32768, 32767));
-                SetAxis(pad, LeftY, (short)Math.Clamp(-leftY * 32768, -32768, 32767));
-                SetAxis(pad, RightX, (short)Math.Clamp(rightX * 32768, -32768, 32767));
-                SetAxis(pad, RightY, (short)Math.Clamp(-rightY * 32768, -32768, 32767));
-                UpdateJoysticks();
-            });
-        }
-
-        #endregion
 
         /// <summary>
         /// S1: a stick pushed up faces the player up the screen (rotation -PI/2, as V2ToAngle of
@@ -87,13 +54,13 @@ namespace SnowSurvival.Tests
 
             try
             {
-                Sticks(0, 0, 0, 1);
+                Host.Sticks(1, 0, 0, 0, 1);
                 Host.Frames(3);
                 Vector2 facing = Host.Get(() => Utilities.AngleToV2(G.SignInManager.Players[0].Prop.Rotation, 1f));
                 Assert.Equal(0f, facing.X, 0.001f);
                 Assert.Equal(-1f, facing.Y, 0.001f);
 
-                Sticks(0.7f, 0.7f, 0, 0);
+                Host.Sticks(1, 0.7f, 0.7f, 0, 0);
                 Host.Frames(3);
                 float rotation = Host.Get(() => G.SignInManager.Players[0].Prop.Rotation);
                 float travel = Host.Get(() => Utilities.V2ToAngle(G.SignInManager.Players[0].Prop.Velocity));
@@ -102,7 +69,7 @@ namespace SnowSurvival.Tests
             }
             finally
             {
-                Sticks(0, 0, 0, 0);
+                Host.Sticks(1, 0, 0, 0, 0);
                 Host.Frames(1);
             }
         }
@@ -142,13 +109,13 @@ namespace SnowSurvival.Tests
             try
             {
                 Host.Reset();
-                Hold(GameHost.Start);
+                Host.Hold(1, GameHost.Start);
                 Host.Frames(1);   // the press is seen: sign-in starts
-                Hold();
+                Host.Hold(1);
                 Host.Frames(1);   // the player is activated after the screens update
-                Hold(GameHost.A);
+                Host.Hold(1, GameHost.A);
                 Host.Frames(1);   // the start screen sees A from a signed-in player, storage not chosen yet
-                Hold();
+                Host.Hold(1);
                 Host.Frames(30);
                 Assert.Equal((int)G.GAMESCREEN.HOME, Top());
                 Assert.True(Host.Get(() => StatsManager.GenData.ShareCash));
