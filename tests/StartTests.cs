@@ -58,7 +58,7 @@ namespace SnowSurvival.Tests
             };
             foreach (G.GAMESCREEN screen in System.Enum.GetValues<G.GAMESCREEN>())
             {
-                if (screen == G.GAMESCREEN.EDITOR || Host.Get(() => G.GameEngine.GetScreen(screen)) == null || Host.Get(() => Stack()).Contains((int)screen))
+                if (Host.Get(() => G.GameEngine.GetScreen(screen)) == null || Host.Get(() => Stack()).Contains((int)screen))
                 {
                     continue;
                 }
