@@ -141,10 +141,13 @@ namespace SnowSurvival
                     if (PlayerPair.Value.GamePad.WasButtonPressed(Buttons.Start)
                      || PlayerPair.Value.GamePad.WasButtonPressed(Buttons.Back))
                     {
-                        G.GameEngine.PushMenuScreen(G.GAMESCREEN.PAUSE, null);
-                        // Returns at once, so players later in the loop get no input this frame
-                        // once the pause screen is pushed.
-                        return;
+                        if (G.GameEngine.GetTopScreen() == (int)G.GAMESCREEN.GAMING)
+                        {
+                            G.GameEngine.PushMenuScreen(G.GAMESCREEN.PAUSE, null);
+                            // Returns at once, so players later in the loop get no input this frame
+                            // once the pause screen is pushed.
+                            return;
+                        }
                     }
 
                     //Cannot get here if not in game.  

@@ -108,11 +108,6 @@ namespace SnowSurvival
                 }
             }
 
-            if (FindReindeerMessageTimer > 0)
-            {
-                FindReindeerMessageTimer--;
-            }
-
         }
 
         public void ClearOnScreenLootIndicators()
@@ -380,12 +375,6 @@ namespace SnowSurvival
 
                     item.Value.Prop.DrawConditionEscape();
                 }
-            }
-
-            // Set when a game starts on its first map (Director.SetMap).
-            if (FindReindeerMessageTimer > 0)
-            {
-                G.DrawString(G.Fonts.mir_custom_70_b, "Find the reindeer!", new Vector2(G.VduSize.X / 2, G.VduSize.Y / 4), Color.White, (int)G.Justification.Center);
             }
         }
 

@@ -240,9 +240,18 @@ namespace SnowSurvival
             this.SpecialLootCatToDrop = specialLootCat;
         }
 
+        /// <summary>
+        /// In campaign the wave shares out its cash quota: a carrier it chose always drops what it
+        /// was given, the others nothing. Survival waves hold no quota, so there each monster keeps
+        /// its template's cash and likelihood.
+        /// </summary>
         public void SetCashAmountToDrop(int cashAmount)
         {
-            this.CashAmountToDrop = cashAmount;
+            if (G.GameDirector.PlayMode == (int)G.GAMEMODE.CAMPAIGN)
+            {
+                this.CashAmountToDrop = cashAmount;
+                this.CashDropLikelihood = 100;
+            }
         }
 
         /// <summary>

@@ -61,8 +61,8 @@ namespace SnowSurvival
             {
                 try
                 {
-                    // && binds tighter than ||, so DEVICE passes on its own and only CLOUD needs a
-                    // connected storage manager.
+                    // && binds tighter than ||, so USE_STORAGE passes on its own; the second test,
+                    // with a connected storage manager, adds nothing to it.
                     if (G.GameEngine.GeneralStoragePreference == (int)G.STORAGEPREF.USE_STORAGE || G.GameEngine.GeneralStoragePreference == (int)G.STORAGEPREF.USE_STORAGE && G.GameEngine.GeneralStorageManager != null && G.GameEngine.GeneralStorageManager.IsDeviceConnected())
                     {
                         G.GameEngine.PushMenuScreen(G.GAMESCREEN.HOME, null);

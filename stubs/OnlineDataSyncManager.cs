@@ -2,7 +2,6 @@
 // repository): the game component that shares an IOnlineSyncTarget's records with other consoles. There
 // are no other consoles here, so it finds no peers and sends nothing.
 
-using System.Collections.Generic;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.GamerServices;
 
@@ -18,10 +17,6 @@ namespace SnowSurvival
         /// The target being synchronized, null while stopped.
         /// </summary>
         IOnlineSyncTarget Target;
-        /// <summary>
-        /// Entries handed on for sending, each with its list number.
-        /// </summary>
-        List<KeyValuePair<int, TopScoreEntry>> PendingEntries = new List<KeyValuePair<int, TopScoreEntry>>();
 
         /***************************************************
          * Constructor
@@ -46,8 +41,7 @@ namespace SnowSurvival
         }
 
         /// <summary>
-        /// Ends the target's synchronization, drops whatever is waiting to be sent, then calls afterStop when
-        /// one is given. With no session to leave, stopping is immediate whatever the flag says.
+        /// Ends the target's synchronization, then calls afterStop when one is given. With no session to leave, stopping is immediate whatever the flag says.
         /// </summary>
         public void stop(AfterStopDelegate afterStop, bool immediately)
         {
@@ -56,24 +50,15 @@ namespace SnowSurvival
                 Target.endSynchronization();
                 Target = null;
             }
-            PendingEntries.Clear();
-
             if (afterStop != null)
                 afterStop();
         }
 
+        /// <summary>
+        /// No network session is found, so there is no peer to send the entry to: it is dropped.
+        /// </summary>
         public void queueForSending(int list, TopScoreEntry entry)
         {
-            PendingEntries.Add(new KeyValuePair<int, TopScoreEntry>(list, entry));
-        }
-
-        public override void Update(GameTime gameTime)
-        {
-            // No network session is found, so there is no peer to send the queued entries to: they are
-            // dropped.
-            PendingEntries.Clear();
-
-            base.Update(gameTime);
         }
     }
 }

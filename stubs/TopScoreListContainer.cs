@@ -97,8 +97,8 @@ namespace SnowSurvival
         }
 
         /// <summary>
-        /// Reads one record that writeTransferRecord wrote and merges it into its list, unless the list
-        /// already holds an entry of the same gamertag and score. Returns false at the end mark.
+        /// Reads one record that writeTransferRecord wrote and merges it into its list as addEntry does (one
+        /// entry a gamertag, the better score kept). Returns false at the end mark.
         /// </summary>
         public bool readTransferRecord(PacketReader reader)
         {
@@ -106,15 +106,7 @@ namespace SnowSurvival
                 return false;
 
             int list = reader.ReadByte();
-            TopScoreEntry entry = readEntry(reader);
-
-            foreach (TopScoreEntry held in Lists[list])
-            {
-                if (held.Gamertag == entry.Gamertag && held.Score == entry.Score)
-                    return true;
-            }
-
-            insertEntry(list, entry);
+            insertEntry(list, readEntry(reader));
             return true;
         }
 

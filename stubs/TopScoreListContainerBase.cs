@@ -14,7 +14,8 @@ namespace SnowSurvival
          **************************************************/
 
         /// <summary>
-        /// One list per chart, highest score first; an entry that ties an earlier one goes after it.
+        /// One list per chart, highest score first, one entry a gamertag; an entry that ties an earlier one
+        /// goes after it.
         /// </summary>
         protected List<TopScoreEntry>[] Lists;
         protected int MaxEntries;
@@ -50,12 +51,21 @@ namespace SnowSurvival
          **************************************************/
 
         /// <summary>
-        /// Puts the entry in its place by score and drops whatever falls past MaxEntries. Returns false when
+        /// Keeps one entry a gamertag: the entry takes the place of the gamertag's old one only with a better
+        /// score. Puts it in its place by score and drops whatever falls past MaxEntries. Returns false when
         /// the entry itself did not make the list.
         /// </summary>
         protected bool insertEntry(int list, TopScoreEntry entry)
         {
             List<TopScoreEntry> scores = Lists[list];
+            int held = scores.FindIndex(e => e.Gamertag == entry.Gamertag);
+            if (held >= 0)
+            {
+                if (scores[held].Score >= entry.Score)
+                    return false;
+                scores.RemoveAt(held);
+            }
+
             int index = 0;
             while (index < scores.Count && scores[index].Score >= entry.Score)
                 index++;

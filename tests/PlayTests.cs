@@ -137,17 +137,6 @@ namespace SnowSurvival.Tests
         }
 
         [Fact]
-        public void FindTheReindeerPromptRunsDownFromTheGameStart()
-        {
-            StartCampaign();
-            int shown = Host.Get(() => (int)Field(G.ScreenGaming.Hud, "FindReindeerMessageTimer"));
-            Host.Frames(10);
-            int later = Host.Get(() => (int)Field(G.ScreenGaming.Hud, "FindReindeerMessageTimer"));
-            Assert.True(shown > 0);
-            Assert.InRange(shown - later, 1, 30);
-        }
-
-        [Fact]
         public void SecondStatsTabIsReachedBetweenRounds()
         {
             StartCampaign();

@@ -1,5 +1,4 @@
-// Stand-in for XNA 4.0's Microsoft.Xna.Framework.Net.PacketReader: reads the given bytes, e.g. a
-// PacketWriter's ToArray().
+// Stand-in for XNA 4.0's Microsoft.Xna.Framework.Net.PacketReader: reads the given bytes.
 using System.IO;
 
 namespace Microsoft.Xna.Framework.Net
