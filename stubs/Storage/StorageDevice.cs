@@ -1,9 +1,11 @@
 // Stand-in for XNA 4.0's Microsoft.Xna.Framework.Storage.StorageDevice: a real folder, named by the
-// environment setting SNOWSURVIVAL_STORAGE (default: SnowSurvival in the user's local data folder).
-// The selector shows nothing and completes at once, calling the callback before it returns.
+// environment setting SNOWSURVIVAL_STORAGE (default: SnowSurvival in the user's local data folder), and
+// for each profile's own selector a sub-folder of it named after the gamertag. The selector shows
+// nothing and completes at once, calling the callback before it returns.
 using System;
 using System.IO;
 using System.Threading.Tasks;
+using Microsoft.Xna.Framework.GamerServices;
 
 namespace Microsoft.Xna.Framework.Storage
 {
@@ -22,19 +24,38 @@ namespace Microsoft.Xna.Framework.Storage
             get { return Directory.Exists(Folder); }
         }
 
+        // A profile's own device is a sub-folder named after its gamertag.
         public static IAsyncResult BeginShowSelector(PlayerIndex player, int sizeInBytes, int directoryCount, AsyncCallback callback, object state)
         {
-            return BeginShowSelector(sizeInBytes, directoryCount, callback, state);
+            return ShowSelector(Path.Combine(StorageFolder(), SignedInGamer.SignedInGamers[player].Gamertag), callback, state);
         }
 
         public static IAsyncResult BeginShowSelector(int sizeInBytes, int directoryCount, AsyncCallback callback, object state)
+        {
+            return ShowSelector(StorageFolder(), callback, state);
+        }
+
+        private static string StorageFolder()
         {
             string folder = Environment.GetEnvironmentVariable("SNOWSURVIVAL_STORAGE");
             if (string.IsNullOrEmpty(folder))
             {
                 folder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "SnowSurvival");
             }
-            Directory.CreateDirectory(folder);
+            return folder;
+        }
+
+        // A folder that can't be made yields no device, as a cancelled selector does.
+        private static IAsyncResult ShowSelector(string folder, AsyncCallback callback, object state)
+        {
+            try
+            {
+                Directory.CreateDirectory(folder);
+            }
+            catch (Exception)
+            {
+                return Complete<StorageDevice>(null, callback, state);
+            }
             return Complete(new StorageDevice(folder), callback, state);
         }
 
