@@ -1,12 +1,12 @@
 using System.Linq;
-using System.Reflection;
 using Xunit;
 
 namespace SnowSurvival.Tests
 {
     /// <summary>
-    /// High scores: a survival game ended through the game's own code adds its entry to the local
-    /// chart, the chart is saved and loaded through StatsManager, and the High Scores screen lists it.
+    /// High scores: survival games ended through the game's own code (Director.SaveStats) keep one
+    /// row a player in the local charts; the game loads them on its next start, and the High Scores
+    /// screen, opened by controller, pages through them.
     /// </summary>
     [Collection("game")]
     public class ChartsTests
@@ -16,53 +16,61 @@ namespace SnowSurvival.Tests
         public ChartsTests(GameHost host)
         {
             Host = host;
-            Host.Reset();
+        }
+
+        private TopScoreEntry[] Rows(int chart)
+        {
+            return Host.Get(() => Enumerable.Range(0, StatsManager.LocalCharts.getFullListSize(chart)).Select(i =>
+            {
+                TopScoreEntry[] row = new TopScoreEntry[1];
+                StatsManager.LocalCharts.fillPageFromFullList(chart, i, row);
+                return row[0];
+            }).Where(e => e.Gamertag == "Player 1").ToArray());
         }
 
         [Fact]
-        public void SurvivalScoreReachesTheLocalChartAndSurvivesALoad()
+        public void SurvivalScoresKeepOneRowAPlayerAndShowAfterARestart()
         {
-            Host.Press(1, GameHost.Start);
-            Host.Frames(30);
-            Host.Press(1, GameHost.DPadDown);
-            Host.Press(1, GameHost.A);
-            // Join, pick a character, take two weapons for slots A and B, and continue.
-            foreach (int button in new[] { GameHost.Start, GameHost.Start, GameHost.A, GameHost.DPadDown, GameHost.A, GameHost.Start })
+            // A better score, a worse one through Pause > Restart (which saves too), then the end.
+            PlayerProp player = Host.StartSurvival();
+            foreach (int cash in new[] { 43210, 1000 })
             {
-                Host.Press(1, button);
-                Host.Frames(10);
+                Host.Run(() => player.Player.CashEarned = cash);
+                Host.Press(1, GameHost.Start);
+                foreach (int button in new[] { GameHost.DPadDown, GameHost.DPadDown, GameHost.DPadDown, GameHost.A, GameHost.DPadUp, GameHost.A })
+                {
+                    Host.Press(1, button);
+                    Host.Frames(10);
+                }
+                Host.Frames(60);
+                player = Host.Get(() => G.SignInManager.Players[0].Prop);
             }
-            Host.Frames(120);
-            Assert.Equal(1, Host.Get(() => G.GameDirector.PlayMode));
-            Assert.Equal((int)G.GAMESCREEN.GAMING, Host.Get(() => G.GameEngine.GetTopScreen()));
-
-            int before = Host.Get(() => StatsManager.LocalCharts.getFullListSize(0));
             Host.Run(() =>
             {
-                G.SignInManager.Players.Values.First(p => p.IsPlaying).CashEarned = 4321;
+                player.Player.CashEarned = 2000;
                 G.GameDirector.EndGame();
             });
             Host.Frames(10);
             Assert.Equal((int)G.GAMESCREEN.MAP_END, Host.Get(() => G.GameEngine.GetTopScreen()));
-            Assert.Equal(before + 1, Host.Get(() => StatsManager.LocalCharts.getFullListSize(0)));
+            Assert.Equal(43210, Assert.Single(Rows(0)).Score);
+            Assert.Single(Rows(2));
 
-            // A restart clears the charts; loading them back from storage brings the entry back.
+            // The next start (charts in memory gone, as in a new run) loads them from storage;
+            // Home > High Scores, Y for the local view.
             Host.Reset();
-            Host.Run(() => StatsManager.LoadChartData(false));
-            TopScoreEntry[] page = new TopScoreEntry[10];
-            Host.Run(() => StatsManager.LocalCharts.fillPageFromFullList(0, 0, page));
-            Assert.Contains(page, e => e != null && e.Gamertag == "Player 1" && e.Score == 4321);
-
-            // The High Scores screen, switched to the local view with Y, shows that chart.
+            Host.Run(() => StatsManager.LocalCharts = new TopScoreListContainerLocal(3, 250));
             Host.Press(1, GameHost.Start);
             Host.Frames(30);
-            Host.Run(() => G.GameEngine.PushMenuScreen(G.GAMESCREEN.HIGH_SCORES, true));
-            Host.Press(1, GameHost.Y);
-            Host.Frames(5);
+            foreach (int button in new[] { GameHost.DPadDown, GameHost.DPadDown, GameHost.DPadDown, GameHost.A, GameHost.Y })
+            {
+                Host.Press(1, button);
+            }
+            ScreenHighScores screen = Host.Get(() => (ScreenHighScores)G.GameEngine.GetScreen(G.GAMESCREEN.HIGH_SCORES));
             Assert.Equal((int)G.GAMESCREEN.HIGH_SCORES, Host.Get(() => G.GameEngine.GetTopScreen()));
-            Assert.False(Host.Get(() => (bool)typeof(ScreenHighScores).GetField("DisplayGlobal", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(G.GameEngine.GetScreen(G.GAMESCREEN.HIGH_SCORES))));
-            Host.Run(() => StatsManager.LocalCharts.fillPageFromFullList(0, 0, page));
-            Assert.Contains(page, e => e != null && e.Gamertag == "Player 1" && e.Score == 4321);
+            Assert.False((bool)GameHost.Field(screen, "DisplayGlobal"));
+            TopScoreEntry[] page = new TopScoreEntry[10];
+            Host.Run(() => StatsManager.LocalCharts.fillPageFromFullList((int)GameHost.Field(screen, "CurrentChart"), (int)GameHost.Field(screen, "PageIndex"), page));
+            Assert.Contains(page, e => e != null && e.Gamertag == "Player 1" && e.Score == 43210);
         }
     }
 }

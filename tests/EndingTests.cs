@@ -6,7 +6,7 @@ using Xunit;
 namespace SnowSurvival.Tests
 {
     /// <summary>
-    /// The two ways a game ends in MAP_END that issue 20 names: the campaign's end (the game-complete
+    /// Two ways a game ends in MAP_END: the campaign's end (the game-complete
     /// slides, then the map-end screen with its game-complete overlay) in the full game, and the
     /// trial's cap on survival (the trial-over screen after level 24, whose Quit ends the map).
     /// </summary>
@@ -67,18 +67,7 @@ namespace SnowSurvival.Tests
         [Fact]
         public void TrialSurvivalStopsAfterLevel24AndQuitEndsTheMap()
         {
-            // Survival through the menus, as ChartsTests starts it.
-            Host.Press(1, GameHost.Start);
-            Host.Frames(30);
-            Host.Press(1, GameHost.DPadDown);
-            Host.Press(1, GameHost.A);
-            foreach (int button in new[] { GameHost.Start, GameHost.Start, GameHost.A, GameHost.DPadDown, GameHost.A, GameHost.Start })
-            {
-                Host.Press(1, button);
-                Host.Frames(10);
-            }
-            Host.Frames(120);
-            Assert.Equal((int)G.GAMESCREEN.GAMING, TopScreen());
+            Host.StartSurvival();
             // The director goes up the levels as the game moves it on, to the trial's last level;
             // it is played, not cut short.
             Host.Run(() =>

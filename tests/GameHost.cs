@@ -96,6 +96,41 @@ namespace SnowSurvival.Tests
             Frames(2);
         }
 
+        /// <summary>
+        /// From a restart, player 1 presses Start on the start screen (sign-in and storage), then
+        /// picks Survival on Home, joins, picks a character and two weapons, and continues into play.
+        /// </summary>
+        public PlayerProp StartSurvival()
+        {
+            Reset();
+            Press(1, Start);
+            Frames(30);
+            Press(1, DPadDown);
+            Press(1, A);
+            foreach (int button in new[] { Start, Start, A, DPadDown, A, Start })
+            {
+                Press(1, button);
+                Frames(10);
+            }
+            Frames(120);
+            Assert.Equal((int)G.GAMESCREEN.GAMING, Get(() => G.GameEngine.GetTopScreen()));
+            return Get(() => G.SignInManager.Players[0].Prop);
+        }
+
+        /// <summary>A field of the owner or of a base class, private or not.</summary>
+        public static object Field(object owner, string name)
+        {
+            for (Type type = owner.GetType(); type != null; type = type.BaseType)
+            {
+                FieldInfo field = type.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
+                if (field != null)
+                {
+                    return field.GetValue(owner);
+                }
+            }
+            throw new MissingFieldException(owner.GetType().Name, name);
+        }
+
         /// <summary>Holds the buttons down on controller number pad (1-4) for a frame, then lets go.</summary>
         public void Press(int pad, params int[] buttons)
         {

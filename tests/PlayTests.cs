@@ -8,9 +8,9 @@ using Xunit;
 namespace SnowSurvival.Tests
 {
     /// <summary>
-    /// Play and menu parts of issue 10: wave cash, special movement range, the aiming laser, the
-    /// second stats tab, the vibration buzz, the waiting screen's player, screens pushed from pause
-    /// and the trial purchase prompt. Play is entered as ScreenJoinGame enters it
+    /// Play and menu parts: wave and survival cash, special movement range, the aiming laser, the
+    /// second stats tab, the vibration buzz, the waiting screen's timeout, the turret, the death
+    /// screen, screens pushed from pause and the trial purchase prompt. Play is entered as ScreenJoinGame enters it
     /// (Director.StartGame), with player 1 signed in at the start screen.
     /// </summary>
     [Collection("game")]
@@ -24,19 +24,6 @@ namespace SnowSurvival.Tests
         }
 
         #region helpers
-
-        private static object Field(object owner, string name)
-        {
-            for (Type type = owner.GetType(); type != null; type = type.BaseType)
-            {
-                FieldInfo field = type.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
-                if (field != null)
-                {
-                    return field.GetValue(owner);
-                }
-            }
-            throw new MissingFieldException(owner.GetType().Name, name);
-        }
 
         /// <summary>Player 1 presses Start on the start screen and again to reach Home.</summary>
         private void SignInToHome()
@@ -75,22 +62,61 @@ namespace SnowSurvival.Tests
 
         #endregion
 
+        private List<MonsterProp> AliveMonsters()
+        {
+            return Host.Get(() => G.GameDirector.CurrentMap.GetPropCollection((int)G.PropArrayIndex.MONSTER).Values.OfType<MonsterProp>().Where(m => m.IsAlive).ToList());
+        }
+
+        /// <summary>Shoots every live monster dead at player 1's feet, where the cash it drops is picked up.</summary>
+        private void KillAtTheFeetOf(PlayerProp player)
+        {
+            foreach (MonsterProp monster in AliveMonsters())
+            {
+                Host.Run(() =>
+                {
+                    monster.Position = player.Position + new Vector2(10, 0);
+                    monster.WasHit(monster.Position, 10f, 10f, 1000000, Vector2.Zero, 0f, 1f, 0, false, player.ActiveWeapon.ClassName, false, false);
+                });
+            }
+            Host.Frames(30);
+        }
+
         [Fact]
-        public void WaveCashIsWhatTheMonsterDrops()
+        public void ClearedCampaignWavePaysItsQuota()
         {
             PlayerProp player = StartCampaign();
-            // Director.SpawnMonster hands the wave's cash for this spawn to the map; the monster
-            // is then shot dead by player 1.
-            MonsterProp monster = Host.Get(() => G.GameDirector.CurrentMap.AddMonsterPending(PropSetup.EntityType.Rioter, new Vector2(1400, 1036), 0f, 1000, -1));
-            Host.Frames(2);
-            // Loot shares the props' collection 3 with weapons.
-            List<LootProp> before = Host.Get(() => G.GameDirector.CurrentMap.GetPropCollection(3).Values.OfType<LootProp>().ToList());
-            Host.Run(() => monster.WasHit(monster.Position, 10f, 10f, 1000000, Vector2.Zero, 0f, 1f, 0, false, player.ActiveWeapon.ClassName, false, false));
-            List<int> cash = Host.Get(() => G.GameDirector.CurrentMap.GetPropCollection(3).Values.OfType<LootProp>()
-                .Where(l => !before.Contains(l) && l.LootType == (int)G.PropName.LOOT_CASH).Select(l => l.Value).ToList());
-            Assert.NotEmpty(cash);
-            // 85% to 115% of the wave's 1000, not of the template's own 100.
-            Assert.All(cash, value => Assert.InRange(value, 850, 1150));
+            // Level 1's wave: the Director's own update spawns it; its carrier gets the quota.
+            object level = Host.Get(() => ((System.Collections.IDictionary)GameHost.Field(G.GameDirector, "LevelSpawns"))[G.GameDirector.CurrentLevel]);
+            MonsterWave wave = null;
+            for (int i = 0; i < 60 && (wave == null || wave.LeftToSpawn > 0); i++)
+            {
+                Host.Frames(10);
+                wave = Host.Get(() => ((LevelSpawn)level).CurrentWave);
+            }
+            KillAtTheFeetOf(player);
+            int quota = Host.Get(() => wave.CashQuotaTotal);
+            Assert.True(quota > 0);
+            // Each carrier drops 85% to 115% of its share.
+            Assert.InRange(Host.Get(() => player.Player.CashEarned), quota * 85 / 100, quota * 115 / 100);
+        }
+
+        [Fact]
+        public void SurvivalKillPaysTheMonstersOwnCash()
+        {
+            PlayerProp player = Host.StartSurvival();
+            Host.Run(() => player.CashClearAll());
+            // Survival waves hold no quota: each monster drops its template's cash at its own
+            // likelihood, so a hundred of the wave's monsters pay something.
+            Host.Run(() =>
+            {
+                for (int i = 0; i < 100; i++)
+                {
+                    G.GameDirector.SpawnMonster(player.Position + new Vector2(300, 0));
+                }
+            });
+            Host.Frames(1);
+            KillAtTheFeetOf(player);
+            Assert.True(Host.Get(() => player.Player.CashEarned) > 0);
         }
 
         [Fact]
@@ -102,7 +128,7 @@ namespace SnowSurvival.Tests
                 MonsterProp boss = Host.Get(() => G.GameDirector.CurrentMap.AddMonsterPending(PropSetup.EntityType.BossCougher, player.Position + new Vector2(distance, 0), 0f, 0, -1));
                 Host.Run(() => boss.Target = player);
                 Host.Frames(3);
-                short action = Host.Get(() => (short)Field(boss, "CurrentAction"));
+                short action = Host.Get(() => (short)GameHost.Field(boss, "CurrentAction"));
                 Host.Run(() => boss.KillNoLootNoCorpse());
                 // 5 is the special movement (a charge), 4 walking toward the target. The cougher
                 // charges from 100 to 600 away.
@@ -120,7 +146,7 @@ namespace SnowSurvival.Tests
                 player.Rotation = 0f;
             });
             Host.Frames(2);
-            Vector2 open = Host.Get(() => (Vector2)Field(player, "LaserTo"));
+            Vector2 open = Host.Get(() => (Vector2)GameHost.Field(player, "LaserTo"));
             float range = Host.Get(() => (float)player.ActiveWeapon.ProjectileRangeActive);
             // Nothing in the way: the laser reaches the weapon's range along the facing.
             Assert.InRange(open.X - player.Position.X, range - 16f, range + 120f);
@@ -130,7 +156,7 @@ namespace SnowSurvival.Tests
             int wallTile = Host.Get(() => (int)(player.Position.X / G.GameDirector.CurrentMap.SingleTilePixelCount.X) + 2);
             Host.Run(() => G.GameDirector.CurrentMap.SetWallSpeed(wallTile, (int)(player.Position.Y / G.GameDirector.CurrentMap.SingleTilePixelCount.Y), 0f));
             Host.Frames(2);
-            Vector2 blocked = Host.Get(() => (Vector2)Field(player, "LaserTo"));
+            Vector2 blocked = Host.Get(() => (Vector2)GameHost.Field(player, "LaserTo"));
             Host.Run(() => G.GameDirector.CurrentMap.SetWallSpeed(wallTile, (int)(player.Position.Y / G.GameDirector.CurrentMap.SingleTilePixelCount.Y), 1f));
             float wallEdge = wallTile * 256f;
             Assert.InRange(blocked.X, wallEdge - 8f, wallEdge);
@@ -144,15 +170,15 @@ namespace SnowSurvival.Tests
             Host.Run(() => G.GameEngine.PushGameScreen(G.GAMESCREEN.CAMP));
             Host.Frames(70);
             Assert.Equal((int)G.GAMESCREEN.SHOP_AND_STATS, Host.Get(() => G.GameEngine.GetTopScreen()));
-            object stats = Host.Get(() => ((Dictionary<int, StatsController>)Field(G.GameEngine.GetScreen(G.GAMESCREEN.SHOP_AND_STATS), "PlayerStats"))[0]);
+            object stats = Host.Get(() => ((Dictionary<int, StatsController>)GameHost.Field(G.GameEngine.GetScreen(G.GAMESCREEN.SHOP_AND_STATS), "PlayerStats"))[0]);
             Host.Press(1, GameHost.DPadRight);
-            Assert.Equal(1, Host.Get(() => (int)Field(stats, "ActiveTab")));
+            Assert.Equal(1, Host.Get(() => (int)GameHost.Field(stats, "ActiveTab")));
             Host.Frames(12);
             Host.Press(1, GameHost.DPadRight);
-            Assert.Equal(0, Host.Get(() => (int)Field(stats, "ActiveTab")));
+            Assert.Equal(0, Host.Get(() => (int)GameHost.Field(stats, "ActiveTab")));
             Host.Frames(12);
             Host.Press(1, GameHost.DPadLeft);
-            Assert.Equal(1, Host.Get(() => (int)Field(stats, "ActiveTab")));
+            Assert.Equal(1, Host.Get(() => (int)GameHost.Field(stats, "ActiveTab")));
         }
 
         [Fact]
@@ -169,18 +195,62 @@ namespace SnowSurvival.Tests
             Host.Press(1, GameHost.A);
             GamepadDevice pad = Host.Get(() => G.SignInManager.Players[0].GamePad);
             Assert.True(Host.Get(() => StatsManager.GenData.ControllerVibrationOn));
-            Assert.True(Host.Get(() => (int)Field(pad, "VibrationTicksCounter_Low")) > 0);
+            Assert.True(Host.Get(() => (int)GameHost.Field(pad, "VibrationTicksCounter_Low")) > 0);
         }
 
         [Fact]
-        public void WaitingForStorageScreenKnowsItsPlayer()
+        public void WaitingForStorageTimesOutAndAsksThePlayerAgain()
         {
             SignInToHome();
             GamePlayer player = Host.Get(() => G.SignInManager.Players[0]);
-            // As StorageDeviceManager.GetDevice pushes it, so the timeout can ask that player again.
+            StorageDeviceManager before = Host.Get(() => player.StorageManager);
+            Microsoft.Xna.Framework.Storage.StorageDevice device = Host.Get(() => before.Device);
+            // As StorageDeviceManager.GetDevice pushes it; after ten seconds it asks again.
             Host.Run(() => G.GameEngine.PushMenuScreen(G.GAMESCREEN.WAITING_FOR_STORAGE, player));
-            Assert.Same(player, Host.Get(() => ((ScreenWaitingForStorage)G.GameEngine.GetScreen(G.GAMESCREEN.WAITING_FOR_STORAGE)).PlayerWaitingOn));
-            Host.Run(() => G.GameEngine.PopGameScreen(G.GAMESCREEN.WAITING_FOR_STORAGE));
+            Host.Frames(Global.TICKS_PER_SECOND * 10 + 5);
+            Assert.NotEqual((int)G.GAMESCREEN.WAITING_FOR_STORAGE, Host.Get(() => G.GameEngine.GetTopScreen()));
+            Assert.NotSame(device, Host.Get(() => player.StorageManager.Device));
+        }
+
+        [Fact]
+        public void LaunchedTurretFiresItsGunAtMonsters()
+        {
+            PlayerProp player = StartCampaign();
+            Host.Frames(200);
+            // A picked-up turret takes the first free D-pad slot, the one D-pad Up launches.
+            Host.Run(() => typeof(PlayerProp).GetMethod("PickUpSpecial", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(player, new object[] { LootProp.Type_Turret }));
+            Host.Run(() => player.Rotation = 0f);
+            Host.Press(1, GameHost.DPadUp);
+            Host.Frames(2);
+            TurretProp turret = Host.Get(() => G.GameDirector.CurrentMap.GetPropCollection(3).Values.OfType<TurretProp>().Single());
+            Assert.Equal(PropSetup.WeaponTypeName.Field_TurretMount, Host.Get(() => ((WeaponProp)GameHost.Field(turret, "Weapon")).ClassName));
+            MonsterProp monster = Host.Get(() => G.GameDirector.CurrentMap.AddMonsterPending(PropSetup.EntityType.Zombie, turret.Position + new Vector2(150, 0), 0f, 0, -1));
+            Host.Frames(180);
+            Assert.True(Host.Get(() => !monster.IsAlive || monster.Health < monster.HealthMax));
+        }
+
+        [Fact]
+        public void StartOnTheDeathScreenOpensNoPauseAndTheNextDeathShowsIt()
+        {
+            PlayerProp player = StartCampaign();
+            Host.Frames(200);
+            Host.Run(() => player.WasHit(100000, Vector2.Zero, 0, false));
+            Host.Frames(2);
+            Assert.Equal((int)G.GAMESCREEN.DEATH, Host.Get(() => G.GameEngine.GetTopScreen()));
+            Host.Press(1, GameHost.Start);
+            Host.Frames(5);
+            Assert.Equal((int)G.GAMESCREEN.GAMING, Host.Get(() => G.GameEngine.GetTopScreen()));
+            // Pause > Restart > Confirm (the dialog opens on Cancel), then die again.
+            Host.Press(1, GameHost.Start);
+            PressTimes(3, GameHost.DPadDown);
+            PressTimes(1, GameHost.A);
+            PressTimes(1, GameHost.DPadUp);
+            PressTimes(1, GameHost.A);
+            Host.Frames(200);
+            player = Host.Get(() => G.SignInManager.Players[0].Prop);
+            Host.Run(() => player.WasHit(100000, Vector2.Zero, 0, false));
+            Host.Frames(2);
+            Assert.Equal((int)G.GAMESCREEN.DEATH, Host.Get(() => G.GameEngine.GetTopScreen()));
         }
 
         [Fact]
@@ -203,7 +273,7 @@ namespace SnowSurvival.Tests
             PressTimes(1, GameHost.A);
             Assert.Equal((int)G.GAMESCREEN.OPTIONS, Host.Get(() => G.GameEngine.GetTopScreen()));
             // Nothing changed on this visit, so backing out must not save again.
-            Assert.False(Host.Get(() => (bool)Field(G.GameEngine.GetScreen(G.GAMESCREEN.OPTIONS), "ItemChanged")));
+            Assert.False(Host.Get(() => (bool)GameHost.Field(G.GameEngine.GetScreen(G.GAMESCREEN.OPTIONS), "ItemChanged")));
         }
 
         [Fact]

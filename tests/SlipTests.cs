@@ -154,8 +154,9 @@ namespace SnowSurvival.Tests
             GamePlayer player = Host.Get(() => G.SignInManager.Players[0]);
             Assert.True(Host.Get(() => StatsManager.SavePlayerData(player.StorageManager.Device, player.XboxName, (int)G.GAMEMODE.SURVIVAL)));
 
-            // A file where the stats container's folder should be makes the save fail.
-            string container = Path.Combine(GameHost.StorageFolder, Host.Get(() => StatsManager.Players[player.XboxName].StatsFileName));
+            // A file where the stats container's folder (on the player's own device) should be
+            // makes the save fail.
+            string container = Path.Combine(GameHost.StorageFolder, player.XboxName, Host.Get(() => StatsManager.Players[player.XboxName].StatsFileName));
             Directory.Move(container, container + ".kept");
             File.WriteAllText(container, "");
             try

@@ -6,7 +6,7 @@ using Xunit;
 namespace SnowSurvival.Tests
 {
     /// <summary>
-    /// Start-up (Program.Main's path) and the screens the engine registers.
+    /// The screens the engine registers, each opened in a started game.
     /// </summary>
     [Collection("game")]
     public class StartTests
@@ -22,16 +22,6 @@ namespace SnowSurvival.Tests
         private int Top()
         {
             return Host.Get(() => G.GameEngine.GetTopScreen());
-        }
-
-        [Fact]
-        public void StartOnPadOneSignsInAndReachesHome()
-        {
-            Assert.Equal((int)G.GAMESCREEN.GAME_START_UP, Top());
-            Host.Press(1, GameHost.Start);
-            Host.Frames(30);
-            Assert.Equal((int)G.GAMESCREEN.HOME, Top());
-            Assert.Equal(1, Host.Get(() => G.SignInManager.ActivePlayersCount));
         }
 
         [Fact]
