@@ -18,7 +18,6 @@ namespace SnowSurvival.Tests
         public EndingTests(GameHost host)
         {
             Host = host;
-            Host.Reset();
         }
 
         private int TopScreen()
@@ -32,19 +31,7 @@ namespace SnowSurvival.Tests
             Guide.IsTrialMode = false;
             try
             {
-                // Player 1 signs in, reaches Home and starts a campaign as ScreenJoinGame does.
-                Host.Press(1, GameHost.Start);
-                Host.Frames(30);
-                Host.Press(1, GameHost.Start);
-                Host.Frames(10);
-                Host.Run(() =>
-                {
-                    G.GameDirector.SetPlayMode = (int)G.GAMEMODE.CAMPAIGN;
-                    G.SignInManager.Players[0].IsPlaying = true;
-                    G.SignInManager.Players[0].SelectedCharNumber = G.SOLDIER_1;
-                    G.GameDirector.StartGame(true);
-                });
-                Host.Frames(2);
+                Host.StartCampaign();
 
                 // The rescue chopper leaves with everyone: the slides play until player 1 presses A.
                 Host.Run(() => G.GameDirector.GameCompleted());

@@ -96,6 +96,32 @@ namespace SnowSurvival.Tests
             Frames(2);
         }
 
+        /// <summary>Player 1 presses Start on the start screen and again to reach Home.</summary>
+        public void SignInToHome()
+        {
+            Reset();
+            Press(1, Start);
+            Frames(30);
+            Press(1, Start);
+            Frames(10);
+        }
+
+        /// <summary>Starts a campaign for player 1 as ScreenJoinGame does after character select.</summary>
+        public PlayerProp StartCampaign()
+        {
+            SignInToHome();
+            Run(() =>
+            {
+                GamePlayer player = G.SignInManager.Players[0];
+                G.GameDirector.SetPlayMode = (int)G.GAMEMODE.CAMPAIGN;
+                player.IsPlaying = true;
+                player.SelectedCharNumber = G.SOLDIER_1;
+                G.GameDirector.StartGame(true);
+            });
+            Frames(2);
+            return Get(() => G.SignInManager.Players[0].Prop);
+        }
+
         /// <summary>
         /// From a restart, player 1 presses Start on the start screen (sign-in and storage), then
         /// picks Survival on Home, joins, picks a character and two weapons, and continues into play.

@@ -25,32 +25,6 @@ namespace SnowSurvival.Tests
 
         #region helpers
 
-        /// <summary>Player 1 presses Start on the start screen and again to reach Home.</summary>
-        private void SignInToHome()
-        {
-            Host.Reset();
-            Host.Press(1, GameHost.Start);
-            Host.Frames(30);
-            Host.Press(1, GameHost.Start);
-            Host.Frames(10);
-        }
-
-        /// <summary>Starts a campaign for player 1 as ScreenJoinGame does after character select.</summary>
-        private PlayerProp StartCampaign()
-        {
-            SignInToHome();
-            Host.Run(() =>
-            {
-                GamePlayer player = G.SignInManager.Players[0];
-                G.GameDirector.SetPlayMode = (int)G.GAMEMODE.CAMPAIGN;
-                player.IsPlaying = true;
-                player.SelectedCharNumber = G.SOLDIER_1;
-                G.GameDirector.StartGame(true);
-            });
-            Host.Frames(2);
-            return Host.Get(() => G.SignInManager.Players[0].Prop);
-        }
-
         private void PressTimes(int times, int button)
         {
             for (int i = 0; i < times; i++)
@@ -84,7 +58,7 @@ namespace SnowSurvival.Tests
         [Fact]
         public void ClearedCampaignWavePaysItsQuota()
         {
-            PlayerProp player = StartCampaign();
+            PlayerProp player = Host.StartCampaign();
             // Level 1's wave: the Director's own update spawns it; its carrier gets the quota.
             object level = Host.Get(() => ((System.Collections.IDictionary)GameHost.Field(G.GameDirector, "LevelSpawns"))[G.GameDirector.CurrentLevel]);
             MonsterWave wave = null;
@@ -122,7 +96,7 @@ namespace SnowSurvival.Tests
         [Fact]
         public void SpecialMoverChargesOnlyWithinItsRange()
         {
-            PlayerProp player = StartCampaign();
+            PlayerProp player = Host.StartCampaign();
             foreach (float distance in new[] { 900f, 300f })
             {
                 MonsterProp boss = Host.Get(() => G.GameDirector.CurrentMap.AddMonsterPending(PropSetup.EntityType.BossCougher, player.Position + new Vector2(distance, 0), 0f, 0, -1));
@@ -139,7 +113,7 @@ namespace SnowSurvival.Tests
         [Fact]
         public void AimingLaserStopsAtAWall()
         {
-            PlayerProp player = StartCampaign();
+            PlayerProp player = Host.StartCampaign();
             Host.Run(() =>
             {
                 player.GiveWeapon(PropSetup.WeaponTypeName.Sniper_FL_008);
@@ -165,7 +139,7 @@ namespace SnowSurvival.Tests
         [Fact]
         public void SecondStatsTabIsReachedBetweenRounds()
         {
-            StartCampaign();
+            Host.StartCampaign();
             // The round ends in the camp, which opens the shop with each player's stats card.
             Host.Run(() => G.GameEngine.PushGameScreen(G.GAMESCREEN.CAMP));
             Host.Frames(70);
@@ -184,7 +158,7 @@ namespace SnowSurvival.Tests
         [Fact]
         public void SwitchingVibrationOnBuzzesThePressersPad()
         {
-            SignInToHome();
+            Host.SignInToHome();
             Host.Run(() =>
             {
                 StatsManager.GenData.ControllerVibrationOn = false;
@@ -201,7 +175,7 @@ namespace SnowSurvival.Tests
         [Fact]
         public void WaitingForStorageTimesOutAndAsksThePlayerAgain()
         {
-            SignInToHome();
+            Host.SignInToHome();
             GamePlayer player = Host.Get(() => G.SignInManager.Players[0]);
             StorageDeviceManager before = Host.Get(() => player.StorageManager);
             Microsoft.Xna.Framework.Storage.StorageDevice device = Host.Get(() => before.Device);
@@ -215,7 +189,7 @@ namespace SnowSurvival.Tests
         [Fact]
         public void LaunchedTurretFiresItsGunAtMonsters()
         {
-            PlayerProp player = StartCampaign();
+            PlayerProp player = Host.StartCampaign();
             Host.Frames(200);
             // A picked-up turret takes the first free D-pad slot, the one D-pad Up launches.
             Host.Run(() => typeof(PlayerProp).GetMethod("PickUpSpecial", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(player, new object[] { LootProp.Type_Turret }));
@@ -232,7 +206,7 @@ namespace SnowSurvival.Tests
         [Fact]
         public void StartOnTheDeathScreenOpensNoPauseAndTheNextDeathShowsIt()
         {
-            PlayerProp player = StartCampaign();
+            PlayerProp player = Host.StartCampaign();
             Host.Frames(200);
             Host.Run(() => player.WasHit(100000, Vector2.Zero, 0, false));
             Host.Frames(2);
@@ -256,7 +230,7 @@ namespace SnowSurvival.Tests
         [Fact]
         public void OptionsFromPauseStartsAfresh()
         {
-            StartCampaign();
+            Host.StartCampaign();
             Host.Press(1, GameHost.Start);
             Host.Frames(12);
             Assert.Equal((int)G.GAMESCREEN.PAUSE, Host.Get(() => G.GameEngine.GetTopScreen()));
@@ -279,7 +253,7 @@ namespace SnowSurvival.Tests
         [Fact]
         public void TrialBuyPromptOpensForThePressingPlayer()
         {
-            SignInToHome();
+            Host.SignInToHome();
             // Options: up to Blood Level, A shows the locked Bloodbath level, X asks to buy. The
             // profile is not on LIVE, so the LIVE-required screen answers the prompt.
             Host.Run(() =>
