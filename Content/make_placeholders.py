@@ -74,12 +74,14 @@ def sheets():
 # What the code asks of sheets by number outside the prop tables (shared/gaps/content.md, appendix A):
 # sheet id -> (animation keys, sprites). Editor: 7-11; weapon on the ground: 13; country flags: 25;
 # button-mash prompt: 102; loot crate, icons, indicator: 105-107; controller buttons (sprites 0-3 in
-# Utilities.DrawButton): 110; turret tripod: 122; cash loot: 177; weapon HUD sprites: 187, 246, 247;
+# Utilities.DrawButton): 110; turret tripod: 122; cash loot (sprites 1-24 by value, LootProp.Value):
+# 177; weapon HUD sprites: 187, 246, 247, and 186, 188 in the shops' weapon lists (DrawWeaponInList;
+# TextureSetup loads those two whole, one sprite, so theirs count only once they are XML or grid sheets);
 # shop arrow and smoke: 216, 217; loot type 7: 269; storyboard: 297.
 ASKED = {7: ((), 4), 8: ((), 4), 9: ((), 17), 10: ((), 12), 11: ((), 10), 13: ((), 8), 25: ((), 254),
          102: ((), 2), 105: ((37,), 1), 106: ((), 46), 107: ((37,), 1), 110: ((), 4), 122: ((37,), 1),
-         177: ((), 2), 187: ((), 23), 216: ((37,), 1), 217: ((46,), 1), 246: ((), 23), 247: ((), 23),
-         269: ((), 4), 297: ((), 22)}
+         177: ((), 25), 186: ((), 23), 187: ((), 23), 188: ((), 23), 216: ((37,), 1), 217: ((46,), 1),
+         246: ((), 23), 247: ((), 23), 269: ((), 4), 297: ((), 22)}
 
 
 def asked(value):
@@ -182,9 +184,13 @@ def descriptions(value, asks):
 # ---------------------------------------------------------------- textures
 
 MAP_SIZE = 3072     # world size = map texture size (Map.LoadMap); the map zones assume 3072
+TILE_SIZE = 256     # the map's tile (Map.SetUpNewMap); the editor's 26/27 buttons cycle sheets of this sprite size
 WHOLE_SIZE = 16     # any other sheet drawn whole is only drawn
-WHITE = ('WHITE_PIXEL', 'WHITE_MAIN', 'WHITE_SECOND', 'WHITE_HIGHLIGHT', 'onePixel')   # stretched and tinted
-BLACK = ('BLACKSCREEN', 'ICEFIELD')    # screen backgrounds: opaque and screen-sized, as menus draw nothing else under them
+WHITE = ('WHITE_PIXEL', 'WHITE_MAIN', 'WHITE_HIGHLIGHT', 'onePixel')   # stretched and tinted (not WHITE_SECOND: drawn over the HUD's health bar)
+# What a screen draws first, as nothing clears the back buffer: opaque, screen-sized (maps: map-sized).
+# Menus: BLACKSCREEN, map end: ICEFIELD, shop: WAREHOUSE, play: the map's ground MAP_S07 (Map.DrawTerrain layer 0).
+BLACK = ('BLACKSCREEN', 'ICEFIELD', 'WAREHOUSE', 'MAP_S07')
+TILES = ('SAND_FLOOR', 'WORLD_FLOOR')    # the ground the map editor paints tiles from
 
 
 def png(w, h, rgba):
@@ -197,13 +203,13 @@ def png(w, h, rgba):
 
 
 def texture_size(name, folder, kind, frame, cells):
-    """XML sheets: one cell. Whole sheets: tiny, maps 3072. Grids: enough cells, in rows <= 4096."""
-    if name in BLACK:
-        return 1280, 720
+    """XML sheets: one cell. Whole sheets: tiny, maps 3072, screen backgrounds 1280x720, ground tiles 256.
+    Grids: enough cells, in rows <= 4096."""
     if kind == 'xml':
         return XML_CELL, XML_CELL
     if kind == 'whole':
-        return (MAP_SIZE, MAP_SIZE) if folder == 'Maps' else (WHOLE_SIZE, WHOLE_SIZE)
+        return ((MAP_SIZE, MAP_SIZE) if folder == 'Maps' else (1280, 720) if name in BLACK
+                else (TILE_SIZE, TILE_SIZE) if name in TILES else (WHOLE_SIZE, WHOLE_SIZE))
     columns = max(1, min(cells, 4096 // frame[0]))
     return frame[0] * columns, frame[1] * -(-cells // columns)
 
@@ -236,8 +242,12 @@ def xact(cues):
     xwb += struct.pack('<ii64siiiiQ', 0, 1, b'Wave Bank', 24, 0, 4, 0, 0)
     xwb += struct.pack('<6I', samples << 4, wave_format, 0, 2 * samples, 0, 0) + bytes(2 * samples)
 
+    # Each Options volume row sets one category (ScreenOptions): music cues go with the music row,
+    # ambience with the ambience row, everything else with the sound effects row.
+    row = dict(re.findall(r'case \(int\)Options\.(\w+)Vol:.*?CatVolumeDown\(\(int\)G\.SoundCat\.(\w+)', src('ScreenOptions.cs'), re.S))
+
     def sound(cue):
-        return (categories.index('Music' if cue.startswith('music_') else 'Voice' if cue.startswith('p_') else 'Sound'),
+        return (categories.index(row['Music'] if cue.startswith('music_') else row['Ambiance'] if cue.startswith('amb_') else row['SoundFx']),
                 cue.startswith(('music_', 'amb_')))
     sounds = sorted({sound(cue) for cue in cues})
     cues_at = 74 + 64

@@ -1,3 +1,7 @@
+using System;
+using System.Linq;
+using System.Reflection;
+using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Audio;
 using Xunit;
 
@@ -32,6 +36,38 @@ namespace SnowSurvival.Tests
                 TextureSheet zombie = G.TextureSheets[PropSetup.EntityType.Zombie];
                 Assert.True(zombie.WalkAnimationStyleCount > 0);
                 Assert.True(zombie.HasAriseAnimation);
+                // Cash loot draws sprites 1-24 of sheet 177 by its value (LootProp.Value).
+                Assert.True(G.TextureSheets[177].NumberOfSprites >= 25);
+                // The editor's 26/27 buttons cycle the sheets whose sprite is the map's 256 pixel tile.
+                Assert.True(G.TextureSheets.Values.Count(s => s.GetSpriteDimensions() == new Vector2(256)) >= 2);
+            });
+        }
+
+        [Fact]
+        public void TheWindIsInTheCategoryOfTheAmbianceRow()
+        {
+            Host.Run(() =>
+            {
+                // The Options screen's Ambiance row turned down: the category whose volume drops is its own.
+                ScreenOptions options = (ScreenOptions)G.GameEngine.GetScreen(G.GAMESCREEN.OPTIONS);
+                Type rows = typeof(ScreenOptions).GetNestedType("Options", BindingFlags.NonPublic);
+                typeof(ScreenMenuBase).GetField("m_CurrentSelection", BindingFlags.NonPublic | BindingFlags.Instance)
+                    .SetValue(options, (int)Enum.Parse(rows, "AmbianceVol"));
+                float[] before = Enumerable.Range(0, 3).Select(c => G.SoundMgr.GetCatVolume(c)).ToArray();
+                options.CarryOutAction((int)G.MenuActions.DPadLeft, false);
+                int ambiance = Enumerable.Range(0, 3).Single(c => G.SoundMgr.GetCatVolume(c) < before[c]);
+                options.CarryOutAction((int)G.MenuActions.DPadRight, false);
+
+                // The wind cue belongs to that category alone: stopping the others leaves it playing.
+                Cue wind = null;
+                G.SoundMgr.Play((int)G.Sound.amb_wind_1, ref wind);
+                foreach (int category in Enumerable.Range(0, 3).Where(c => c != ambiance))
+                {
+                    G.SoundMgr.StopCat(category);
+                }
+                Assert.True(wind.IsPlaying);
+                G.SoundMgr.StopCat(ambiance);
+                Assert.False(wind.IsPlaying);
             });
         }
 
