@@ -36,6 +36,21 @@ namespace SnowSurvival.Tests
                 TextureSheet zombie = G.TextureSheets[PropSetup.EntityType.Zombie];
                 Assert.True(zombie.WalkAnimationStyleCount > 0);
                 Assert.True(zombie.HasAriseAnimation);
+                // The footprint and blood splatters players and monsters leave: each animation
+                // they pick is on their sheet.
+                foreach (int splatter in new[] { 173, 174, 175, 176, 177, 178, 179, 180, 183, 184, 185, 186, 187 })
+                {
+                    SplatterProp template = G.MasterSplatterDetailsList[splatter];
+                    foreach (int key in template.Animations)
+                    {
+                        Assert.Equal(key, G.TextureSheets[template.PropTexture.Sheet].GetAnimationFrameRange(key).Name);
+                    }
+                }
+                // The shop's weapon lists draw HudSpriteNumber 0..22 of sheets 186-188.
+                foreach (short sheet in new short[] { 186, 187, 188 })
+                {
+                    Assert.True(G.TextureSheets[sheet].NumberOfSprites >= 23);
+                }
                 // Cash loot draws sprites 1-24 of sheet 177 by its value (LootProp.Value).
                 Assert.True(G.TextureSheets[177].NumberOfSprites >= 25);
                 // The editor's 26/27 buttons cycle the sheets whose sprite is the map's 256 pixel tile.
