@@ -75,8 +75,7 @@ def sheets():
 # sheet id -> (animation keys, sprites). Editor: 7-11; weapon on the ground: 13; country flags: 25;
 # button-mash prompt: 102; loot crate, icons, indicator: 105-107; controller buttons (sprites 0-3 in
 # Utilities.DrawButton): 110; turret tripod: 122; cash loot (sprites 1-24 by value, LootProp.Value):
-# 177; weapon HUD sprites: 187, 246, 247, and 186, 188 in the shops' weapon lists (DrawWeaponInList;
-# TextureSetup loads those two whole, one sprite, so theirs count only once they are XML or grid sheets);
+# 177; weapon HUD sprites: 187, 246, 247, and 186, 188 in the shops' weapon lists (DrawWeaponInList);
 # shop arrow and smoke: 216, 217; loot type 7: 269; storyboard: 297.
 ASKED = {7: ((), 4), 8: ((), 4), 9: ((), 17), 10: ((), 12), 11: ((), 10), 13: ((), 8), 25: ((), 254),
          102: ((), 2), 105: ((37,), 1), 106: ((), 46), 107: ((37,), 1), 110: ((), 4), 122: ((37,), 1),

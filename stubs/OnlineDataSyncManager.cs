@@ -41,7 +41,8 @@ namespace SnowSurvival
         }
 
         /// <summary>
-        /// Ends the target's synchronization, then calls afterStop when one is given. With no session to leave, stopping is immediate whatever the flag says.
+        /// Ends the target's synchronization, then calls afterStop when one is given. With no session to leave,
+        /// stopping is immediate whatever the flag says.
         /// </summary>
         public void stop(AfterStopDelegate afterStop, bool immediately)
         {
