@@ -71,14 +71,14 @@ namespace SnowSurvival
         private int m_ActiveWeaponIndex = 0;
 
         /// <summary>
-        /// Any value is clamped into the list range. With an empty list the setter stores -1, which
-        /// the getter of ActiveWeapon below does not guard against.
+        /// Any value is clamped into the list range. With an empty list the setter stores 0, which
+        /// the getter of ActiveWeapon below treats as no weapon.
         /// </summary>
         protected int ActiveWeaponIndex
         {
             set
             {
-                if (value <= 0)
+                if (value <= 0 || WeaponList.Count == 0)
                 {
                     m_ActiveWeaponIndex = 0;
                 }
