@@ -77,7 +77,9 @@ namespace SnowSurvival
 
             StopSound();
 
-            // CurrentLine is not reset, so a later Play carries on from the line that was showing.
+            // CurrentLine is only reset once every line has run, so a later Play carries on from the line that was showing.
+            if (!Text.ContainsKey(CurrentLine))
+                CurrentLine = 0;
             State = (int)ConversationState.STATE_WAITING;
         }
         private void StopSound()
