@@ -115,7 +115,7 @@ namespace SnowSurvival
             {
                 try
                 {
-                    if (LIVEGamer != null && !LIVEGamer.IsGuest)
+                    if (LIVEGamer != null && LIVEGamer.IsGuest)
                         return true;
                 }
                 catch { return false; }
