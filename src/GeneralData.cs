@@ -283,7 +283,7 @@ namespace SnowSurvival
                     else
                     {
                         // Just in case its not there.
-                        container.CreateFile(FileName);
+                        container.CreateFile(FileName).Dispose();
                         fileSeen = false;
                     }
                 }
