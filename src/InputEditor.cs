@@ -560,12 +560,11 @@ namespace SnowSurvival
             }
             else
             {
-                // In this branch the slot is not cleared. The cursor tile becomes the origin and
-                // is appended to whatever the slot already holds.
+                // The cursor tile becomes the origin and the slot holds only its zero offset.
                 EditorScreen.ClipboardOrigin[EditorScreen.SelectedClipboard] =
                     EditorScreen.ActiveMap.GetTileScreenCoords(mouseX, mouseY);
-                EditorScreen.Clipboard[EditorScreen.SelectedClipboard].Add(
-                    EditorScreen.ClipboardOrigin[EditorScreen.SelectedClipboard]);
+                EditorScreen.Clipboard[EditorScreen.SelectedClipboard].Clear();
+                EditorScreen.Clipboard[EditorScreen.SelectedClipboard].Add(new Point(0, 0));
 
             }
         }
