@@ -163,7 +163,7 @@ namespace SnowSurvival
         {
             if (LootSpawnIndexes.Count > 0)
             {
-                if (LootSpawnIndexes[LootSpawnIndexes.Count - 1] == monsterSpawnOrderIndex)
+                if (LootSpawnIndexes.Max() == monsterSpawnOrderIndex)
                 {
                     return true;
                 }
