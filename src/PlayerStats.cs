@@ -335,7 +335,7 @@ namespace SnowSurvival
                     {
                         // The file is created empty inside the using block. SaveStats reopens the
                         // container afterwards, once this one is disposed.
-                        container.CreateFile(StatsFileName);
+                        container.CreateFile(StatsFileName).Dispose();
 
                         statsExisting = false;
                     }
