@@ -353,6 +353,10 @@ namespace SnowSurvival
 
             Vector2 OriginalPosition = Position;
             Move();
+            if (IsAlive)
+                CheckForWallCollisions();
+            if (!IsAlive)
+                return; //object is dead
             // Passing the old position registers both the old and new centre cells so the swept
             // path is tested.
             UpdateCollisionGrid(OriginalPosition);
@@ -597,6 +601,8 @@ namespace SnowSurvival
                             {
                                 if (!MonsterTarget.IsFlying)
                                     Explode();
+                                else
+                                    Kill();
                                 TEMP_Target = null;
                                 return; //object is dead
                             }
