@@ -1299,10 +1299,9 @@ namespace SnowSurvival
             p.FootPrintSplatter_A = SplatterType_General.Prop_Footprint_Green_04;
             p.FootPrintGap_Squared = MathUtils.Pow(32, 2);
             p.MeleeSpecialDamage = 0;
-            // The cast here applies before the multiply, so zDamage is truncated first. For
-            // example, 1.5 becomes 1, and times 40 gives 40 rather than the 60 the other form
-            // would give.
-            p.MeleeAttackDamage = (int)(zDamage) * 40;
+            // The cast here applies after the multiply, so the product is truncated. For
+            // example, 1.5 times 40 gives 60.
+            p.MeleeAttackDamage = (int)(zDamage * 40);
             p.MeleeAttackForce = zForce;
             p.MeleeAttackTickDelay = 500;
             p.MeleeAttackAnimationTickInterval = 3;
