@@ -368,7 +368,7 @@ namespace SnowSurvival
             }
             
 
-            if (player.Prop.HasWeapon(HighlightedWeaponName))
+            if (player.Prop != null && player.Prop.HasWeapon(HighlightedWeaponName))
             {
                 G.Draw(246, screenPosition + new Vector2(200f, 110f), HighlightedWeaponMaster.HudSpriteNumber);
             }
@@ -480,7 +480,7 @@ namespace SnowSurvival
 
        protected void DrawPrice(Vector2 screenPosition, GamePlayer player)
         {
-            if (player.Prop.HasWeapon(HighlightedWeaponName))
+            if (player.Prop != null && player.Prop.HasWeapon(HighlightedWeaponName))
             {
                 Vector2 drawPos = screenPosition + new Vector2(12f, 184f);
                 G.DrawString(G.Fonts.mir_custom_60_r, "Price", drawPos, Color.White, 0);
