@@ -80,14 +80,20 @@ namespace SnowSurvival
             }
             catch (GamerServicesNotAvailableException)
             {
+                if (attemptToGetStorage) { G.GameEngine.PopGameScreen(G.GAMESCREEN.WAITING_FOR_STORAGE); }
+                attemptToGetStorage = false;
                 DisplayingGuide = false;
             }
             catch (GuideAlreadyVisibleException)
             {
+                if (attemptToGetStorage) { G.GameEngine.PopGameScreen(G.GAMESCREEN.WAITING_FOR_STORAGE); }
+                attemptToGetStorage = false;
                 DisplayingGuide = false;
             }
             catch
             {
+                if (attemptToGetStorage) { G.GameEngine.PopGameScreen(G.GAMESCREEN.WAITING_FOR_STORAGE); }
+                attemptToGetStorage = false;
                 DisplayingGuide = false;
             }
             if (attemptToGetStorage)
