@@ -134,20 +134,28 @@ namespace SnowSurvival
                 int int_part = (int)float_val;
                 // The cast truncates toward zero, so for -0.5 the whole part is 0 and no minus
                 // sign is written; the output is "0.50000".
-                string_builder.Concat(int_part, pad_amount, pad_char);
-                string_builder.Append('.');
 
                 // Put the decimal part of float_val into the string
                 float float_part = Math.Abs(float_val - int_part);
                 uint fraction_digits = decimal_places;
+                uint fraction_scale = 1;
                 for (; decimal_places > 0; decimal_places--)
                 {
                     float_part *= 10;
+                    fraction_scale *= 10;
                 }
                 // Round correctly so we don't have to display all the least significant digits
                 float_part += 0.5f;
+                uint fraction_val = (uint)float_part;
+                if (fraction_val >= fraction_scale)
+                {
+                    fraction_val -= fraction_scale;
+                    int_part += (float_val < 0) ? -1 : 1;
+                }
+                string_builder.Concat(int_part, pad_amount, pad_char);
+                string_builder.Append('.');
                 // Fill out with 0s to the needed length
-                string_builder.Concat((uint)float_part, fraction_digits, '0');
+                string_builder.Concat(fraction_val, fraction_digits, '0');
             }
 
             return string_builder;
