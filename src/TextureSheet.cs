@@ -80,9 +80,9 @@ namespace SnowSurvival
                         {
                             int spriteNumber = Convert.ToInt32(reader.GetAttribute("No"));
                             m_RectPositions.Add(spriteNumber, new Rectangle(Convert.ToInt32(reader.GetAttribute("X")), Convert.ToInt32(reader.GetAttribute("Y")), Convert.ToInt32(reader.GetAttribute("W")), Convert.ToInt32(reader.GetAttribute("H"))));
-                            // X is read with ToInt32 while Y is read with ToSingle, so a
-                            // fractional Cx in the XML throws.
-                            m_Centers.Add(spriteNumber, new Vector2(Convert.ToInt32(reader.GetAttribute("Cx")), Convert.ToSingle(reader.GetAttribute("Cy"))));
+                            // X and Y are both read with ToSingle, so fractional centres in
+                            // the XML are accepted.
+                            m_Centers.Add(spriteNumber, new Vector2(Convert.ToSingle(reader.GetAttribute("Cx")), Convert.ToSingle(reader.GetAttribute("Cy"))));
 
                             string oldAnimationName = reader.GetAttribute("An");
                             string animationName = Utilities.TranslateAnimationName(reader.GetAttribute("An"));
@@ -374,11 +374,10 @@ namespace SnowSurvival
 
             FrameRange currentAnimationFrames = PlayerWeaponAnimation[weaponName][action];
             // Frames may arrive out of order. The range grows at either end, and a frame inside
-            // the current range changes nothing. Moving Start down keeps Length unchanged, so the
-            // End is not extended by that move.
+            // the current range changes nothing.
             if (spriteNumber < currentAnimationFrames.Start)
             {
-                currentAnimationFrames = new FrameRange(spriteNumber, currentAnimationFrames.Length, currentAnimationFrames.IsLooped, (short)action);
+                currentAnimationFrames = new FrameRange(spriteNumber, currentAnimationFrames.Length + (currentAnimationFrames.Start - spriteNumber), currentAnimationFrames.IsLooped, (short)action);
                 PlayerWeaponAnimation[weaponName][action] = currentAnimationFrames;
                 return;
             }
@@ -400,7 +399,7 @@ namespace SnowSurvival
             FrameRange currentAnimationFrames = Animation[animationName];
             if (spriteNumber < currentAnimationFrames.Start)
             {
-                currentAnimationFrames = new FrameRange(spriteNumber, currentAnimationFrames.Length, currentAnimationFrames.IsLooped, currentAnimationFrames.Name);
+                currentAnimationFrames = new FrameRange(spriteNumber, currentAnimationFrames.Length + (currentAnimationFrames.Start - spriteNumber), currentAnimationFrames.IsLooped, currentAnimationFrames.Name);
                 Animation[animationName] = currentAnimationFrames;
                 return;
             }
