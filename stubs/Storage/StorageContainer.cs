@@ -15,10 +15,9 @@ namespace Microsoft.Xna.Framework.Storage
             Folder = folder;
         }
 
-        // Shared, because the game leaves the stream of CreateFile open and then opens the file again.
         public Stream OpenFile(string file, FileMode fileMode)
         {
-            return new FileStream(Path.Combine(Folder, file), fileMode, FileAccess.ReadWrite, FileShare.ReadWrite);
+            return new FileStream(Path.Combine(Folder, file), fileMode, FileAccess.ReadWrite);
         }
 
         public Stream CreateFile(string file)
