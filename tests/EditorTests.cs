@@ -116,16 +116,11 @@ namespace SnowSurvival.Tests
                 map.SetTileTexture(0, 0, 4, new TextureDetails(33, 2));
                 map.SetWallSpeed(0, 0, 0f);
                 map.SetTileTexture(1, 0, 7, new TextureDetails(33, 3));
+                map.SetTileTexture(2, 0, 7, new TextureDetails(33, 4));
                 map.MapTerrainSelectHighlight.Add(new Point(0, 0));
                 map.MapTerrainSelectHighlight.Add(new Point(1, 0));
-                Mouse.SetPosition(10, 10);
             });
-            Host.Frames(2);
-            Chord(Keys.LeftControl, Keys.C);
-            // Tile (2, 2) on screen: 256 pixel tiles, no scrolling.
-            Host.Run(() => Mouse.SetPosition(600, 600));
-            Host.Frames(2);
-            Chord(Keys.LeftControl, Keys.LeftAlt, Keys.V);
+            CopyAndDeepPaste(10, 10);
             Host.Run(() =>
             {
                 Map map = Editor().ActiveMap;
@@ -143,7 +138,27 @@ namespace SnowSurvival.Tests
                     Assert.Equal(0, map.GetTexture(new Point(2, 2), layer).Number);
                     Assert.Equal(0, map.GetTexture(new Point(3, 2), layer).Number);
                 }
+                // With nothing highlighted, Ctrl+C takes the tile under the cursor alone.
+                map.MapTerrainSelectHighlight.Clear();
             });
+            CopyAndDeepPaste(300, 10);
+            Host.Run(() =>
+            {
+                Map map = Editor().ActiveMap;
+                Assert.Equal(new TextureDetails(33, 3), map.GetTexture(new Point(2, 2), 7));
+                Assert.Equal(0, map.GetTexture(new Point(3, 2), 7).Number);
+            });
+        }
+
+        /// <summary>Ctrl+C with the cursor at (x, y), then Ctrl+Alt+V on tile (2, 2): 256 pixel tiles, no scrolling.</summary>
+        private void CopyAndDeepPaste(int x, int y)
+        {
+            Host.Run(() => Mouse.SetPosition(x, y));
+            Host.Frames(2);
+            Chord(Keys.LeftControl, Keys.C);
+            Host.Run(() => Mouse.SetPosition(600, 600));
+            Host.Frames(2);
+            Chord(Keys.LeftControl, Keys.LeftAlt, Keys.V);
         }
 
         private static List<string> Props(Map map)

@@ -72,6 +72,23 @@ namespace SnowSurvival.Tests
             Assert.True(quota > 0);
             // Each carrier drops 85% to 115% of its share.
             Assert.InRange(Host.Get(() => player.Player.CashEarned), quota * 85 / 100, quota * 115 / 100);
+
+            // A wave of two kinds picks its carriers in no order: the one that spawns last takes
+            // what is left of the quota, the ones before it their share.
+            for (int w = 0; w < 5; w++)
+            {
+                MonsterWave mixed = new MonsterWave(1000, 60, 0, 0, -1, 0, -1, -1);
+                mixed.AddMonsterType(PropSetup.EntityType.Zombie);
+                mixed.AddMonsterType(PropSetup.EntityType.Rioter);
+                List<int> loot = Host.Get(() =>
+                {
+                    mixed.CreateSpawnOrder();
+                    return Enumerable.Range(0, 60).Select(i => mixed.GetNextMonster().CashLoot).ToList();
+                });
+                List<int> carriers = (List<int>)GameHost.Field(mixed, "LootSpawnIndexes");
+                Assert.Equal(1000, loot.Sum());
+                Assert.All(carriers, c => Assert.True(loot[c] > 0));
+            }
         }
 
         [Fact]
