@@ -92,8 +92,8 @@ namespace SnowSurvival
             public const short Sniper_RPG               = 22;
             public const short Flamethrower_E2          = 23;
 
-            public const short Field_ClusterMine        = 24;
-            public const short Field_Kick               = 25;
+            public const short Field_Kick               = 24;
+            public const short Field_ClusterMine        = 25;
             public const short Field_HE_Grenade         = 26;
             public const short Field_TurretMount        = 29;
             public const short Field_Mine               = 42;

@@ -9,7 +9,7 @@ namespace SnowSurvival.Tests
 {
     /// <summary>
     /// Play and menu parts: wave and survival cash, special movement range, the aiming laser, the
-    /// second stats tab, the vibration buzz, the waiting screen's timeout, the turret, the death
+    /// second stats tab, the vibration buzz, the waiting screen's timeout, the turret, the kicking award, the death
     /// screen, screens pushed from pause and the trial purchase prompt. Play is entered as ScreenJoinGame enters it
     /// (Director.StartGame), with player 1 signed in at the start screen.
     /// </summary>
@@ -218,6 +218,31 @@ namespace SnowSurvival.Tests
             MonsterProp monster = Host.Get(() => G.GameDirector.CurrentMap.AddMonsterPending(PropSetup.EntityType.Zombie, turret.Position + new Vector2(150, 0), 0f, 0, -1));
             Host.Frames(180);
             Assert.True(Host.Get(() => !monster.IsAlive || monster.Health < monster.HealthMax));
+        }
+
+        [Fact]
+        public void KickKillsCountForTheKickingAward()
+        {
+            PlayerProp player = Host.StartCampaign();
+            Stats current = Host.Get(() => StatsManager.Players[player.Player.XboxName].ActiveStats);
+            Host.Frames(200);
+            Host.Run(() => player.Rotation = 0f);
+            MonsterProp zombie = Host.Get(() => G.GameDirector.CurrentMap.AddMonsterPending(PropSetup.EntityType.Zombie, player.Position + new Vector2(50, 0), 0f, 0, -1));
+            Host.Frames(150);   // out of the ground
+            Host.Run(() => zombie.Health = 1);
+            for (int i = 0; i < 60 && Host.Get(() => current.WeaponKills(PropSetup.WeaponTypeName.Field_Kick)) == 0; i++)
+            {
+                Host.Run(() => zombie.Position = player.Position + new Vector2(50, 0));
+                Host.Press(1, GameHost.RightStick);
+                Host.Frames(7);
+            }
+            // With 99 kicks already in the saved totals, this one earns "Get 100 kills by kicking!" at the map's end.
+            Host.Run(() =>
+            {
+                StatsManager.Players[player.Player.XboxName].Mode[1].Kills[PropSetup.WeaponTypeName.Field_Kick] = 99;
+                typeof(Director).GetMethod("CheckForEndMapAwards", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(G.GameDirector, new object[] { player.Player });
+            });
+            Assert.True(Host.Get(() => StatsManager.Players[player.Player.XboxName].Mode[1].Awards[(int)G.AwardName.KILL_WITH_KICK_1000]));
         }
 
         [Fact]
