@@ -32,9 +32,9 @@ def write(rel, data):
 
 def resolver():
     """value(expression) for the constants the code uses: literals and the members of the enums
-    and constant classes of Global.cs and PropSetup.8.cs (e.g. '(int)TextureSystem.ART_MISC1')."""
+    and constant classes of Global.cs and PropSetup.Names.cs (e.g. '(int)TextureSystem.ART_MISC1')."""
     table = {}
-    for file in ('Global.cs', 'PropSetup.8.cs'):
+    for file in ('Global.cs', 'PropSetup.Names.cs'):
         text = re.sub(r'//[^\n]*', '', src(file))
         for holder, body in re.findall(r'(?:enum|class) (\w+)\b[^{;]*\{([^{}]*)\}', text):
             previous = None
@@ -85,16 +85,16 @@ ASKED = {7: ((), 4), 8: ((), 4), 9: ((), 17), 10: ((), 12), 11: ((), 10), 13: ((
 
 def asked(value):
     """Sheet id -> (set of animation keys, sprites): ASKED plus the animations the projectile,
-    splatter and particle templates (PropSetup.3, 5, 6; particle kinds' sheets in 7) play on their
-    sheets. A projectile that names no animation uses ProjectileProp's default key, 59."""
+    splatter and particle templates (PropSetup.Projectiles, Splatters and ParticleSystems;
+    particle kinds' sheets in Categories) play on their sheets. A projectile that names no animation uses ProjectileProp's default key, 59."""
     result = {sheet: (set(keys), sprites) for sheet, (keys, sprites) in ASKED.items()}
-    kinds = dict(re.findall(r'case ParticleCat\.(\w+):[^:]*?SetTextureSheet\((.+?)\);', src('PropSetup.7.cs')))
-    for file in ('PropSetup.3.cs', 'PropSetup.5.cs', 'PropSetup.6.cs'):
+    kinds = dict(re.findall(r'case ParticleCat\.(\w+):[^:]*?SetTextureSheet\((.+?)\);', src('PropSetup.Categories.cs')))
+    for file in ('PropSetup.Projectiles.cs', 'PropSetup.Splatters.cs', 'PropSetup.ParticleSystems.cs'):
         for template in re.split(r'\bnew \w+Prop\(\)', src(file))[1:]:
             used = (re.findall(r'\.SetTextureSheet\((.+?)\);', template)
                     or [kinds[k] for k in re.findall(r'ApplyParticleCat\(PropSetup\.ParticleCat\.(\w+)', template) if k in kinds])
             keys = re.findall(r'\.Animations\.Add\((.+?)\);', template) + re.findall(r'\.AnimationName = (.+?);', template)
-            if file == 'PropSetup.3.cs' and not keys:
+            if file == 'PropSetup.Projectiles.cs' and not keys:
                 keys = ['59']
             for sheet in used[-1:]:
                 result.setdefault(value(sheet), (set(), 1))[0].update(value(key) for key in keys)
@@ -123,23 +123,23 @@ def sprite_xml(special, animations, sprites=1):
 
 
 def player_animations(value):
-    """Legs, death and, for every player and field weapon (PropSetup.4.cs), its actions. A
+    """Legs, death and, for every player and field weapon (PropSetup.Weapons.cs), its actions. A
     weapon's An is its class name, which TextureSheet.cs parses as a G.PropName value."""
     animations = [('legs_start', None, 4), ('legs_walk', None, 8), ('legs_sidestep_left', None, 8),
                   ('legs_sidestep_right', None, 8), ('legs_kick', None, 4), ('death1', None, 8)]
     for weapon in re.findall(r'#region (?:Player|Field) Class[^\n]*\n[^#]*?b\.ClassName = (WeaponTypeName\.\w+);',
-                             src('PropSetup.4.cs')):
+                             src('PropSetup.Weapons.cs')):
         an = str(value(weapon))
         animations += [(an, 'aim', 2)] + [(an, action, 1) for action in ('fire', 'fireAlt', 'reload', 'reloadLoop', 'reloadEnd')]
     return animations
 
 
 def monster_animations(value):
-    """Monster sheet id -> {An: frames}, from the monster templates (PropSetup.2.cs) drawn with the
+    """Monster sheet id -> {An: frames}, from the monster templates (PropSetup.Monsters.cs) drawn with the
     sheet: the melee and ranged attack keys with frames up to their hit frames (MonsterProp hits
     on Start + MeleeHitFrame / RangeHitFrame) and the arise."""
     needs = {}
-    for template in src('PropSetup.2.cs').split('new MonsterProp()')[1:]:
+    for template in src('PropSetup.Monsters.cs').split('new MonsterProp()')[1:]:
         def field(name, default):
             return (re.findall(r'p\.' + name + r'\s*=\s*([^;]+);', template) or [default])[0].strip()
         sheet = needs.setdefault(value(re.search(r'SetTextureSheet\((.+?)\);', template).group(1)), {})

@@ -495,7 +495,7 @@ namespace SnowSurvival
             SHELLCLIP_C = 10,
             SHELLCLIP_D = 11,
             SHELLCLIP_E = 12,
-            WEAPONBOX = 13, // weapon lying on the ground, sprite 7 (PropSetup.4)
+            WEAPONBOX = 13, // weapon lying on the ground, sprite 7 (PropSetup.Weapons)
             SHELLCLIP_F = 14,
             SHELLCLIP_G = 15,
             SHELL_MAIN = 16,

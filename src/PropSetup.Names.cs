@@ -1,5 +1,6 @@
-// The names the prop tables in PropSetup.2 to PropSetup.6 use: monster, weapon, projectile,
-// splatter and particle keys, the sheets and sounds they point at, and the projectile settings.
+// The names the prop tables (PropSetup.Monsters, Projectiles, Weapons, Splatters and ParticleSystems)
+// use: monster, weapon, projectile, splatter and particle keys, the sheets and sounds they point at,
+// and the projectile settings.
 namespace SnowSurvival
 {
     public sealed partial class PropSetup
