@@ -71,7 +71,7 @@ def sheets():
     return found
 
 
-# What the code asks of sheets by number outside the prop tables (shared/gaps/content.md, appendix A):
+# What the code asks of sheets by number outside the prop tables:
 # sheet id -> (animation keys, sprites). Editor: 7-11; weapon on the ground: 13; country flags: 25;
 # button-mash prompt: 102; loot crate, icons, indicator: 105-107; controller buttons (sprites 0-3 in
 # Utilities.DrawButton): 110; turret tripod: 122; cash loot (sprites 1-24 by value, LootProp.Value):

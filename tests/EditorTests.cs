@@ -10,7 +10,7 @@ using Xunit;
 namespace SnowSurvival.Tests
 {
     /// <summary>
-    /// The map editor (issue 9): its start argument, keyboard shortcuts, deep paste, and the map
+    /// The map editor: its start argument, keyboard shortcuts, deep paste, and the map
     /// file that Save writes and Load reads back.
     /// </summary>
     [Collection("game")]

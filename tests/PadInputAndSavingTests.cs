@@ -6,15 +6,15 @@ using Xunit;
 namespace SnowSurvival.Tests
 {
     /// <summary>
-    /// Issue 11: the plain slips (shared/gaps/jobs.md section 4) mended in place, each checked through
-    /// the game's own code.
+    /// Pad input on the play, Home, start and lobby screens, and saving without storage, each checked
+    /// through the game's own code.
     /// </summary>
     [Collection("game")]
-    public class SlipTests
+    public class PadInputAndSavingTests
     {
         private readonly GameHost Host;
 
-        public SlipTests(GameHost host)
+        public PadInputAndSavingTests(GameHost host)
         {
             Host = host;
             Host.Reset();
@@ -34,7 +34,7 @@ namespace SnowSurvival.Tests
 
 
         /// <summary>
-        /// S1: a stick pushed up faces the player up the screen (rotation -PI/2, as V2ToAngle of
+        /// A stick pushed up faces the player up the screen (rotation -PI/2, as V2ToAngle of
         /// (0,-1)), and the left stick faces the way it walks the player.
         /// </summary>
         [Fact]
@@ -75,7 +75,7 @@ namespace SnowSurvival.Tests
         }
 
         /// <summary>
-        /// S7: A, like START, acts for the player who pressed it: Player Profile opens that
+        /// A, like START, acts for the player who pressed it: Player Profile opens that
         /// player's stats, and item 2 (trial: Full Game) tells a player without LIVE that LIVE is
         /// required.
         /// </summary>
@@ -98,8 +98,8 @@ namespace SnowSurvival.Tests
         }
 
         /// <summary>
-        /// S8: an A press on the start screen in the update after sign-in, before general storage
-        /// is chosen, no longer skips loading the general data: a saved setting is back.
+        /// An A press on the start screen in the update after sign-in, before general storage
+        /// is chosen, still lets the general data load: a saved setting is back.
         /// </summary>
         [Fact]
         public void EarlyPressOnStartScreenStillLoadsGeneralData()
@@ -127,7 +127,7 @@ namespace SnowSurvival.Tests
         }
 
         /// <summary>
-        /// S9: after a restart, a game played without general storage still has general data:
+        /// After a restart, a game played without general storage still has general data:
         /// Options opens instead of the update throwing.
         /// </summary>
         [Fact]
@@ -145,7 +145,7 @@ namespace SnowSurvival.Tests
         }
 
         /// <summary>
-        /// S10: StatsManager.SavePlayerData reports whether the stats were written.
+        /// StatsManager.SavePlayerData reports whether the stats were written.
         /// </summary>
         [Fact]
         public void SavePlayerDataReportsAFailedSave()
@@ -171,7 +171,7 @@ namespace SnowSurvival.Tests
         }
 
         /// <summary>
-        /// S13: in a campaign lobby (no weapon picker there) A after picking a character un-picks
+        /// In a campaign lobby (no weapon picker there) A after picking a character un-picks
         /// it; in survival it opens the weapon picker again.
         /// </summary>
         [Fact]
