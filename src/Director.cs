@@ -992,7 +992,7 @@ namespace SnowSurvival
             int minY = maxY + G.VduSize.Y;
             Vector2 gridSpotSize = new Vector2(((Single)(CurrentMap.OccupationGridSize.X)) * 3, ((Single)(CurrentMap.OccupationGridSize.Y)) * 3);
             int nGrids = 1;
-            Vector2 position = (Vector2)screenTopLeft;
+            Vector2 position = screenTopLeft;
             position.X -= gridSpotSize.X * nGrids;
             position.Y -= gridSpotSize.Y * nGrids;
 

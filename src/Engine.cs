@@ -1064,10 +1064,10 @@ namespace SnowSurvival
             spriteBatch.Draw(G.TextureSheets[(int)G.TextureSheet.AWARD_BANNERS].GetTexture(), position, MessageBackColor);
             Utilities.DrawAward(spriteBatch, position + new Vector2(35, 31), .70f, message.AwardNumber, true);
 
-            G.DrawString(G.Fonts.mir_custom_60_b, message.PlayerName, position + new Vector2((float)58, (float)13), message.PlayerColor);
+            G.DrawString(G.Fonts.mir_custom_60_b, message.PlayerName, position + new Vector2(58, 13), message.PlayerColor);
             // The award number must be a key in AwardsRef, or this throws. Draw's catch then
             // silently drops the rest of the frame's overlays.
-            G.DrawString(G.Fonts.mir_custom_50_r, AwardsRef[message.AwardNumber].DisplayName, position + new Vector2((float)58, (float)33), Color.White);
+            G.DrawString(G.Fonts.mir_custom_50_r, AwardsRef[message.AwardNumber].DisplayName, position + new Vector2(58, 33), Color.White);
         }
         void DrawAwardMessages()
         {
@@ -1076,7 +1076,7 @@ namespace SnowSurvival
                 G.SpriteBatch.Begin();
 
                 Vector2 IncAwardSpacing = new Vector2(0, 55);
-                Vector2 BlockPosition = new Vector2((float)508, (float)648);
+                Vector2 BlockPosition = new Vector2(508, 648);
                 // The block is stacked upward from (508, 648) at 55 px each. For example, 3
                 // messages start at y = 648 - 165 = 483.
                 BlockPosition -= (IncAwardSpacing * AwardMessageDisplay.Count);

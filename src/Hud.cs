@@ -470,13 +470,13 @@ namespace SnowSurvival
 
             if (!bRight)
             {
-                HealthPosition = new Point((int)HudPositions[hudPosIndex].X+XOffset,(int)(int)HudPositions[hudPosIndex].Y+YOffset);
+                HealthPosition = new Point((int)HudPositions[hudPosIndex].X+XOffset,(int)HudPositions[hudPosIndex].Y+YOffset);
             }
             else
             {
                 // On the right the bar is laid out leftwards: its right end sits 137 pixels left
                 // of the anchor.
-                HealthPosition = new Point((int)(HudPositions[hudPosIndex].X-(MaxHealth/DisplayScaling)-XOffset),(int)(int)HudPositions[hudPosIndex].Y+YOffset);
+                HealthPosition = new Point((int)(HudPositions[hudPosIndex].X-(MaxHealth/DisplayScaling)-XOffset),(int)HudPositions[hudPosIndex].Y+YOffset);
             }
 
             Rectangle Rect = new Rectangle(HealthPosition.X, HealthPosition.Y, (int)(CurrentHealth / DisplayScaling), BarHeight);
@@ -515,12 +515,12 @@ namespace SnowSurvival
             Vector2 DrawPos= new Vector2();
             if (!bRight)
             {
-                DrawPos = new Vector2((int)(HudPositions[hudPosIndex].X+XOffset-2),(int)(int)HudPositions[hudPosIndex].Y+YOffset);
+                DrawPos = new Vector2((int)(HudPositions[hudPosIndex].X+XOffset-2),(int)HudPositions[hudPosIndex].Y+YOffset);
                 SE = SpriteEffects.None;
             }
             else
             {
-                DrawPos = new Vector2((int)(HudPositions[hudPosIndex].X-XOffset-8),(int)(int)HudPositions[hudPosIndex].Y+YOffset);
+                DrawPos = new Vector2((int)(HudPositions[hudPosIndex].X-XOffset-8),(int)HudPositions[hudPosIndex].Y+YOffset);
                 SE = SpriteEffects.FlipHorizontally;
             }
 
@@ -535,12 +535,12 @@ namespace SnowSurvival
             {
                 // This end cap sits at the far end of the full-length bar, so its position follows
                 // MaxHealth, not current health.
-                DrawPos = new Vector2((int)(HudPositions[hudPosIndex].X+XOffset+(MaxHealth/DisplayScaling)-7),(int)(int)HudPositions[hudPosIndex].Y+YOffset);
+                DrawPos = new Vector2((int)(HudPositions[hudPosIndex].X+XOffset+(MaxHealth/DisplayScaling)-7),(int)HudPositions[hudPosIndex].Y+YOffset);
                 SE = SpriteEffects.None;
             }
             else
             {
-                DrawPos = new Vector2((int)(HudPositions[hudPosIndex].X-(MaxHealth/DisplayScaling)-XOffset-2),(int)(int)HudPositions[hudPosIndex].Y+YOffset);
+                DrawPos = new Vector2((int)(HudPositions[hudPosIndex].X-(MaxHealth/DisplayScaling)-XOffset-2),(int)HudPositions[hudPosIndex].Y+YOffset);
                 SE = SpriteEffects.FlipHorizontally;
             }
 

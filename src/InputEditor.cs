@@ -401,7 +401,7 @@ namespace SnowSurvival
                     // allow you to click on tiles to use the active tool!
                     if (((Mouse.State.X < G.VduSize.X &&
                         EditorScreen.ActiveTool != 15) ||
-                        (Mouse.State.X < G.VduSize.X - G.TextureSheets[(short)3].GetSpriteDimensions().X &&
+                        (Mouse.State.X < G.VduSize.X - G.TextureSheets[3].GetSpriteDimensions().X &&
                         EditorScreen.ActiveTool == 15)) &&
                         (Mouse.State.Y < EditorScreen.SpriteSheetDrawArea ||
                         (Mouse.State.Y < G.VduSize.Y &&
@@ -694,12 +694,12 @@ namespace SnowSurvival
                 case (int)EditorButtonNames.Object_Weapon_NextWeapon:
                     WeaponProp weaponProp = (WeaponProp)prop;
                     EditorScreen.ActiveWeapon =
-                        G.MasterWeaponDetailsList[GetNextWeapon((int)weaponProp.ClassName)].ShallowCopy();
+                        G.MasterWeaponDetailsList[GetNextWeapon(weaponProp.ClassName)].ShallowCopy();
                     break;
                 case (int)EditorButtonNames.Object_Weapon_PreviousWeapon:
                     weaponProp = (WeaponProp)prop;
                     EditorScreen.ActiveWeapon =
-                        G.MasterWeaponDetailsList[GetPreviousWeapon((int)weaponProp.ClassName)].ShallowCopy();
+                        G.MasterWeaponDetailsList[GetPreviousWeapon(weaponProp.ClassName)].ShallowCopy();
                     break;
                 case (int)EditorButtonNames.Object_Weapon_AngleUp:
                     weaponProp = (WeaponProp)prop;
@@ -969,7 +969,7 @@ namespace SnowSurvival
                 case "ScreenSpawn":
                     break;
                 case "Weapon":
-                    EditorScreen.ActiveMap.AddWeaponProp((int)prop.ClassName, null, prop.Position, prop.Rotation);
+                    EditorScreen.ActiveMap.AddWeaponProp(prop.ClassName, null, prop.Position, prop.Rotation);
                     break;
             }
         }

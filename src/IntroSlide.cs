@@ -527,7 +527,7 @@ namespace SnowSurvival
             // Drawn at the screen centre about the sprite centre; CurrentPos is not used for
             // placement.
             spriteBatch.Draw(G.TextureSheets[TextureSheet].GetTexture(),
-                            new Vector2((float)(G.VduSize.X / 2), (float)(G.VduSize.Y / 2)),
+                            new Vector2(G.VduSize.X / 2, G.VduSize.Y / 2),
                               G.TextureSheets[TextureSheet].GetSprite(SpriteNumber),
                               tgtColor,
                               0f,
@@ -558,7 +558,7 @@ namespace SnowSurvival
             Color tgtColor = new Color((byte)FadeOutAlpha, (byte)FadeOutAlpha, (byte)FadeOutAlpha, (byte)FadeOutAlpha);
 
             spriteBatch.Draw(G.TextureSheets[TextureSheet].GetTexture(),
-                            new Vector2((float)(G.VduSize.X / 2), (float)(G.VduSize.Y / 2)),
+                            new Vector2(G.VduSize.X / 2, G.VduSize.Y / 2),
                               G.TextureSheets[TextureSheet].GetSprite(SpriteNumber),
                               tgtColor,
                               0f,

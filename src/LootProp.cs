@@ -409,7 +409,7 @@ namespace SnowSurvival
             DrawOrder = 10;
             DrawScale = 1.0f;
 
-            if (LootType == (int)(int)LootManager.LootType.CAP)
+            if (LootType == (int)LootManager.LootType.CAP)
             {
                 PropTexture.Sheet = 106;
                 PropTexture.Number = 17;
