@@ -105,7 +105,6 @@ namespace SnowSurvival
             // here.
             if (SpecialInstruction != -1)
             {
-                int special = SpecialInstruction;
                 SpecialInstruction = -1;
             }
 

@@ -113,8 +113,6 @@ namespace SnowSurvival
             Comments[key].AddText(150, "");
             Comments[key].AddText(300, "Randy: Tonight the zombies in GREEN got the cash.");
             Comments[key].AddText(300, "Randy: Thats right, to get the cash, kill the guys in GREEN");
-            // This final increment is unused.
-            key++;
         }
 
         public void PlayComment(int commentNumber)

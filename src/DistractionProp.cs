@@ -306,8 +306,6 @@ namespace SnowSurvival
             }
             TextureSheet ts = G.TextureSheets[PropTexture.Sheet];
 
-            Color shadowColor = new Color(0, 0, 0, 40);
-
             Vector2 pos = (Position - screenPosition) * G.Zoom;
 
 

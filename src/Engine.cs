@@ -1001,7 +1001,6 @@ namespace SnowSurvival
             AwardGridPositions.Add(counter, (int)G.AwardName.UNLOCKED_ALL_SNIPER);
             counter++;
             AwardGridPositions.Add(counter, (int)G.AwardName.UNLOCKED_ALL_WEAPONS);
-            counter++;
         }
         
         void UpdateAwardMessages()
@@ -1059,9 +1058,7 @@ namespace SnowSurvival
         
         void DrawAward(SpriteBatch spriteBatch, AwardMessage message, Vector2 position)
         {
-            Color MessageBackColor = new Color(255, 255, 255, 200);
-
-            spriteBatch.Draw(G.TextureSheets[(int)G.TextureSheet.AWARD_BANNERS].GetTexture(), position, MessageBackColor);
+            spriteBatch.Draw(G.TextureSheets[(int)G.TextureSheet.AWARD_BANNERS].GetTexture(), position, new Color(255, 255, 255, 200));
             Utilities.DrawAward(spriteBatch, position + new Vector2(35, 31), .70f, message.AwardNumber, true);
 
             G.DrawString(G.Fonts.mir_custom_60_b, message.PlayerName, position + new Vector2(58, 13), message.PlayerColor);

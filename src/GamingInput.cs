@@ -354,8 +354,7 @@ namespace SnowSurvival
             {
                 // The stick's Y points up and the screen's down, so the angle is V2ToAngle of
                 // (x, -y): the stick straight up (0,1) gives -PI/2, facing up the screen.
-                float Angle = -(float)Math.Atan2(ThumbY, ThumbX);   //Atan2(y,x)
-                player.Prop.Rotation = Angle;
+                player.Prop.Rotation = -(float)Math.Atan2(ThumbY, ThumbX);   //Atan2(y,x)
                 player.Prop.TriggerAiming();
                 return;
             }
@@ -370,8 +369,7 @@ namespace SnowSurvival
 
                 if (ThumbX != 0 || ThumbY != 0)
                 {
-                    float Angle = -(float)Math.Atan2(ThumbY, ThumbX);   //Atan2(y,x)
-                    player.Prop.Rotation = Angle;
+                    player.Prop.Rotation = -(float)Math.Atan2(ThumbY, ThumbX);   //Atan2(y,x)
                     return;
                 }
                 else
@@ -379,8 +377,7 @@ namespace SnowSurvival
                     //if neither moved then base of don't direction of travel.
                     if (player.Prop.Velocity != Vector2.Zero)
                     {
-                        float Angle = Utilities.V2ToAngle(player.Prop.Velocity);
-                        player.Prop.Rotation = Angle;
+                        player.Prop.Rotation = Utilities.V2ToAngle(player.Prop.Velocity);
                     }
                 }
             }

@@ -500,16 +500,14 @@ namespace SnowSurvival
         {
             if (Text == "") return;
             // All four channels take the alpha, which suits premultiplied-alpha blending.
-            Color tgtColor = new Color((byte)FadeInAlpha, (byte)FadeInAlpha, (byte)FadeInAlpha, (byte)FadeInAlpha);
-            G.DrawString(Font, Text, TextPosition, tgtColor);
+            G.DrawString(Font, Text, TextPosition, new Color((byte)FadeInAlpha, (byte)FadeInAlpha, (byte)FadeInAlpha, (byte)FadeInAlpha));
         }
 
 
         void DrawTextFadeOut()
         {
             if (Text == "") return;
-            Color tgtColor = new Color((byte)FadeOutAlpha, (byte)FadeOutAlpha, (byte)FadeOutAlpha, (byte)FadeOutAlpha);
-            G.DrawString(Font, Text, TextPosition, tgtColor);
+            G.DrawString(Font, Text, TextPosition, new Color((byte)FadeOutAlpha, (byte)FadeOutAlpha, (byte)FadeOutAlpha, (byte)FadeOutAlpha));
         }
        
         void DrawGraphicFadeIn(SpriteBatch spriteBatch)
@@ -522,14 +520,12 @@ namespace SnowSurvival
 
             if (TextureSheet == -1) return;
 
-            Color tgtColor = new Color((byte)FadeInAlpha, (byte)FadeInAlpha, (byte)FadeInAlpha, (byte)FadeInAlpha);
-
             // Drawn at the screen centre about the sprite centre; CurrentPos is not used for
             // placement.
             spriteBatch.Draw(G.TextureSheets[TextureSheet].GetTexture(),
                             new Vector2(G.VduSize.X / 2, G.VduSize.Y / 2),
                               G.TextureSheets[TextureSheet].GetSprite(SpriteNumber),
-                              tgtColor,
+                              new Color((byte)FadeInAlpha, (byte)FadeInAlpha, (byte)FadeInAlpha, (byte)FadeInAlpha),
                               0f,
                               G.TextureSheets[TextureSheet].GetSpriteCenter(SpriteNumber),
                               CurrentZoom,
@@ -540,8 +536,7 @@ namespace SnowSurvival
 
         void DrawBlackScreen(byte drawColor)
         {
-            Color tgtColor = new Color(0, 0, 0, (int)drawColor);
-            G.Draw((short)179, new Rectangle(0, 0, G.VduSize.X, G.VduSize.Y), tgtColor);
+            G.Draw((short)179, new Rectangle(0, 0, G.VduSize.X, G.VduSize.Y), new Color(0, 0, 0, (int)drawColor));
         }
 
 
@@ -555,12 +550,10 @@ namespace SnowSurvival
 
             if (TextureSheet == -1) return;
 
-            Color tgtColor = new Color((byte)FadeOutAlpha, (byte)FadeOutAlpha, (byte)FadeOutAlpha, (byte)FadeOutAlpha);
-
             spriteBatch.Draw(G.TextureSheets[TextureSheet].GetTexture(),
                             new Vector2(G.VduSize.X / 2, G.VduSize.Y / 2),
                               G.TextureSheets[TextureSheet].GetSprite(SpriteNumber),
-                              tgtColor,
+                              new Color((byte)FadeOutAlpha, (byte)FadeOutAlpha, (byte)FadeOutAlpha, (byte)FadeOutAlpha),
                               0f,
                               G.TextureSheets[TextureSheet].GetSpriteCenter(SpriteNumber),
                               CurrentZoom,
