@@ -198,7 +198,7 @@ namespace SnowSurvival
         /// <summary>
         /// The routine is to draw the prop, this should do nothing if the prop does not draw
         /// </summary>
-        /// <param name="spriteBatch">Spritebatch for drawing</param>
+        /// <param name="spriteBatch">SpriteBatch for drawing</param>
         /// <param name="screenPosition">Position of upper left corner on the screen (same as camera position)</param>
         public virtual void Draw(SpriteBatch spriteBatch, Vector2 screenPosition)
         {

@@ -714,7 +714,7 @@ namespace SnowSurvival
             {
                 // Any exception from a screen update restarts the whole game rather than leaving
                 // the stack half updated.
-                G.MainGameInstance.RestartGame = true; //should only ever get here if Screen.Pop() caused StackError Exception.
+                G.MainGameInstance.RestartGame = true; //should only ever get here if Screen.Pop() caused NullReferenceException.
             }
             
             
