@@ -479,29 +479,29 @@ namespace SnowSurvival
 		{
 			switch (monsterName)
 			{
-				case 77:
-					TryToGiveAward(5);
+				case PropSetup.EntityType.SummonerZombie:
+					TryToGiveAward((int)G.AwardName.KILLED_TURKEY);
 					break;
 				case 96:
-					G.GameDirector.TryToGiveAward_AllPlayers_ActiveStats(22);
+					G.GameDirector.TryToGiveAward_AllPlayers_ActiveStats((int)G.AwardName.KILLED_CHARACTER_YOGIBEAR_BOSS);
 					break;
-				case 95:
-					G.GameDirector.TryToGiveAward_AllPlayers_ActiveStats(23);
+				case PropSetup.EntityType.BossCrocmonster:
+					G.GameDirector.TryToGiveAward_AllPlayers_ActiveStats((int)G.AwardName.KILLED_MONSTER_BOSS_CHEESE_EATER);
 					break;
 				case 102:
-					G.GameDirector.TryToGiveAward_AllPlayers_ActiveStats(25);
+					G.GameDirector.TryToGiveAward_AllPlayers_ActiveStats((int)G.AwardName.KILLED_MONSTER_BOSS_AMERICANA_SCIENTIST);
 					break;
 				case 94:
-					G.GameDirector.TryToGiveAward_AllPlayers_ActiveStats(24);
+					G.GameDirector.TryToGiveAward_AllPlayers_ActiveStats((int)G.AwardName.KILLED_MONSTER_BOSS_AMERICANA_SPIDER);
 					break;
-				case 100:
-					G.GameDirector.TryToGiveAward_AllPlayers_ActiveStats(21);
+				case PropSetup.EntityType.BossWorm:
+					G.GameDirector.TryToGiveAward_AllPlayers_ActiveStats((int)G.AwardName.KILLED_ZOMBIE_WORM_BOSS);
 					break;
-				case 97:
-					G.GameDirector.TryToGiveAward_AllPlayers_ActiveStats(20);
+				case PropSetup.EntityType.BossConsumer:
+					G.GameDirector.TryToGiveAward_AllPlayers_ActiveStats((int)G.AwardName.KILLED_ZOMBIE_SWINGER_BOSS);
 					break;
 				case 93:
-					G.GameDirector.TryToGiveAward_AllPlayers_ActiveStats(19);
+					G.GameDirector.TryToGiveAward_AllPlayers_ActiveStats((int)G.AwardName.KILLED_ZOMBIE_CRACKHEAD_BOSS);
 					break;
 			}
 
@@ -509,10 +509,10 @@ namespace SnowSurvival
 
 		void CheckFirstBloodAward()
 		{
-			if (Awards.ContainsKey(0) && Awards[0])
+			if (Awards.ContainsKey((int)G.AwardName.KILL_1) && Awards[(int)G.AwardName.KILL_1])
 				return;
 
-			TryToGiveAward(0);
+			TryToGiveAward((int)G.AwardName.KILL_1);
 		}
 
 		/// <summary>
@@ -577,10 +577,10 @@ namespace SnowSurvival
 			switch (action)
 			{
 				// Any of these actions closes the popup; all other actions are ignored.
-				case 2:
-				case 3:
-				case 4:
-				case 5:
+				case (int)G.MenuActions.BButton:
+				case (int)G.MenuActions.AButton:
+				case (int)G.MenuActions.StartButton:
+				case (int)G.MenuActions.BackButton:
 					G.GameEngine.PopGameScreen(G.GAMESCREEN.STATS_NOT_AVAILABLE);
 					break;
 				default:
@@ -594,7 +594,7 @@ namespace SnowSurvival
 
 			m_SpriteBatch.Begin();
 
-			m_SpriteBatch.Draw(G.TextureSheets[93].GetTexture(),
+			m_SpriteBatch.Draw(G.TextureSheets[(short)G.TextureSheet.AWARD_BORDER].GetTexture(),
 									Utilities.CenterPosition(G.TextureSheet.AWARD_BORDER),				
 									null,
 									Color.White);
@@ -602,7 +602,7 @@ namespace SnowSurvival
 			G.DrawString(G.Fonts.mir_custom_60_r,
 								"Unavailable as no storage\ndevice has been selected.",
 								new Vector2(640.0f, 310.0f),
-								Color.White, 2);
+								Color.White, (int)G.Justification.Center);
 
 			G.DrawString(G.Fonts.mir_custom_60_r,
 						"Back",

@@ -87,7 +87,7 @@ namespace SnowSurvival
         {
             // From level 119 in campaign, cash is set to zero and the health and speed multipliers
             // stay as they were.
-            if (this.CurrentLevel >= LastRoundFirstWaveNumber && this.PlayMode == 0)
+            if (this.CurrentLevel >= LastRoundFirstWaveNumber && this.PlayMode == (int)G.GAMEMODE.CAMPAIGN)
             {
                 SetGameEndCashMultiplier();
                 return;
@@ -457,7 +457,7 @@ namespace SnowSurvival
             this.SetMap(0);
             this.CreateAllPlayerProps();
             this.ResetDefaultValues();
-            if (PlayMode == 0)
+            if (PlayMode == (int)G.GAMEMODE.CAMPAIGN)
             {
                 BeginCampaignMode();
             }
@@ -467,7 +467,7 @@ namespace SnowSurvival
             }
             this.UpdateScreenImediate();
 
-            if (!quickRestart && this.PlayMode != 1)
+            if (!quickRestart && this.PlayMode != (int)G.GAMEMODE.SURVIVAL)
             {
                 G.GameEngine.PushMenuScreen(G.GAMESCREEN.INTRO, null);
             }
@@ -553,7 +553,7 @@ namespace SnowSurvival
             
 
             player.Prop.GiveWeaponKick();
-            if (PlayMode == 0)
+            if (PlayMode == (int)G.GAMEMODE.CAMPAIGN)
             {
                 player.Prop.GiveWeapon(1);
             }
@@ -674,7 +674,7 @@ namespace SnowSurvival
             }
 
             // From level 119 on in campaign (PlayMode 0), cash rewards drop to zero.
-            if (this.CurrentLevel >= LastRoundFirstWaveNumber && this.PlayMode == 0)
+            if (this.CurrentLevel >= LastRoundFirstWaveNumber && this.PlayMode == (int)G.GAMEMODE.CAMPAIGN)
             {
                 SetGameEndCashMultiplier();
             }
@@ -691,21 +691,21 @@ namespace SnowSurvival
 
         private void CheckForSurvivalAwards()
         {
-            if (this.PlayMode != 1) return;
+            if (this.PlayMode != (int)G.GAMEMODE.SURVIVAL) return;
 
             switch (CurrentLevel)
             {
                 case 13:
-                    TryToGiveAward_AllPlayers_ActiveStats(26);
+                    TryToGiveAward_AllPlayers_ActiveStats((int)G.AwardName.SURVIVED_X_MINUTES_SS_1);
                     break;
                 case 65:
-                    TryToGiveAward_AllPlayers_ActiveStats(27);
+                    TryToGiveAward_AllPlayers_ActiveStats((int)G.AwardName.SURVIVED_X_MINUTES_SS_2);
                     break;
                 case 102:
-                    TryToGiveAward_AllPlayers_ActiveStats(28);
+                    TryToGiveAward_AllPlayers_ActiveStats((int)G.AwardName.SURVIVED_X_MINUTES_SS_3);
                     break;
                 case 142:
-                    TryToGiveAward_AllPlayers_ActiveStats(29);
+                    TryToGiveAward_AllPlayers_ActiveStats((int)G.AwardName.SURVIVED_X_MINUTES_SS_4);
                     break;
                 default:
                     break;
@@ -859,7 +859,7 @@ namespace SnowSurvival
 
         public void ClearSpawnLevelsToNextShop()
         {
-            if (this.PlayMode == 1) return;
+            if (this.PlayMode == (int)G.GAMEMODE.SURVIVAL) return;
 
             Boolean passedShopLevel = false;
             // This clears the remaining spawns of every level from the current one up to and
@@ -1509,9 +1509,9 @@ namespace SnowSurvival
         
         public void EndGame()
         {
-            G.SoundMgr.StopCat(0);
-            G.SoundMgr.StopCat(1);
-            G.SoundMgr.StopCat(2);
+            G.SoundMgr.StopCat((int)G.SoundCat.Sound);
+            G.SoundMgr.StopCat((int)G.SoundCat.Music);
+            G.SoundMgr.StopCat((int)G.SoundCat.Voice);
             G.SoundMgr.StopAllSounds();
 
             this.EndMap = true;
@@ -1587,7 +1587,7 @@ namespace SnowSurvival
                         StatsManager.Players[player.XboxName].ActiveStats.TotalEarnings = player.CashEarned;
                         StatsManager.Players[player.XboxName].ActiveStats.TotalCashSpent = player.CashSpent;
                         StatsManager.Players[player.XboxName].ActiveStats.BestKills = StatsManager.Players[player.XboxName].ActiveStats.TotalKills();
-                        if (this.PlayMode == 1)
+                        if (this.PlayMode == (int)G.GAMEMODE.SURVIVAL)
                         {
                             StatsManager.Players[player.XboxName].ActiveStats.BestScore = player.CashEarned;
                         }
@@ -1603,15 +1603,15 @@ namespace SnowSurvival
                         // The first player with a known country sets the nationality for every
                         // chart entry that follows.
                         if (nationality == -1 && player.Country != -1) nationality = player.Country;
-                        if (this.PlayMode == 1)
+                        if (this.PlayMode == (int)G.GAMEMODE.SURVIVAL)
                         {
                             // In survival, cashEarned ends up as the last stored player's score.
                             // It only feeds the solo and team charts below.
                             cashEarned = StatsManager.Players[player.XboxName].ActiveStats.BestScore;
                         }
 
-                        int kills = StatsManager.Players[player.XboxName].Mode[1].TotalKills();
-                        byte awards = (byte)StatsManager.Players[player.XboxName].Mode[1].EarnedAwardCount();
+                        int kills = StatsManager.Players[player.XboxName].Mode[(int)G.GAMEMODE.SURVIVAL].TotalKills();
+                        byte awards = (byte)StatsManager.Players[player.XboxName].Mode[(int)G.GAMEMODE.SURVIVAL].EarnedAwardCount();
                         StatsManager.LocalCharts.addEntry(2, new TopScoreEntry(player.XboxName, kills, nationality, awards));
 
                         if (G.GameEngine.GlobalScoresRunning)
@@ -1630,13 +1630,13 @@ namespace SnowSurvival
                     }
                 }
 
-                if (this.PlayMode == 1 && cashEarned > 0)
+                if (this.PlayMode == (int)G.GAMEMODE.SURVIVAL && cashEarned > 0)
                 {
                     if (G.SignInManager.ActivePlayersPlayingCount == 1)
                     {
                         byte awards = 0;
                         foreach (GamePlayer player in G.SignInManager.Players.Values)
-                            if (player.IsPlaying) awards = (byte)StatsManager.Players[player.XboxName].Mode[1].EarnedAwardCount();
+                            if (player.IsPlaying) awards = (byte)StatsManager.Players[player.XboxName].Mode[(int)G.GAMEMODE.SURVIVAL].EarnedAwardCount();
 
                         StatsManager.LocalCharts.addEntry(0, new TopScoreEntry(players[0], cashEarned, nationality, awards));
                         if (G.GameEngine.GlobalScoresRunning)
@@ -1662,7 +1662,7 @@ namespace SnowSurvival
 
                         byte awards = 0;
                         foreach (GamePlayer player in G.SignInManager.Players.Values)
-                            if (player.IsPlaying) awards += (byte)StatsManager.Players[player.XboxName].Mode[1].EarnedAwardCount();
+                            if (player.IsPlaying) awards += (byte)StatsManager.Players[player.XboxName].Mode[(int)G.GAMEMODE.SURVIVAL].EarnedAwardCount();
 
                         StatsManager.LocalCharts.addEntry(1, new TopScoreEntry(playersString, cashEarned, nationality, awards));
                         if (G.GameEngine.GlobalScoresRunning)
@@ -1696,36 +1696,36 @@ namespace SnowSurvival
         private void CheckForEndMapAwards(GamePlayer player)
         {
             Stats currentStats = StatsManager.Players[player.XboxName].ActiveStats;
-            Stats campaignStats = StatsManager.Players[player.XboxName].Mode[1];
+            Stats campaignStats = StatsManager.Players[player.XboxName].Mode[(int)G.GAMEMODE.SURVIVAL];
 
             int kills = currentStats.TotalKills() + campaignStats.TotalKills();
-            if (kills >= 50000) TryToGiveAward(3, player);
-            if (kills >= 10000) TryToGiveAward(2, player);
-            if (kills >= 1000) TryToGiveAward(1, player);
+            if (kills >= 50000) TryToGiveAward((int)G.AwardName.KILL_50000, player);
+            if (kills >= 10000) TryToGiveAward((int)G.AwardName.KILL_10000, player);
+            if (kills >= 1000) TryToGiveAward((int)G.AwardName.KILL_1000, player);
 
             // The kill award for weapon 24 needs at least one kill with it this game, as well as
             // 100 in total.
             if (currentStats.WeaponKills(24) > 0 && currentStats.WeaponKills(24) + campaignStats.WeaponKills(24) >= 100)
             {
-                TryToGiveAward(4, player);
+                TryToGiveAward((int)G.AwardName.KILL_WITH_KICK_1000, player);
             }
 
             if (player.CashEarned + campaignStats.TotalEarnings >= 1000000)
             {
-                TryToGiveAward(11, player);
+                TryToGiveAward((int)G.AwardName.EARNED_1_MIL, player);
             }
 
             if (GameComplete == true)
             {
-                TryToGiveAward(6, player);
+                TryToGiveAward((int)G.AwardName.COMPLETED_THE_GAME, player);
                 // This award needs a completed game with no kills from the SMG, shotgun, rifle or
                 // sniper slots.
                 if (currentStats.TotalSlotKills(G.WeaponSlot.SMG) == 0 && currentStats.TotalSlotKills(G.WeaponSlot.SHOTGUN) == 0
                     && currentStats.TotalSlotKills(G.WeaponSlot.RIFLE) == 0 && currentStats.TotalSlotKills(G.WeaponSlot.SNIPER) == 0)
                 {
-                    TryToGiveAward(7, player);
+                    TryToGiveAward((int)G.AwardName.COMPLETED_THE_GAME_PISTOLS, player);
                 }
-                if (G.SignInManager.ActivePlayersPlayingCount > 1) TryToGiveAward(8, player);
+                if (G.SignInManager.ActivePlayersPlayingCount > 1) TryToGiveAward((int)G.AwardName.COMPLETED_THE_GAME_COOP, player);
             }
         }
 
@@ -1762,14 +1762,14 @@ namespace SnowSurvival
             {
                 // An award triggers its message only when it is missing or stored as false, so a
                 // repeated call never shows it twice.
-                if (!StatsManager.Players[player.XboxName].Mode[1].Awards.ContainsKey(awardName))
+                if (!StatsManager.Players[player.XboxName].Mode[(int)G.GAMEMODE.SURVIVAL].Awards.ContainsKey(awardName))
                 {
-                    StatsManager.Players[player.XboxName].Mode[1].Awards.Add(awardName, true);
+                    StatsManager.Players[player.XboxName].Mode[(int)G.GAMEMODE.SURVIVAL].Awards.Add(awardName, true);
                     G.GameEngine.TriggerAwardMessage(new AwardMessage() { AwardNumber = awardName, PlayerName = player.XboxName, PlayerColor = player.PlayerColor_Font, TicksToShow = G.AwardMessageDisplaTime });
                 }
-                else if (StatsManager.Players[player.XboxName].Mode[1].Awards[awardName] == false)
+                else if (StatsManager.Players[player.XboxName].Mode[(int)G.GAMEMODE.SURVIVAL].Awards[awardName] == false)
                 {
-                    StatsManager.Players[player.XboxName].Mode[1].Awards[awardName] = true;
+                    StatsManager.Players[player.XboxName].Mode[(int)G.GAMEMODE.SURVIVAL].Awards[awardName] = true;
                     G.GameEngine.TriggerAwardMessage(new AwardMessage() { AwardNumber = awardName, PlayerName = player.XboxName, PlayerColor = player.PlayerColor_Font, TicksToShow = G.AwardMessageDisplaTime });
                 }
             }

@@ -35,7 +35,7 @@ namespace SnowSurvival
         public DistractionProp()
         {
             Type = (short)G.PropType.DISTRACTION;
-            ArrayIndex = 3;
+            ArrayIndex = (int)G.PropArrayIndex.Weapons;
             DrawOrder = 6;
             ClassName = (short)G.PropName.FROSTY_POINT;
         }

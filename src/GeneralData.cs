@@ -203,9 +203,9 @@ namespace SnowSurvival
                     // is still written without them.
                     try
                     {
-                        xmlwriter.WriteAttributeString("EfxVolume", G.SoundMgr.GetCatVolume(0).ToString());
-                        xmlwriter.WriteAttributeString("MusicVolume", G.SoundMgr.GetCatVolume(1).ToString());
-                        xmlwriter.WriteAttributeString("AmbianceVolume", G.SoundMgr.GetCatVolume(2).ToString());
+                        xmlwriter.WriteAttributeString("EfxVolume", G.SoundMgr.GetCatVolume((int)G.SoundCat.Sound).ToString());
+                        xmlwriter.WriteAttributeString("MusicVolume", G.SoundMgr.GetCatVolume((int)G.SoundCat.Music).ToString());
+                        xmlwriter.WriteAttributeString("AmbianceVolume", G.SoundMgr.GetCatVolume((int)G.SoundCat.Voice).ToString());
                     }
                     catch
                     {
@@ -341,9 +341,9 @@ namespace SnowSurvival
                             
                             ControllerVibrationOn = Convert.ToBoolean(xmlreader.GetAttribute("ControllerVibrationOn"));
                             
-                            G.SoundMgr.SetCatVolume(0, Convert.ToSingle(xmlreader.GetAttribute("EfxVolume")));
-                            G.SoundMgr.SetCatVolume(1, Convert.ToSingle(xmlreader.GetAttribute("MusicVolume")));
-                            G.SoundMgr.SetCatVolume(2, Convert.ToSingle(xmlreader.GetAttribute("AmbianceVolume")));
+                            G.SoundMgr.SetCatVolume((int)G.SoundCat.Sound, Convert.ToSingle(xmlreader.GetAttribute("EfxVolume")));
+                            G.SoundMgr.SetCatVolume((int)G.SoundCat.Music, Convert.ToSingle(xmlreader.GetAttribute("MusicVolume")));
+                            G.SoundMgr.SetCatVolume((int)G.SoundCat.Voice, Convert.ToSingle(xmlreader.GetAttribute("AmbianceVolume")));
 
                             // WEAPONS
                             ReadAvailableWeaponList(xmlreader);

@@ -172,7 +172,7 @@ namespace SnowSurvival
                     {
                         // Flashes only while the player is downed with lives still counted; the 64
                         // pixel lift is applied after zoom, so it does not scale.
-                        m_SpriteBatch.Draw(item.Value.AvatarPicture, (item.Value.Prop.Position - G.GameDirector.CurrentMap.CurrentPosition) * G.Zoom - new Vector2(0, 64), null, new Color(200, 200, 200, 200), 0, G.TextureSheets[94].GetSpriteCenter(0), G.Zoom, SpriteEffects.None, 0.0f);
+                        m_SpriteBatch.Draw(item.Value.AvatarPicture, (item.Value.Prop.Position - G.GameDirector.CurrentMap.CurrentPosition) * G.Zoom - new Vector2(0, 64), null, new Color(200, 200, 200, 200), 0, G.TextureSheets[(short)G.TextureSheet.HUD_ZOMBIECARD].GetSpriteCenter(0), G.Zoom, SpriteEffects.None, 0.0f);
                     }
 
 
@@ -200,8 +200,8 @@ namespace SnowSurvival
                         Rectangle R = new Rectangle((int)DrawPos.X, (int)DrawPos.Y, 64, 64);
                         // Darkens exactly the 64 by 64 portrait area before the downed overlay
                         // goes on.
-                        G.Draw(179,R,new Color(0,0,0,150));
-                        m_SpriteBatch.Draw(G.TextureSheets[94].GetTexture(), DrawPos, null, Color.White, 0, Vector2.Zero, 1, SE, 0.0f);
+                        G.Draw((short)G.TextureSheet.WHITE_PIXEL,R,new Color(0,0,0,150));
+                        m_SpriteBatch.Draw(G.TextureSheets[(short)G.TextureSheet.HUD_ZOMBIECARD].GetTexture(), DrawPos, null, Color.White, 0, Vector2.Zero, 1, SE, 0.0f);
 
                     }
 
@@ -220,7 +220,7 @@ namespace SnowSurvival
                         SE = SpriteEffects.FlipHorizontally;
                     }
 
-                    m_SpriteBatch.Draw(G.TextureSheets[184].GetTexture(), DrawPos, null, Color.White, 0, Vector2.Zero, 1, SE, 0.0f);
+                    m_SpriteBatch.Draw(G.TextureSheets[(short)G.TextureSheet.HUD_WEAPON_BAR].GetTexture(), DrawPos, null, Color.White, 0, Vector2.Zero, 1, SE, 0.0f);
 
                     //Damage condition
 
@@ -260,17 +260,17 @@ namespace SnowSurvival
                     CashString.Append("$");
                     CashString.Concat(item.Value.Prop.CashAvailable);
 
-                    int FontJust = 0;
+                    int FontJust = (int)G.Justification.Left;
                     if (!bRightHandSide)
                     {
                         DrawPos = HudPositions[i]+new Vector2(138,0);
-                        FontJust = 0;
+                        FontJust = (int)G.Justification.Left;
                     }
                     else
                     {
                         DrawPos = HudPositions[i]+new Vector2(-138,0);
                         // The right-hand panel uses FontJust 1, the left-hand panel 0.
-                        FontJust = 1;
+                        FontJust = (int)G.Justification.Right;
                     }
 
                     if (bTop)
@@ -399,7 +399,7 @@ namespace SnowSurvival
             if (playerProp.DpadSlotsLastUsedTimer[slotName]>0)
             {
                 //there is an overlaying timer graphic
-                G.Draw(185, drawPos, 0, 0.0f, 1f);
+                G.Draw((short)G.TextureSheet.HUD_WAVETIMER_BAR, drawPos, 0, 0.0f, 1f);
             }
 
             //is there an item there or recently there
@@ -490,7 +490,7 @@ namespace SnowSurvival
                 Rect.X = (int)(HudPositions[hudPosIndex].X - XOffset - CurrentHealth / DisplayScaling);
             }
 
-            G.Draw(197, Rect, playerColor);
+            G.Draw((short)G.TextureSheet.WHITE_MAIN, Rect, playerColor);
 
             // Red shows health lost since OldHealth. With MaxHealth 100, current 60, old 80 on a
             // left panel anchored at X 128, the current bar starts at 265 with width 60 and the
@@ -506,7 +506,7 @@ namespace SnowSurvival
                 // current bar begins.
                 Rect.X = (int)(HudPositions[hudPosIndex].X - XOffset - OldHealth / DisplayScaling);
             }
-            G.Draw(197, Rect, Color.Red);
+            G.Draw((short)G.TextureSheet.WHITE_MAIN, Rect, Color.Red);
 
 
 
@@ -524,7 +524,7 @@ namespace SnowSurvival
                 SE = SpriteEffects.FlipHorizontally;
             }
 
-            TextureSheet TS = G.TextureSheets[201];
+            TextureSheet TS = G.TextureSheets[(short)G.TextureSheet.HPBAR_BASE];
             m_SpriteBatch.Draw(TS.GetTexture(), DrawPos, TS.GetSprite(0), Color.White, 0, Vector2.Zero, 1, SE, 0);
 
 
@@ -544,7 +544,7 @@ namespace SnowSurvival
                 SE = SpriteEffects.FlipHorizontally;
             }
 
-            TS = G.TextureSheets[199];
+            TS = G.TextureSheets[(short)G.TextureSheet.HPBAR_PLAYER];
             m_SpriteBatch.Draw(TS.GetTexture(), DrawPos, TS.GetSprite(0), Color.White, 0, Vector2.Zero, 1, SE, 0);
 
 
@@ -562,7 +562,7 @@ namespace SnowSurvival
                 Rect.X = (int)(HudPositions[hudPosIndex].X - XOffset - MaxHealth / DisplayScaling + 7);
             }
 
-            G.Draw(198, Rect, Color.White);
+            G.Draw((short)G.TextureSheet.WHITE_SECOND, Rect, Color.White);
 
 
 
@@ -612,7 +612,7 @@ namespace SnowSurvival
 
 
 
-            TS = G.TextureSheets[200];
+            TS = G.TextureSheets[(short)G.TextureSheet.HPBAR_VEHICLE];
             Rectangle SourceRectangle = TS.GetSprite(0);
             // Source and destination widths match, so the texture is cropped to the old-health
             // length rather than stretched.

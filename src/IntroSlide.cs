@@ -127,7 +127,7 @@ namespace SnowSurvival
 
                 case 2:
                     ShowSkipMessage = true;
-                    TextureSheet = 297;
+                    TextureSheet = (short)G.TextureSheet.STORYBOARD;
                     SpriteNumber = 0;
                     AddWaypoint(new Vector2(640f, 360f), 1f, 1f, 0.1f, 360);
                     FadeInAlphaChangePerTick = 0.8f;
@@ -135,127 +135,127 @@ namespace SnowSurvival
 
                 case 3:
                     ShowSkipMessage = true;
-                    TextureSheet = 297;
+                    TextureSheet = (short)G.TextureSheet.STORYBOARD;
                     SpriteNumber = 1;
                     AddWaypoint(new Vector2(640f, 360f), 1f, 1f, 0.1f, 360);
                     break;
 
                 case 4:
-                    TextureSheet = 297;
+                    TextureSheet = (short)G.TextureSheet.STORYBOARD;
                     SpriteNumber = 2;
                     AddWaypoint(new Vector2(640f, 360f), 1f, 1f, 0.1f, 260);
                     break;
 
                 case 5:
-                    TextureSheet = 297;
+                    TextureSheet = (short)G.TextureSheet.STORYBOARD;
                     SpriteNumber = 3;
                     AddWaypoint(new Vector2(640f, 360f), 1f, 1f, 0.1f, 380);
                     break;
 
                 case 6:
-                    TextureSheet = 297;
+                    TextureSheet = (short)G.TextureSheet.STORYBOARD;
                     SpriteNumber = 4;
                     AddWaypoint(new Vector2(640f, 360f), 1f, 1f, 0.1f, 240);
                     break;
 
                 case 7:
-                    TextureSheet = 297;
+                    TextureSheet = (short)G.TextureSheet.STORYBOARD;
                     SpriteNumber = 5;
                     AddWaypoint(new Vector2(640f, 360f), 1f, 1f, 0.1f, 240);
                     break;
 
                 case 8:
-                    TextureSheet = 297;
+                    TextureSheet = (short)G.TextureSheet.STORYBOARD;
                     SpriteNumber = 6;
                     AddWaypoint(new Vector2(640f, 360f), 1f, 1f, 0.1f, 240);
                     break;
 
                 case 9:
-                    TextureSheet = 297;
+                    TextureSheet = (short)G.TextureSheet.STORYBOARD;
                     SpriteNumber = 7;
                     AddWaypoint(new Vector2(640f, 360f), 1f, 1f, 0.1f, 240);
                     break;
 
                 case 10:
-                    TextureSheet = 297;
+                    TextureSheet = (short)G.TextureSheet.STORYBOARD;
                     SpriteNumber = 8;
                     AddWaypoint(new Vector2(640f, 360f), 1f, 1f, 0.1f, 300);
                     break;
 
                 case 11:
-                    TextureSheet = 297;
+                    TextureSheet = (short)G.TextureSheet.STORYBOARD;
                     SpriteNumber = 9;
                     AddWaypoint(new Vector2(640f, 360f), 1f, 1f, 0.1f, 180);
                     break;
 
                 case 12:
-                    TextureSheet = 297;
+                    TextureSheet = (short)G.TextureSheet.STORYBOARD;
                     SpriteNumber = 10;
                     AddWaypoint(new Vector2(640f, 360f), 1f, 1f, 0.1f, 180);
                     break;
 
                 case 13:
-                    TextureSheet = 297;
+                    TextureSheet = (short)G.TextureSheet.STORYBOARD;
                     SpriteNumber = 11;
                     AddWaypoint(new Vector2(640f, 360f), 1f, 1f, 0.1f, 240);
                     break;
 
                 case 14:
-                    TextureSheet = 297;
+                    TextureSheet = (short)G.TextureSheet.STORYBOARD;
                     SpriteNumber = 12;
                     AddWaypoint(new Vector2(640f, 360f), 1f, 1f, 0.1f, 300);
                     break;
 
                 case 15:
-                    TextureSheet = 297;
+                    TextureSheet = (short)G.TextureSheet.STORYBOARD;
                     SpriteNumber = 13;
                     AddWaypoint(new Vector2(640f, 360f), 1f, 1f, 0.1f, 340);
                     break;
 
                 case 16:
-                    TextureSheet = 297;
+                    TextureSheet = (short)G.TextureSheet.STORYBOARD;
                     SpriteNumber = 14;
                     AddWaypoint(new Vector2(640f, 360f), 1f, 1f, 0.1f, 360);
                     break;
 
                 case 17:
-                    TextureSheet = 297;
+                    TextureSheet = (short)G.TextureSheet.STORYBOARD;
                     SpriteNumber = 15;
                     AddWaypoint(new Vector2(640f, 360f), 1f, 1f, 0.1f, 380);
                     break;
 
                 case 18:
-                    TextureSheet = 297;
+                    TextureSheet = (short)G.TextureSheet.STORYBOARD;
                     SpriteNumber = 16;
                     AddWaypoint(new Vector2(640f, 360f), 1f, 1f, 0.1f, 400);
                     break;
 
                 case 19:
-                    TextureSheet = 297;
+                    TextureSheet = (short)G.TextureSheet.STORYBOARD;
                     SpriteNumber = 17;
                     AddWaypoint(new Vector2(640f, 360f), 1f, 1f, 0.1f, 240);
                     break;
 
                 case 20:
-                    TextureSheet = 297;
+                    TextureSheet = (short)G.TextureSheet.STORYBOARD;
                     SpriteNumber = 18;
                     AddWaypoint(new Vector2(640f, 360f), 1f, 1f, 0.1f, 350);
                     break;
 
                 case 21:
-                    TextureSheet = 297;
+                    TextureSheet = (short)G.TextureSheet.STORYBOARD;
                     SpriteNumber = 19;
                     AddWaypoint(new Vector2(640f, 360f), 1f, 1f, 0.1f, 240);
                     break;
 
                 case 22:
-                    TextureSheet = 297;
+                    TextureSheet = (short)G.TextureSheet.STORYBOARD;
                     SpriteNumber = 20;
                     AddWaypoint(new Vector2(640f, 360f), 1f, 1f, 0.1f, 300);
                     break;
 
                 case 23:
-                    TextureSheet = 297;
+                    TextureSheet = (short)G.TextureSheet.STORYBOARD;
                     SpriteNumber = 21;
                     AddWaypoint(new Vector2(640f, 360f), 1f, 1f, 0.1f, 240);
                     break;
@@ -471,7 +471,7 @@ namespace SnowSurvival
         void DrawSkipMessage(SpriteBatch spriteBatch)
         {
             G.DrawString(G.Fonts.mir_custom_60_r,
-                            "Skip", new Vector2(1085f, 620f), Color.LightGray, 1);
+                            "Skip", new Vector2(1085f, 620f), Color.LightGray, (int)G.Justification.Right);
 
             Utilities.DrawButton(spriteBatch, new Vector2(1100f, 630f), 0.35f, 0);
         }
@@ -536,7 +536,7 @@ namespace SnowSurvival
 
         void DrawBlackScreen(byte drawColor)
         {
-            G.Draw((short)179, new Rectangle(0, 0, G.VduSize.X, G.VduSize.Y), new Color(0, 0, 0, (int)drawColor));
+            G.Draw((short)G.TextureSheet.WHITE_PIXEL, new Rectangle(0, 0, G.VduSize.X, G.VduSize.Y), new Color(0, 0, 0, (int)drawColor));
         }
 
 

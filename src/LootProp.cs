@@ -89,7 +89,7 @@ namespace SnowSurvival
                 m_Value = value;
 
                 // Type 6 needs its sheet and sprite from Setup, so set Value after Setup.
-                if (LootType == 6)
+                if (LootType == Type_Cash)
                 {
                     if (Value < 100)
                     {
@@ -154,19 +154,19 @@ namespace SnowSurvival
             HudIndicator_OffsetBase = 50;
             HudIndicator_OffsetSpeed = 0.05f;
             
-            if (LootType == 6)
+            if (LootType == Type_Cash)
             {
                 TimeOutTimer = 1800;
 
-                PropTexture.Sheet = 177;
+                PropTexture.Sheet = (short)G.TextureSheet.INCENTIVEBOX_B;
                 PropTexture.Number = 1;
 
                 DrawOrder = 4;
             }
-            else if (LootType == 7)
+            else if (LootType == Type_Life)
             {
                 TimeOutTimer = 1800;
-                PropTexture.Sheet = 269;
+                PropTexture.Sheet = (short)G.TextureSheet.INCENTIVEBOX_R;
                 PropTexture.Number = 3;
             }
             else if (LootType == (int)LootManager.LootType.CAP ||
@@ -181,7 +181,7 @@ namespace SnowSurvival
             {                    
                 TimeOutTimer = 1800;
 
-                PropTexture.Sheet = 105;
+                PropTexture.Sheet = (short)G.TextureSheet.JUNK;
                 PropTexture.Number = 0;
                 AnimationInterval = 8;    
                 AnimationCounter = 0;
@@ -192,7 +192,7 @@ namespace SnowSurvival
             {
                 TimeOutTimer = 1800;
 
-                PropTexture.Sheet = 105;
+                PropTexture.Sheet = (short)G.TextureSheet.JUNK;
                 PropTexture.Number = 0;
                 AnimationInterval = 8;
                 AnimationCounter = 0;
@@ -258,7 +258,7 @@ namespace SnowSurvival
             // The type tag and ArrayIndex 3 are fixed for loot; ArrayIndex appears to select one
             // of the four per-tile prop UID lists.
             Type = (short)BaseProp.PropType.LOOT;       // Note the type
-            ArrayIndex = 3;
+            ArrayIndex = (int)G.PropArrayIndex.Weapons;
 
             DrawOrder = 10;
 
@@ -273,7 +273,7 @@ namespace SnowSurvival
 
         private void UpdateHudIndicatorPosition()
         {
-            if (LootType == 6) //currency
+            if (LootType == Type_Cash) //currency
                 return;
 
             // The indicator moves only after the crate is open.
@@ -309,7 +309,7 @@ namespace SnowSurvival
 
         private void UpdateHudIndicatorFrame()
         {
-            if (LootType == 6) //currency
+            if (LootType == Type_Cash) //currency
                 return;
 
             if (Health > 0)

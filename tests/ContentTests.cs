@@ -28,10 +28,10 @@ namespace SnowSurvival.Tests
             {
                 Assert.Equal(System.Enum.GetValues<G.TextureSheet>().Length, G.TextureSheets.Count);
                 // A player sheet (ids 42-45): the weapon actions named in its XML reach frames.
-                FrameRange fire = G.TextureSheets[42].GetPlayerWeaponAnimation(1, (int)G.WeaponAction.USE);
+                FrameRange fire = G.TextureSheets[(short)G.TextureSheet.PLAYERA].GetPlayerWeaponAnimation(1, (int)G.WeaponAction.USE);
                 Assert.NotEqual((int)G.Animation.NO_ACTION, fire.Name);
                 Assert.True(fire.Length >= 1 && fire.End == fire.Start + fire.Length - 1);
-                Assert.True(G.TextureSheets[42].NumberOfSprites > fire.End);
+                Assert.True(G.TextureSheets[(short)G.TextureSheet.PLAYERA].NumberOfSprites > fire.End);
                 // A monster sheet: walk animations and the arise animation from its XML.
                 TextureSheet zombie = G.TextureSheets[PropSetup.EntityType.Zombie];
                 Assert.True(zombie.WalkAnimationStyleCount > 0);
@@ -52,7 +52,7 @@ namespace SnowSurvival.Tests
                     Assert.True(G.TextureSheets[sheet].NumberOfSprites >= 23);
                 }
                 // Cash loot draws sprites 1-24 of sheet 177 by its value (LootProp.Value).
-                Assert.True(G.TextureSheets[177].NumberOfSprites >= 25);
+                Assert.True(G.TextureSheets[(short)G.TextureSheet.INCENTIVEBOX_B].NumberOfSprites >= 25);
                 // The editor's 26/27 buttons cycle the sheets whose sprite is the map's 256 pixel tile.
                 Assert.True(G.TextureSheets.Values.Count(s => s.GetSpriteDimensions() == new Vector2(256)) >= 2);
             });
@@ -92,12 +92,12 @@ namespace SnowSurvival.Tests
             Host.Run(() =>
             {
                 Cue cue = null;
-                G.SoundMgr.Play(142, ref cue);
+                G.SoundMgr.Play((int)G.Sound.ui_startgame, ref cue);
                 Assert.NotNull(cue);
                 Assert.True(cue.IsPlaying);
                 G.SoundMgr.StopAllSounds();
-                G.SoundMgr.SetCatVolume(1, 0.5f);
-                Assert.Equal(0.5f, G.SoundMgr.GetCatVolume(1), 2);
+                G.SoundMgr.SetCatVolume((int)G.SoundCat.Music, 0.5f);
+                Assert.Equal(0.5f, G.SoundMgr.GetCatVolume((int)G.SoundCat.Music), 2);
 
                 Assert.Equal("Default", G.Effect_Nuke.CurrentTechnique.Name);
                 foreach (string name in new[] { "ExtraR", "ExtraG", "ExtraB" })

@@ -213,7 +213,7 @@ namespace SnowSurvival.Tests
             Host.Run(() => player.Rotation = 0f);
             Host.Press(1, GameHost.DPadUp);
             Host.Frames(2);
-            TurretProp turret = Host.Get(() => G.GameDirector.CurrentMap.GetPropCollection(3).Values.OfType<TurretProp>().Single());
+            TurretProp turret = Host.Get(() => G.GameDirector.CurrentMap.GetPropCollection((int)G.PropArrayIndex.Weapons).Values.OfType<TurretProp>().Single());
             Assert.Equal(PropSetup.WeaponTypeName.Field_TurretMount, Host.Get(() => ((WeaponProp)GameHost.Field(turret, "Weapon")).ClassName));
             MonsterProp monster = Host.Get(() => G.GameDirector.CurrentMap.AddMonsterPending(PropSetup.EntityType.Zombie, turret.Position + new Vector2(150, 0), 0f, 0, -1));
             Host.Frames(180);
