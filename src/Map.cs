@@ -2362,7 +2362,7 @@ namespace SnowSurvival
                 drawPos.X = 0;
                 for (int x = 0; x < MapTileCount.X; x += MiniMapResolution)
                 {
-                    for (int l = 0; l < (int)m_TerrainLayers; l++)
+                    for (int l = 0; l < m_TerrainLayers; l++)
                     {
                         // Sprite number 0 is skipped in the minimap, so tile 0 of each sheet never
                         // appears there.
@@ -2802,16 +2802,16 @@ namespace SnowSurvival
                         offset = (int)prop.Value.CollisionRadius;
                         if (prop.Value.Position.X < (onScreenMaxX + offset) && prop.Value.Position.X > (onScreenMinX - offset) && prop.Value.Position.Y < (onScreenMaxY + offset) && prop.Value.Position.Y > (onScreenMinY - offset))
                         {
-                            PropDrawCollection_Thread_B[(int)prop.Value.DrawOrder].Add(prop.Key, prop.Value);
+                            PropDrawCollection_Thread_B[prop.Value.DrawOrder].Add(prop.Key, prop.Value);
                         }
                     }
                     else if (prop.Value.Position.X < maxX && prop.Value.Position.X > minX && prop.Value.Position.Y < maxY && prop.Value.Position.Y > minY)
                     {
-                        PropDrawCollection_Thread_B[(int)prop.Value.DrawOrder].Add(prop.Key, prop.Value);
+                        PropDrawCollection_Thread_B[prop.Value.DrawOrder].Add(prop.Key, prop.Value);
                     }
                     else if (prop.Value.Type == (int)G.PropType.RescueChopper || prop.Value.Type == (int)G.PropType.AirStrike)
                     {
-                        PropDrawCollection_Thread_B[(int)prop.Value.DrawOrder].Add(prop.Key, prop.Value);
+                        PropDrawCollection_Thread_B[prop.Value.DrawOrder].Add(prop.Key, prop.Value);
                     }
                 }
 
@@ -2854,16 +2854,16 @@ namespace SnowSurvival
                             offset = (int)prop.Value.CollisionRadius;
                             if (prop.Value.Position.X < (onScreenMaxX + offset) && prop.Value.Position.X > (onScreenMinX - offset) && prop.Value.Position.Y < (onScreenMaxY + offset) && prop.Value.Position.Y > (onScreenMinY - offset))
                             {
-                                PropDrawCollection_Thread_C[(int)prop.Value.DrawOrder].Add(prop.Key, prop.Value);
+                                PropDrawCollection_Thread_C[prop.Value.DrawOrder].Add(prop.Key, prop.Value);
                             }
                         }
                         else if (prop.Value.Position.X < maxX && prop.Value.Position.X > minX && prop.Value.Position.Y < maxY && prop.Value.Position.Y > minY)
                         {
-                            PropDrawCollection_Thread_C[(int)prop.Value.DrawOrder].Add(prop.Key, prop.Value);
+                            PropDrawCollection_Thread_C[prop.Value.DrawOrder].Add(prop.Key, prop.Value);
                         }
                         else if (prop.Value.Type == (int)G.PropType.RescueChopper || prop.Value.Type == (int)G.PropType.AirStrike)
                         {
-                            PropDrawCollection_Thread_C[(int)prop.Value.DrawOrder].Add(prop.Key, prop.Value);
+                            PropDrawCollection_Thread_C[prop.Value.DrawOrder].Add(prop.Key, prop.Value);
                         }
 
                     }
@@ -2944,16 +2944,16 @@ namespace SnowSurvival
                         offset = (int)prop.Value.CollisionRadius;
                         if (prop.Value.Position.X < (onScreenMaxX + offset) && prop.Value.Position.X > (onScreenMinX - offset) && prop.Value.Position.Y < (onScreenMaxY + offset) && prop.Value.Position.Y > (onScreenMinY - offset))
                         {
-                            PropDrawCollection_Thread_A[(int)prop.Value.DrawOrder].Add(prop.Key, prop.Value);
+                            PropDrawCollection_Thread_A[prop.Value.DrawOrder].Add(prop.Key, prop.Value);
                         }
                     }
                     else if (prop.Value.Position.X < maxX && prop.Value.Position.X > minX && prop.Value.Position.Y < maxY && prop.Value.Position.Y > minY)
                     {
-                        PropDrawCollection_Thread_A[(int)prop.Value.DrawOrder].Add(prop.Key, prop.Value);
+                        PropDrawCollection_Thread_A[prop.Value.DrawOrder].Add(prop.Key, prop.Value);
                     }
                     else if (prop.Value.Type == (int)G.PropType.RescueChopper || prop.Value.Type == (int)G.PropType.AirStrike)
                     {
-                        PropDrawCollection_Thread_A[(int)prop.Value.DrawOrder].Add(prop.Key, prop.Value);
+                        PropDrawCollection_Thread_A[prop.Value.DrawOrder].Add(prop.Key, prop.Value);
                     }
 
                 }

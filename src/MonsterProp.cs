@@ -374,7 +374,7 @@ namespace SnowSurvival
                 {
                     if (this.ClassName == (int)G.PropName.ZT_BOSS_TANK)
                     {
-                        this.Health = (int)((float)(this.Health) * 1.5f);
+                        this.Health = (int)(this.Health * 1.5f);
                     }
                     this.Health = (int)(G.GameDirector.MonsterHpMultiplier * Health);
                 }
@@ -525,7 +525,7 @@ namespace SnowSurvival
 
                 // The monster's weapon is created at its spawn position and picked up with no
                 // player owner.
-                this.WeaponList.Add(G.GameDirector.CurrentMap.AddWeaponProp((int)ActiveWeaponName, null, Position, 0));
+                this.WeaponList.Add(G.GameDirector.CurrentMap.AddWeaponProp(ActiveWeaponName, null, Position, 0));
                 ActiveWeapon.PickUp(null, -1, this.CanHitTurrets, this.CanHitDistractions);    // weapons pickUp handles monster specific weapons loading
             }
 
@@ -538,7 +538,7 @@ namespace SnowSurvival
 
             if (this.SpawnSound >= 0)
             {
-                G.SoundMgr.Play((int)SpawnSound, PlaySpawnSoundProbability);
+                G.SoundMgr.Play(SpawnSound, PlaySpawnSoundProbability);
             }
 
             // This is a cheap outer bound on melee reach: offset length plus hit radius, squared.
@@ -757,7 +757,7 @@ namespace SnowSurvival
                 Velocity = Utilities.AngleToV2(Rotation, 1);
             }
             // A wander lasts 30 to 119 ticks before the monster looks for a target again.
-            WanderCounter = (int)(30 + G.GameEngine.RandomNumber.Next(90));
+            WanderCounter = 30 + G.GameEngine.RandomNumber.Next(90);
         }
 
         void StartSpecialMovement()
@@ -869,7 +869,7 @@ namespace SnowSurvival
             set
             {
                 m_SpecialMovement_RangeMin = value;
-                SpecialMovement_RangeMin_Sq = (int)(value * value);
+                SpecialMovement_RangeMin_Sq = value * value;
             }
         }
 
@@ -882,7 +882,7 @@ namespace SnowSurvival
             set
             {
                 m_SpecialMovement_RangeMax = value;
-                SpecialMovement_RangeMax_Sq = (int)(value * value);
+                SpecialMovement_RangeMax_Sq = value * value;
             }
         }
 
@@ -895,7 +895,7 @@ namespace SnowSurvival
             set
             {
                 m_SpecialMovement_MinTravelDist = value;
-                SpecialMovement_MinTravelDist_Sq = (int)(value * value);
+                SpecialMovement_MinTravelDist_Sq = value * value;
             }
         }
 
@@ -1036,7 +1036,7 @@ namespace SnowSurvival
             else
             {
                 float offset = Utilities.RandomBetween(1f, 1.5f);
-                SpecialMovement_Delay_Counter = (short)((float)SpecialMovement_Delay * offset);
+                SpecialMovement_Delay_Counter = (short)(SpecialMovement_Delay * offset);
 
                 Velocity = Position - G.GameDirector.GetMapCenter();
                 SpecialMovement_Velocity = Velocity;
@@ -1409,11 +1409,11 @@ namespace SnowSurvival
                 LastFootprintPosition = Position;
                 if (FootPrintSplatter_A >= 0)
                 {
-                    CurrentMap.AddSplatterProp((int)FootPrintSplatter_A, Position, this.Rotation);
+                    CurrentMap.AddSplatterProp(FootPrintSplatter_A, Position, this.Rotation);
                 }
                 if (FootPrintSplatter_B >= 0)
                 {
-                    CurrentMap.AddSplatterProp((int)FootPrintSplatter_B, Position, this.Rotation);
+                    CurrentMap.AddSplatterProp(FootPrintSplatter_B, Position, this.Rotation);
                 }
             }
         }
@@ -1999,7 +1999,7 @@ namespace SnowSurvival
                 // apply to it.
                 if (CurrentAction == 5)  //special movement isnt affected by kickback
                 {
-                    Velocity *= (float)(SpecialMovement_MaxSpeed);
+                    Velocity *= SpecialMovement_MaxSpeed;
                 }
                 else
                 {
@@ -2310,7 +2310,7 @@ namespace SnowSurvival
                 if (RotationSpeed == 0)
                 {
                     Vector2 distance = Target.Position - Position;
-                    this.Rotation = (float)Math.Atan2((double)distance.Y, (double)distance.X);
+                    this.Rotation = (float)Math.Atan2(distance.Y, distance.X);
                     this.Rotation = MathHelper.WrapAngle(Rotation);
                 }
                 else
@@ -2324,7 +2324,7 @@ namespace SnowSurvival
         {
             if (Velocity.X != 0 || Velocity.Y != 0)
             {
-                float newRot = (float)Math.Atan2((double)Velocity.Y, (double)Velocity.X);
+                float newRot = (float)Math.Atan2(Velocity.Y, Velocity.X);
                 // The result is kept in the range 0 to 2π instead of Atan2's −π to π.
                 if (newRot < 0)
                 {
@@ -2471,7 +2471,7 @@ namespace SnowSurvival
                         {
                             Vector2 splatterDirection = projectileVelocity;
                             splatterDirection.Normalize();
-                            CreateSplatter((int)this.WasHitSplatterDirectional, projectilePosition + (splatterDirection * 32), projectileRotation + (float)((G.GameEngine.RandomNumber.NextDouble() / 2.5) - .2), projectileVelocity / 100);
+                            CreateSplatter(this.WasHitSplatterDirectional, projectilePosition + (splatterDirection * 32), projectileRotation + (float)((G.GameEngine.RandomNumber.NextDouble() / 2.5) - .2), projectileVelocity / 100);
                         }
 
                         if (WasHitSplatter_1 >= 0)
@@ -2499,7 +2499,7 @@ namespace SnowSurvival
 
                         if (WasHitSplatterDirectional >= 0)
                         {
-                            CreateSplatter((int)this.WasHitSplatterDirectional, projectilePosition + (splatterLocation * 32), projectileRotation + (float)((G.GameEngine.RandomNumber.NextDouble() / 2.5) - .2), projectileVelocity / 100);
+                            CreateSplatter(this.WasHitSplatterDirectional, projectilePosition + (splatterLocation * 32), projectileRotation + (float)((G.GameEngine.RandomNumber.NextDouble() / 2.5) - .2), projectileVelocity / 100);
                         }
 
                         if (WasHitSplatter_1 >= 0)
@@ -2571,7 +2571,7 @@ namespace SnowSurvival
                 WasAttacked = true;             //used to know if player killed the monster or monster timed out
                 if (HurtSound >= 0)
                 {
-                    G.SoundMgr.Play((int)HurtSound, PlayHurtSoundProbability);
+                    G.SoundMgr.Play(HurtSound, PlayHurtSoundProbability);
                 }
 
                 //each hit reduces his movement
@@ -2744,7 +2744,7 @@ namespace SnowSurvival
 
             if (DeathSound >= 0)
             {
-                G.SoundMgr.Play((int)DeathSound, PlayDeathSoundProbability);
+                G.SoundMgr.Play(DeathSound, PlayDeathSoundProbability);
             }
 
             switch (StatsManager.GenData.BloodLevel)

@@ -129,7 +129,7 @@ namespace SnowSurvival
                     // of 50 becomes between 45 and 55.
                     lootSizeFloat *= Utilities.RandomBetween(0.9f, 1.1f);
                     lootSizeFloat = (int)lootSizeFloat;
-                    CashQuotaRemaining = (int)CashQuotaRemaining - (int)lootSizeFloat;
+                    CashQuotaRemaining = CashQuotaRemaining - (int)lootSizeFloat;
                     if (CashQuotaRemaining < 0) { CashQuotaRemaining = 0; }
                 }
                 nextMonster.CashLoot = (int)lootSizeFloat;

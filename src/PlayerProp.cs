@@ -298,22 +298,22 @@ namespace SnowSurvival
             SetupUpperFrameRanges();
             SetupLaserColor();
             DpadSlots                   = new Dictionary<short, int>();
-            DpadSlots.Add((short)(DpadSlot_AirStrike),   -1);
-            DpadSlots.Add((short)(DpadSlot_Nuke),        -1);
-            DpadSlots.Add((short)(DpadSlot_Turret),      -1);
-            DpadSlots.Add((short)(DpadSlot_Distraction), -1);
+            DpadSlots.Add(DpadSlot_AirStrike,   -1);
+            DpadSlots.Add(DpadSlot_Nuke,        -1);
+            DpadSlots.Add(DpadSlot_Turret,      -1);
+            DpadSlots.Add(DpadSlot_Distraction, -1);
             DpadSlots.Add((short)(-1),                        -1);
             DpadSlotsOldItem                         = new Dictionary<short, int>();
-            DpadSlotsOldItem.Add((short)(DpadSlot_AirStrike),   -1);
-            DpadSlotsOldItem.Add((short)(DpadSlot_Nuke),        -1);
-            DpadSlotsOldItem.Add((short)(DpadSlot_Turret),      -1);
-            DpadSlotsOldItem.Add((short)(DpadSlot_Distraction), -1);
+            DpadSlotsOldItem.Add(DpadSlot_AirStrike,   -1);
+            DpadSlotsOldItem.Add(DpadSlot_Nuke,        -1);
+            DpadSlotsOldItem.Add(DpadSlot_Turret,      -1);
+            DpadSlotsOldItem.Add(DpadSlot_Distraction, -1);
             DpadSlotsOldItem.Add((short)(-1),                        -1);
             DpadSlotsLastUsedTimer                         = new Dictionary<short, int>();
-            DpadSlotsLastUsedTimer.Add((short)(DpadSlot_AirStrike),   0);
-            DpadSlotsLastUsedTimer.Add((short)(DpadSlot_Nuke),        0);
-            DpadSlotsLastUsedTimer.Add((short)(DpadSlot_Turret),      0);
-            DpadSlotsLastUsedTimer.Add((short)(DpadSlot_Distraction), 0);
+            DpadSlotsLastUsedTimer.Add(DpadSlot_AirStrike,   0);
+            DpadSlotsLastUsedTimer.Add(DpadSlot_Nuke,        0);
+            DpadSlotsLastUsedTimer.Add(DpadSlot_Turret,      0);
+            DpadSlotsLastUsedTimer.Add(DpadSlot_Distraction, 0);
             DpadSlotsLastUsedTimer.Add((short)(-1),                        0);
 
             Lives = 3;
@@ -2151,7 +2151,7 @@ namespace SnowSurvival
             offset = new Vector2(0, 42);
             playerScreenPosition = (Position + offset - G.GameDirector.CurrentMap.CurrentPosition) * G.Zoom;//toScreenCords
             curHealthBarWidth = healthBarMaxWidth;
-            healthPercentage = (float)Stamina / (float)StaminaMax;
+            healthPercentage = Stamina / (float)StaminaMax;
             if (healthPercentage > 1)
             {
                 healthPercentage = 1;

@@ -114,45 +114,45 @@ namespace SnowSurvival
             {
                 // The key is added as false first, so a false award in the round can create the
                 // entry but can never clear one that is already true.
-                if (Mode[(int)mode].Awards.ContainsKey(award.Key) == false)
-                    Mode[(int)mode].Awards.Add(award.Key, false);
+                if (Mode[mode].Awards.ContainsKey(award.Key) == false)
+                    Mode[mode].Awards.Add(award.Key, false);
                 if (award.Value == true)
-                    Mode[(int)mode].Awards[award.Key] = award.Value;
+                    Mode[mode].Awards[award.Key] = award.Value;
             }
 
             foreach (KeyValuePair<int, int> value in ActiveStats.ShotsFired)
             {
-                if (Mode[(int)mode].ShotsFired.ContainsKey(value.Key) == false)
-                    Mode[(int)mode].ShotsFired.Add(value.Key, 0);
-                Mode[(int)mode].ShotsFired[value.Key] += value.Value;
+                if (Mode[mode].ShotsFired.ContainsKey(value.Key) == false)
+                    Mode[mode].ShotsFired.Add(value.Key, 0);
+                Mode[mode].ShotsFired[value.Key] += value.Value;
             }
 
             foreach (KeyValuePair<int, int> value in ActiveStats.Hits)
             {
-                if (Mode[(int)mode].Hits.ContainsKey(value.Key) == false)
-                    Mode[(int)mode].Hits.Add(value.Key, 0);
-                Mode[(int)mode].Hits[value.Key] += value.Value;
+                if (Mode[mode].Hits.ContainsKey(value.Key) == false)
+                    Mode[mode].Hits.Add(value.Key, 0);
+                Mode[mode].Hits[value.Key] += value.Value;
             }
 
             foreach (KeyValuePair<int, int> value in ActiveStats.Damage)
             {
-                if (Mode[(int)mode].Damage.ContainsKey(value.Key) == false)
-                    Mode[(int)mode].Damage.Add(value.Key, 0);
-                Mode[(int)mode].Damage[value.Key] += value.Value;
+                if (Mode[mode].Damage.ContainsKey(value.Key) == false)
+                    Mode[mode].Damage.Add(value.Key, 0);
+                Mode[mode].Damage[value.Key] += value.Value;
             }
 
             foreach (KeyValuePair<int, int> value in ActiveStats.Kills)
             {
-                if (Mode[(int)mode].Kills.ContainsKey(value.Key) == false)
-                    Mode[(int)mode].Kills.Add(value.Key, 0);
-                Mode[(int)mode].Kills[value.Key] += value.Value;
+                if (Mode[mode].Kills.ContainsKey(value.Key) == false)
+                    Mode[mode].Kills.Add(value.Key, 0);
+                Mode[mode].Kills[value.Key] += value.Value;
             }
 
             foreach (KeyValuePair<int, int> value in ActiveStats.MonsterTypeKills)
             {
-                if (Mode[(int)mode].MonsterTypeKills.ContainsKey(value.Key) == false)
-                    Mode[(int)mode].MonsterTypeKills.Add(value.Key, 0);
-                Mode[(int)mode].MonsterTypeKills[value.Key] += value.Value;
+                if (Mode[mode].MonsterTypeKills.ContainsKey(value.Key) == false)
+                    Mode[mode].MonsterTypeKills.Add(value.Key, 0);
+                Mode[mode].MonsterTypeKills[value.Key] += value.Value;
             }
         }
 

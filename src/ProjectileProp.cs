@@ -571,7 +571,7 @@ namespace SnowSurvival
 
             foreach (int uid in PropsInTile)
             {
-                TEMP_Target = CurrentMap.GetPropIfExists(2, (int)uid);
+                TEMP_Target = CurrentMap.GetPropIfExists(2, uid);
                 // A uid with no live prop is stale and is removed from this shot's cells.
                 if (TEMP_Target == null)
                 {

@@ -69,7 +69,7 @@ namespace SnowSurvival
             p.CashAmountToDrop = (int)(zLoot * 100);
             // Dictionary.Add throws on a duplicate key, so each block must set a ClassName that no
             // other block uses.
-            masterMonsterDetailsList.Add((int)p.ClassName, p);
+            masterMonsterDetailsList.Add(p.ClassName, p);
             #endregion
 
             #region ZombieFat
@@ -112,7 +112,7 @@ namespace SnowSurvival
             p.CashDropLikelihood = 10;
             p.CashAmountToDrop = (int)(zLoot * 175);
 
-            masterMonsterDetailsList.Add((int)p.ClassName, p);
+            masterMonsterDetailsList.Add(p.ClassName, p);
             #endregion
 
             #region ZombieVomitBoomer
@@ -157,7 +157,7 @@ namespace SnowSurvival
             p.CashDropLikelihood = 50;
             p.CashAmountToDrop = (int)(zLoot * 750);
 
-            masterMonsterDetailsList.Add((int)p.ClassName, p);
+            masterMonsterDetailsList.Add(p.ClassName, p);
             #endregion
 
             #region Rioter
@@ -202,7 +202,7 @@ namespace SnowSurvival
             p.CashDropLikelihood = 100;
             p.CashAmountToDrop = (int)(zLoot * 100);
 
-            masterMonsterDetailsList.Add((int)p.ClassName, p);
+            masterMonsterDetailsList.Add(p.ClassName, p);
             #endregion
 
             #region Sprinter
@@ -242,7 +242,7 @@ namespace SnowSurvival
             p.CashDropLikelihood = 20;
             p.CashAmountToDrop = (int)(zLoot * 200);
 
-            masterMonsterDetailsList.Add((int)p.ClassName, p);
+            masterMonsterDetailsList.Add(p.ClassName, p);
             #endregion
             #endregion
 
@@ -282,7 +282,7 @@ namespace SnowSurvival
             p.CashDropLikelihood = 15;
             p.CashAmountToDrop = (int)(zLoot * 450);
 
-            masterMonsterDetailsList.Add((int)p.ClassName, p);
+            masterMonsterDetailsList.Add(p.ClassName, p);
             #endregion
 
             #region DRIFTER
@@ -341,7 +341,7 @@ namespace SnowSurvival
             p.CashDropLikelihood = 20;
             p.CashAmountToDrop = (int)(zLoot * 500);
 
-            masterMonsterDetailsList.Add((int)p.ClassName, p);
+            masterMonsterDetailsList.Add(p.ClassName, p);
             #endregion
 
             #region MET (child)
@@ -390,7 +390,7 @@ namespace SnowSurvival
             p.SpawnSound = SoundName.Monster_ZombieMinion_Spawn_01;
             p.DeathSound = SoundName.Monster_ZombieMinion_Death_01;
 
-            masterMonsterDetailsList.Add((int)p.ClassName, p);
+            masterMonsterDetailsList.Add(p.ClassName, p);
             #endregion
 
             #region WORM
@@ -432,7 +432,7 @@ namespace SnowSurvival
             p.CashDropLikelihood = 20;
             p.CashAmountToDrop = (int)(zLoot * 750);
 
-            masterMonsterDetailsList.Add((int)p.ClassName, p);
+            masterMonsterDetailsList.Add(p.ClassName, p);
             #endregion
 
             #region ELITES
@@ -485,7 +485,7 @@ namespace SnowSurvival
             p.CashDropLikelihood = 100;
             p.CashAmountToDrop = (int)(zLoot * 7500);
 
-            masterMonsterDetailsList.Add((int)p.ClassName, p);
+            masterMonsterDetailsList.Add(p.ClassName, p);
             #endregion
 
             #region FLESHLING
@@ -533,7 +533,7 @@ namespace SnowSurvival
             p.ParticleEmissionTickGap = 20;
             p.CashDropLikelihood = 25;
             p.CashAmountToDrop = (int)(zLoot * 1500);
-            masterMonsterDetailsList.Add((int)p.ClassName, p);
+            masterMonsterDetailsList.Add(p.ClassName, p);
             #endregion
 
             #region BLACKBELLY
@@ -580,7 +580,7 @@ namespace SnowSurvival
             p.ArisePause = 15;
             p.CashDropLikelihood = 15;
             p.CashAmountToDrop = (int)(zLoot * 750);
-            masterMonsterDetailsList.Add((int)p.ClassName, p);
+            masterMonsterDetailsList.Add(p.ClassName, p);
             #endregion
 
             #region BITER
@@ -638,7 +638,7 @@ namespace SnowSurvival
             p.CashDropLikelihood = 20;
             p.CashAmountToDrop = (int)(zLoot * 1000);
 
-            masterMonsterDetailsList.Add((int)p.ClassName, p);
+            masterMonsterDetailsList.Add(p.ClassName, p);
             #endregion
 
             #region REGURGITATOR
@@ -679,7 +679,7 @@ namespace SnowSurvival
             p.DeathSound = SoundName.Monster_BossLame_Hurt_01;
             p.CashDropLikelihood = 50;
             p.CashAmountToDrop = (int)(zLoot * 2000);
-            masterMonsterDetailsList.Add((int)p.ClassName, p);
+            masterMonsterDetailsList.Add(p.ClassName, p);
             #endregion
 
             #region SPLITTER
@@ -721,7 +721,7 @@ namespace SnowSurvival
             p.DeathSound = SoundName.Monster_ZombieMinion_Death_01;
             p.CashDropLikelihood = 100;
             p.CashAmountToDrop = (int)(zLoot * 2500);
-            masterMonsterDetailsList.Add((int)p.ClassName, p);
+            masterMonsterDetailsList.Add(p.ClassName, p);
             #endregion
             #endregion
 
@@ -763,7 +763,7 @@ namespace SnowSurvival
             p.CashDropLikelihood = 100;
             p.CashAmountToDrop = (int)(zLoot * 2000);
 
-            masterMonsterDetailsList.Add((int)p.ClassName, p);
+            masterMonsterDetailsList.Add(p.ClassName, p);
             #endregion
 
             #region BOSS_HOARDER
@@ -816,7 +816,7 @@ namespace SnowSurvival
             p.CashDropLikelihood = 100;
             p.CashAmountToDrop = (int)(zLoot * 5000);
 
-            masterMonsterDetailsList.Add((int)p.ClassName, p);
+            masterMonsterDetailsList.Add(p.ClassName, p);
             #endregion
 
             #region BOSS_WORM
@@ -864,7 +864,7 @@ namespace SnowSurvival
             p.ParticleEmission = ParticleEffect.Smoke_Campfire_00;
             p.ParticleEmissionTickGap = 30;
 
-            masterMonsterDetailsList.Add((int)p.ClassName, p);
+            masterMonsterDetailsList.Add(p.ClassName, p);
             #endregion
 
             #region BOSS_WORMLING
@@ -919,7 +919,7 @@ namespace SnowSurvival
             p.ParticleEmissionTickGap = 30;
             p.CashDropLikelihood = 100;
             p.CashAmountToDrop = (int)(zLoot * 25000);
-            masterMonsterDetailsList.Add((int)p.ClassName, p);
+            masterMonsterDetailsList.Add(p.ClassName, p);
             #endregion
 
             #region BOSS_WORMLING_FLYING
@@ -962,7 +962,7 @@ namespace SnowSurvival
             p.RangeAttackAnimationTickInterval = 1;
             p.SpawnSound = SoundName.Monster_BossWormFly_Spawn_01;
             p.DeathSound = SoundName.Monster_BossWormFly_Death_01;
-            masterMonsterDetailsList.Add((int)p.ClassName, p);
+            masterMonsterDetailsList.Add(p.ClassName, p);
             #endregion
 
             #region BOSS_COUGHER
@@ -1014,7 +1014,7 @@ namespace SnowSurvival
             p.DeathSound = SoundName.Monster_BossCougher_Spawn_01;
             p.CashDropLikelihood = 100;
             p.CashAmountToDrop = (int)(zLoot * 20000);
-            masterMonsterDetailsList.Add((int)p.ClassName, p);
+            masterMonsterDetailsList.Add(p.ClassName, p);
             #endregion
 
             #region BOSS_DEVOURER
@@ -1060,7 +1060,7 @@ namespace SnowSurvival
             p.DeathSound = SoundName.Monster_BossZombie_Death_01;
             p.CashDropLikelihood = 100;
             p.CashAmountToDrop = (int)(zLoot * 40000);
-            masterMonsterDetailsList.Add((int)p.ClassName, p);
+            masterMonsterDetailsList.Add(p.ClassName, p);
             #endregion
 
             #region BOSS_BANSHEE_FATTY
@@ -1109,7 +1109,7 @@ namespace SnowSurvival
 
             p.CashDropLikelihood = 100;
             p.CashAmountToDrop = (int)(zLoot * 30000);
-            masterMonsterDetailsList.Add((int)p.ClassName, p);
+            masterMonsterDetailsList.Add(p.ClassName, p);
             #endregion
 
             #region BOSS_BANSHEE_LAME
@@ -1170,7 +1170,7 @@ namespace SnowSurvival
 
             p.CashDropLikelihood = 100;
             p.CashAmountToDrop = (int)(zLoot * 75000);
-            masterMonsterDetailsList.Add((int)p.ClassName, p);
+            masterMonsterDetailsList.Add(p.ClassName, p);
             #endregion
 
             #region BOSS_BANSHEE_LAME_HUNTER
@@ -1225,7 +1225,7 @@ namespace SnowSurvival
             // This arise pause of 370 is far longer than any other entry's; the arise splatter is
             // cleared.
             p.ArisePause = 370;
-            masterMonsterDetailsList.Add((int)p.ClassName, p);
+            masterMonsterDetailsList.Add(p.ClassName, p);
             #endregion
             #endregion
 
@@ -1275,7 +1275,7 @@ namespace SnowSurvival
             p.DeathSound = SoundName.Monster_Croc_Death_01;
             p.CashDropLikelihood = 100;
             p.CashAmountToDrop = (int)(zLoot * 500);
-            masterMonsterDetailsList.Add((int)p.ClassName, p);
+            masterMonsterDetailsList.Add(p.ClassName, p);
             #endregion
 
             #region mutant_croc
@@ -1325,7 +1325,7 @@ namespace SnowSurvival
             p.DeathSound = SoundName.Monster_Croc_Death_01;
             p.CashDropLikelihood = 100;
             p.CashAmountToDrop = (int)(zLoot * 10000);
-            masterMonsterDetailsList.Add((int)p.ClassName, p);
+            masterMonsterDetailsList.Add(p.ClassName, p);
             #endregion
 
             #endregion

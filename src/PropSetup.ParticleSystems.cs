@@ -99,7 +99,7 @@ namespace SnowSurvival
                     tmpProp.ScaleAccelerationMax = 1.0025f;
                     tmpProp.ScaleAccelerationMin = 1.0055f;
                     // Keyed by ClassName, so ClassName must be assigned before this line.
-                    masterDetailsList.Add((int)tmpProp.ClassName, tmpProp);
+                    masterDetailsList.Add(tmpProp.ClassName, tmpProp);
             
             //BLOOD POOL
                     tmpProp = new ParticleSystemProp();
@@ -148,7 +148,7 @@ namespace SnowSurvival
                     tmpProp.ScaleMax = 0.76f;
                     tmpProp.ScaleAccelerationMax = 1.0018f;
                     tmpProp.ScaleAccelerationMin = 1.0040f;
-                    masterDetailsList.Add((int)tmpProp.ClassName, tmpProp);
+                    masterDetailsList.Add(tmpProp.ClassName, tmpProp);
             
             //BLOOD SPRINKLE
 
@@ -171,7 +171,7 @@ namespace SnowSurvival
                     tmpProp.ScaleMax = 0.38f;
                     tmpProp.ScaleAccelerationMax = 1.005f;
                     tmpProp.ScaleAccelerationMin = 1.007f;
-                    masterDetailsList.Add((int)tmpProp.ClassName, tmpProp);
+                    masterDetailsList.Add(tmpProp.ClassName, tmpProp);
 
             //SMOKE TRAIL
 
@@ -197,7 +197,7 @@ namespace SnowSurvival
                     tmpProp.ScaleMax = 0.2f;
                     tmpProp.ScaleAccelerationMax = 1.01f;
                     tmpProp.ScaleAccelerationMin = 1.025f;
-                    masterDetailsList.Add((int)tmpProp.ClassName, tmpProp);
+                    masterDetailsList.Add(tmpProp.ClassName, tmpProp);
                     
             //SMOKE CLOUD
 
@@ -223,7 +223,7 @@ namespace SnowSurvival
                     tmpProp.ScaleMax = 1.0f;
                     tmpProp.ScaleAccelerationMax = 1.001f;
                     tmpProp.ScaleAccelerationMin = 1.0025f;
-                    masterDetailsList.Add((int)tmpProp.ClassName, tmpProp);
+                    masterDetailsList.Add(tmpProp.ClassName, tmpProp);
                     
                     
             //BLOOD FRAG
@@ -254,7 +254,7 @@ namespace SnowSurvival
                     // Scale acceleration below 1.0 shrinks frags over their fixed 60 life.
                     tmpProp.ScaleAccelerationMax = 0.98f;
                     tmpProp.ScaleAccelerationMin = 0.99f;
-                    masterDetailsList.Add((int)tmpProp.ClassName, tmpProp);
+                    masterDetailsList.Add(tmpProp.ClassName, tmpProp);
 
             //BURN FORCE FIELD
 
@@ -291,7 +291,7 @@ namespace SnowSurvival
                     // scale.
                     tmpProp.ScaleAccelerationMax = 1.0f;
                     tmpProp.ScaleAccelerationMin = 1.0f;
-                    masterDetailsList.Add((int)tmpProp.ClassName, tmpProp);
+                    masterDetailsList.Add(tmpProp.ClassName, tmpProp);
 
             //BURN CORE
 
@@ -324,7 +324,7 @@ namespace SnowSurvival
                     tmpProp.ScaleMax = 0.5f;
                     tmpProp.ScaleAccelerationMax = 1.0f;
                     tmpProp.ScaleAccelerationMin = 1.0f;
-                    masterDetailsList.Add((int)tmpProp.ClassName, tmpProp);
+                    masterDetailsList.Add(tmpProp.ClassName, tmpProp);
 
             //BURN FIRE TRAIL
 
@@ -354,7 +354,7 @@ namespace SnowSurvival
                     tmpProp.ScaleMax = 1.0f;
                     tmpProp.ScaleAccelerationMax = 1.0f;
                     tmpProp.ScaleAccelerationMin = 1.0f;                    
-                    masterDetailsList.Add((int)tmpProp.ClassName, tmpProp);
+                    masterDetailsList.Add(tmpProp.ClassName, tmpProp);
 
             //BURN STAIN
 
@@ -384,7 +384,7 @@ namespace SnowSurvival
                     tmpProp.ScaleMax = 1.0f;
                     tmpProp.ScaleAccelerationMax = 1.0f;
                     tmpProp.ScaleAccelerationMin = 0.999f;
-                    masterDetailsList.Add((int)tmpProp.ClassName, tmpProp);
+                    masterDetailsList.Add(tmpProp.ClassName, tmpProp);
 
             //BURN SHOCKWAVE
 
@@ -420,7 +420,7 @@ namespace SnowSurvival
                     tmpProp.ScaleMax = 1.0f;
                     tmpProp.ScaleAccelerationMax = 1.0f;
                     tmpProp.ScaleAccelerationMin = 1.0f;
-                    masterDetailsList.Add((int)tmpProp.ClassName, tmpProp);
+                    masterDetailsList.Add(tmpProp.ClassName, tmpProp);
 
             
             //FIRE SMOKE
@@ -452,7 +452,7 @@ namespace SnowSurvival
                     tmpProp.ScaleMax = 0.55f;
                     tmpProp.ScaleAccelerationMax = 1.005f;
                     tmpProp.ScaleAccelerationMin = 1.01f;
-                    masterDetailsList.Add((int)tmpProp.ClassName, tmpProp);
+                    masterDetailsList.Add(tmpProp.ClassName, tmpProp);
             
             
             
@@ -486,7 +486,7 @@ namespace SnowSurvival
                     tmpProp.ScaleMax = 0.4f;
                     tmpProp.ScaleAccelerationMax = 1.005f;
                     tmpProp.ScaleAccelerationMin = 1.01f;
-                    masterDetailsList.Add((int)tmpProp.ClassName, tmpProp);
+                    masterDetailsList.Add(tmpProp.ClassName, tmpProp);
 
             
             //FOOT FIRE
@@ -519,7 +519,7 @@ namespace SnowSurvival
                     tmpProp.ScaleMax = 0.4f;
                     tmpProp.ScaleAccelerationMax = 1.005f;
                     tmpProp.ScaleAccelerationMin = 1.01f;
-                    masterDetailsList.Add((int)tmpProp.ClassName, tmpProp);
+                    masterDetailsList.Add(tmpProp.ClassName, tmpProp);
 
         
         //FLAME IGNITE
@@ -552,7 +552,7 @@ namespace SnowSurvival
                     tmpProp.ScaleMax = 0.65f;
                     tmpProp.ScaleAccelerationMax = 1.005f;
                     tmpProp.ScaleAccelerationMin = 1.001f;
-                    masterDetailsList.Add((int)tmpProp.ClassName, tmpProp);
+                    masterDetailsList.Add(tmpProp.ClassName, tmpProp);
                     // The next entry is created here, directly after the Add, rather than under
                     // its own heading.
                     tmpProp = new ParticleSystemProp();
@@ -581,7 +581,7 @@ namespace SnowSurvival
                     tmpProp.ScaleMax = 0.65f;
                     tmpProp.ScaleAccelerationMax = 1.005f;
                     tmpProp.ScaleAccelerationMin = 1.001f;
-                    masterDetailsList.Add((int)tmpProp.ClassName, tmpProp);
+                    masterDetailsList.Add(tmpProp.ClassName, tmpProp);
 
     
                     
@@ -775,7 +775,7 @@ namespace SnowSurvival
                     // the category writes.
                     tmpProp.ClassName = (int)PARTICLE_SYSTEM_TYPE.ZOMBIE_HEAD_GIB;  
                     tmpProp.Animations.Add((int)PROP_ANIMATION.frame12x12anim);
-                    masterDetailsList.Add((int)tmpProp.ClassName, tmpProp); 
+                    masterDetailsList.Add(tmpProp.ClassName, tmpProp); 
                        
             //ZOMBIE ARM GIB
                     
@@ -783,7 +783,7 @@ namespace SnowSurvival
                     ApplyParticleCat(PropSetup.ParticleCat.zombie_gibs, tmpProp);
                     tmpProp.ClassName = (int)PARTICLE_SYSTEM_TYPE.ZOMBIE_ARM_GIB;          
                     tmpProp.Animations.Add((int)PROP_ANIMATION.frame13x13anim);          
-                    masterDetailsList.Add((int)tmpProp.ClassName, tmpProp); 
+                    masterDetailsList.Add(tmpProp.ClassName, tmpProp); 
                     
                     
             //ZOMBIE LEG GIB
@@ -792,7 +792,7 @@ namespace SnowSurvival
                     ApplyParticleCat(PropSetup.ParticleCat.zombie_gibs, tmpProp);
                     tmpProp.ClassName = (int)PARTICLE_SYSTEM_TYPE.ZOMBIE_LEG_GIB;          
                     tmpProp.Animations.Add((int)PROP_ANIMATION.frame14x14anim);          
-                    masterDetailsList.Add((int)tmpProp.ClassName, tmpProp); 
+                    masterDetailsList.Add(tmpProp.ClassName, tmpProp); 
              
             //ZOMBIE FOOT GIB
                     
@@ -800,7 +800,7 @@ namespace SnowSurvival
                     ApplyParticleCat(PropSetup.ParticleCat.zombie_gibs, tmpProp);
                     tmpProp.ClassName = (int)PARTICLE_SYSTEM_TYPE.ZOMBIE_FOOT_GIB;          
                     tmpProp.Animations.Add((int)PROP_ANIMATION.frame15x15anim);          
-                    masterDetailsList.Add((int)tmpProp.ClassName, tmpProp); 
+                    masterDetailsList.Add(tmpProp.ClassName, tmpProp); 
              
             //ZOMBIE PELVIS GIB
                     
@@ -808,7 +808,7 @@ namespace SnowSurvival
                     ApplyParticleCat(PropSetup.ParticleCat.zombie_gibs, tmpProp);
                     tmpProp.ClassName = (int)PARTICLE_SYSTEM_TYPE.ZOMBIE_PELVIS_GIB;          
                     tmpProp.Animations.Add((int)PROP_ANIMATION.frame16x16anim);          
-                    masterDetailsList.Add((int)tmpProp.ClassName, tmpProp);                             
+                    masterDetailsList.Add(tmpProp.ClassName, tmpProp);                             
 
             //ZOMBIE TORSO GIB
                     
@@ -816,7 +816,7 @@ namespace SnowSurvival
                     ApplyParticleCat(PropSetup.ParticleCat.zombie_gibs, tmpProp);
                     tmpProp.ClassName = (int)PARTICLE_SYSTEM_TYPE.ZOMBIE_TORSO_GIB;          
                     tmpProp.Animations.Add((int)PROP_ANIMATION.frame17x17anim);          
-                    masterDetailsList.Add((int)tmpProp.ClassName, tmpProp);                             
+                    masterDetailsList.Add(tmpProp.ClassName, tmpProp);                             
 
             //ZOMBIE HAND GIB
                     
@@ -824,7 +824,7 @@ namespace SnowSurvival
                     ApplyParticleCat(PropSetup.ParticleCat.zombie_gibs, tmpProp);
                     tmpProp.ClassName = (int)PARTICLE_SYSTEM_TYPE.ZOMBIE_HAND_GIB;          
                     tmpProp.Animations.Add((int)PROP_ANIMATION.frame18x18anim);          
-                    masterDetailsList.Add((int)tmpProp.ClassName, tmpProp);                             
+                    masterDetailsList.Add(tmpProp.ClassName, tmpProp);                             
 
             //ZOMBIE SPINE GIB
                     
@@ -832,7 +832,7 @@ namespace SnowSurvival
                     ApplyParticleCat(PropSetup.ParticleCat.zombie_gibs, tmpProp);
                     tmpProp.ClassName = (int)PARTICLE_SYSTEM_TYPE.ZOMBIE_SPINE_GIB;          
                     tmpProp.Animations.Add((int)PROP_ANIMATION.frame19x19anim);          
-                    masterDetailsList.Add((int)tmpProp.ClassName, tmpProp);                             
+                    masterDetailsList.Add(tmpProp.ClassName, tmpProp);                             
         
              //ZOMBIE BOSS HEAD GIB
                     
@@ -853,7 +853,7 @@ namespace SnowSurvival
                     // whole life.
                     tmpProp.RequiredParticles = 1;// SINGLE GIB ONLY
                     tmpProp.AnimationSpeed = 0; // SINGLE GIB ONLY
-                    masterDetailsList.Add((int)tmpProp.ClassName, tmpProp);                 
+                    masterDetailsList.Add(tmpProp.ClassName, tmpProp);                 
 
             //ZOMBIE BOSS HELM GIB
                     
@@ -871,7 +871,7 @@ namespace SnowSurvival
                     tmpProp.RequiredParticles = 1;// SINGLE GIB ONLY
                     tmpProp.AnimationSpeed = 0;
                     tmpProp.RequiredParticles = 1; // SINGLE GIB ONLY
-                    masterDetailsList.Add((int)tmpProp.ClassName, tmpProp);                               
+                    masterDetailsList.Add(tmpProp.ClassName, tmpProp);                               
             
             
             
@@ -897,7 +897,7 @@ namespace SnowSurvival
                     tmpProp.ScaleMin = 0.25f;
                     tmpProp.ScaleMax = 0.5f;
                     tmpProp.RequiredParticles = 5;
-                    masterDetailsList.Add((int)tmpProp.ClassName, tmpProp);                 
+                    masterDetailsList.Add(tmpProp.ClassName, tmpProp);                 
 
             //SKELETON HEAD
 
@@ -908,7 +908,7 @@ namespace SnowSurvival
                     // Skeleton parts set their own counts: one for unique bones, two for paired
                     // ones.
                     tmpProp.RequiredParticles = 1;
-                    masterDetailsList.Add((int)tmpProp.ClassName, tmpProp); 
+                    masterDetailsList.Add(tmpProp.ClassName, tmpProp); 
                     
                     
             //SKELETON ARM
@@ -918,7 +918,7 @@ namespace SnowSurvival
                     tmpProp.ClassName = (int)PARTICLE_SYSTEM_TYPE.SKELETON_ARM;          
                     tmpProp.Animations.Add((int)PROP_ANIMATION.frame13x13anim);          
                     tmpProp.RequiredParticles = 1;
-                    masterDetailsList.Add((int)tmpProp.ClassName, tmpProp); 
+                    masterDetailsList.Add(tmpProp.ClassName, tmpProp); 
              
            //SKELETON LEG
 
@@ -927,7 +927,7 @@ namespace SnowSurvival
                     tmpProp.ClassName = (int)PARTICLE_SYSTEM_TYPE.SKELETON_LEG;          
                     tmpProp.Animations.Add((int)PROP_ANIMATION.frame14x14anim); 
                     tmpProp.RequiredParticles = 2;
-                    masterDetailsList.Add((int)tmpProp.ClassName, tmpProp);                
+                    masterDetailsList.Add(tmpProp.ClassName, tmpProp);                
 
            //SKELETON FOOT
 
@@ -936,7 +936,7 @@ namespace SnowSurvival
                     tmpProp.ClassName = (int)PARTICLE_SYSTEM_TYPE.SKELETON_FOOT;          
                     tmpProp.Animations.Add((int)PROP_ANIMATION.frame15x15anim);   
                     tmpProp.RequiredParticles = 2;
-                    masterDetailsList.Add((int)tmpProp.ClassName, tmpProp);                
+                    masterDetailsList.Add(tmpProp.ClassName, tmpProp);                
 
 
             //SKELETON SPINE
@@ -946,7 +946,7 @@ namespace SnowSurvival
                     tmpProp.ClassName = (int)PARTICLE_SYSTEM_TYPE.SKELETON_SPINE;          
                     tmpProp.Animations.Add((int)PROP_ANIMATION.frame16x16anim);  
                     tmpProp.RequiredParticles = 2;
-                    masterDetailsList.Add((int)tmpProp.ClassName, tmpProp);                    
+                    masterDetailsList.Add(tmpProp.ClassName, tmpProp);                    
 
             //SKELETON HAND
 
@@ -955,7 +955,7 @@ namespace SnowSurvival
                     tmpProp.ClassName = (int)PARTICLE_SYSTEM_TYPE.SKELETON_HAND;          
                     tmpProp.Animations.Add((int)PROP_ANIMATION.frame17x17anim);  
                     tmpProp.RequiredParticles = 2;
-                    masterDetailsList.Add((int)tmpProp.ClassName, tmpProp);                    
+                    masterDetailsList.Add(tmpProp.ClassName, tmpProp);                    
 
             //SKELETON SHIN
 
@@ -964,7 +964,7 @@ namespace SnowSurvival
                     tmpProp.ClassName = (int)PARTICLE_SYSTEM_TYPE.SKELETON_SHIN;          
                     tmpProp.Animations.Add((int)PROP_ANIMATION.frame18x18anim);  
                     tmpProp.RequiredParticles = 2;
-                    masterDetailsList.Add((int)tmpProp.ClassName, tmpProp);                    
+                    masterDetailsList.Add(tmpProp.ClassName, tmpProp);                    
 
             //SKELETON CLAVICLE
 
@@ -973,7 +973,7 @@ namespace SnowSurvival
                     tmpProp.ClassName = (int)PARTICLE_SYSTEM_TYPE.SKELETON_CLAVICLE;          
                     tmpProp.Animations.Add((int)PROP_ANIMATION.frame19x19anim);  
                     tmpProp.RequiredParticles = 2;
-                    masterDetailsList.Add((int)tmpProp.ClassName, tmpProp);                    
+                    masterDetailsList.Add(tmpProp.ClassName, tmpProp);                    
 
             //SKELETON PELVIS
 
@@ -982,7 +982,7 @@ namespace SnowSurvival
                     tmpProp.ClassName = (int)PARTICLE_SYSTEM_TYPE.SKELETON_PELVIS;          
                     tmpProp.Animations.Add((int)PROP_ANIMATION.frame20x20anim);  
                     tmpProp.RequiredParticles = 1;
-                    masterDetailsList.Add((int)tmpProp.ClassName, tmpProp);                    
+                    masterDetailsList.Add(tmpProp.ClassName, tmpProp);                    
              
             
             
@@ -1005,7 +1005,7 @@ namespace SnowSurvival
                     tmpProp.Damage = 50;
                     tmpProp.DamageRadius = 60;
                     tmpProp.TicksBetweenDamage = 60;
-                    masterDetailsList.Add((int)tmpProp.ClassName, tmpProp);                 
+                    masterDetailsList.Add(tmpProp.ClassName, tmpProp);                 
                     
                     
             //BOOMER HEAD
@@ -1015,7 +1015,7 @@ namespace SnowSurvival
                     tmpProp.ClassName = (int)PARTICLE_SYSTEM_TYPE.BOOMER_HEAD;          
                     tmpProp.Animations.Add((int)PROP_ANIMATION.frame13x13anim);  
                     tmpProp.RequiredParticles = 1; 
-                    masterDetailsList.Add((int)tmpProp.ClassName, tmpProp);                     
+                    masterDetailsList.Add(tmpProp.ClassName, tmpProp);                     
                     
             
             //BOOMER ARM
@@ -1026,7 +1026,7 @@ namespace SnowSurvival
                     tmpProp.Animations.Add((int)PROP_ANIMATION.frame14x14anim);          
                     tmpProp.Animations.Add((int)PROP_ANIMATION.frame15x15anim);          
                     tmpProp.RequiredParticles = 2; 
-                    masterDetailsList.Add((int)tmpProp.ClassName, tmpProp);                    
+                    masterDetailsList.Add(tmpProp.ClassName, tmpProp);                    
             
             
            
@@ -1060,7 +1060,7 @@ namespace SnowSurvival
                     tmpProp.ScaleMax = 0.65f;
                     tmpProp.ScaleAccelerationMax = 1.0f;
                     tmpProp.ScaleAccelerationMin = 1.0f;
-                    masterDetailsList.Add((int)tmpProp.ClassName, tmpProp);                     
+                    masterDetailsList.Add(tmpProp.ClassName, tmpProp);                     
                
                       
             //ICE SHARD GROWTH      
@@ -1093,7 +1093,7 @@ namespace SnowSurvival
                     tmpProp.ScaleMax = 0.65f;
                     tmpProp.ScaleAccelerationMax = 1.0f;
                     tmpProp.ScaleAccelerationMin = 1.0f;
-                    masterDetailsList.Add((int)tmpProp.ClassName, tmpProp);             
+                    masterDetailsList.Add(tmpProp.ClassName, tmpProp);             
             
                     
             //ICE SPREAD GLOW      
@@ -1126,7 +1126,7 @@ namespace SnowSurvival
                     tmpProp.ScaleMax = 1.0f;
                     tmpProp.ScaleAccelerationMax = 1.0f;
                     tmpProp.ScaleAccelerationMin = 1.0f;
-                    masterDetailsList.Add((int)tmpProp.ClassName, tmpProp);             
+                    masterDetailsList.Add(tmpProp.ClassName, tmpProp);             
                     
                     
                     

@@ -73,7 +73,7 @@ namespace SnowSurvival
 			b.ShellOffset = new Point(26, 8);
 			b.SoundFire = SoundName.Reload_Pistol_Sharp;
 			b.SoundReload = SoundName.Reload_Pistol_Light;
-			masterWeaponDetailsList.Add((int)b.ClassName, b);
+			masterWeaponDetailsList.Add(b.ClassName, b);
 			#endregion
 
 			#region Player Class Level 1
@@ -119,7 +119,7 @@ namespace SnowSurvival
 			b.ShellOffset = new Point(26, 8);
 			b.SoundFire = SoundName.Reload_Pistol_Auto;
 			b.SoundReload = SoundName.Reload_Pistol_Auto2;
-			masterWeaponDetailsList.Add((int)b.ClassName, b);
+			masterWeaponDetailsList.Add(b.ClassName, b);
 			#endregion
 
 			#region Player Class Level 2
@@ -163,7 +163,7 @@ namespace SnowSurvival
 			b.ShellOffset = new Point(26, 8);
 			b.SoundFire = SoundName.Reload_Pistol_Revolver;
 			b.SoundReload = SoundName.Reload_Pistol_Revolver2;
-			masterWeaponDetailsList.Add((int)b.ClassName, b);
+			masterWeaponDetailsList.Add(b.ClassName, b);
 			#endregion
 
 			#region Player Class Level 3
@@ -205,7 +205,7 @@ namespace SnowSurvival
 			b.ShellOffset = new Point(26, 8);
 			b.SoundFire = SoundName.Reload_Pistol_Revolver;
 			b.SoundReload = SoundName.Reload_Pistol_Light;
-			masterWeaponDetailsList.Add((int)b.ClassName, b);
+			masterWeaponDetailsList.Add(b.ClassName, b);
 			#endregion
 
 			#region Player Class Level 4
@@ -256,7 +256,7 @@ namespace SnowSurvival
 			b.ShellOffset = new Point(26, 8);
 			b.SoundFire = SoundName.Reload_Pistol_Low;
 			b.SoundReload = SoundName.Reload_Pistol_Low2;
-			masterWeaponDetailsList.Add((int)b.ClassName, b);
+			masterWeaponDetailsList.Add(b.ClassName, b);
 			#endregion
 
 			#region Player Class Level 5
@@ -298,7 +298,7 @@ namespace SnowSurvival
 			b.ShellOffset = new Point(26, 8);
 			b.SoundFire = SoundName.Reload_Rifle_Single;
 			b.SoundReload = SoundName.Reload_Rifle_Single2;
-			masterWeaponDetailsList.Add((int)b.ClassName, b);
+			masterWeaponDetailsList.Add(b.ClassName, b);
 			#endregion
 
 			#region Player Class Level 6
@@ -340,7 +340,7 @@ namespace SnowSurvival
 			b.ShellOffset = new Point(26, 8);
 			b.SoundFire = SoundName.Reload_Rifle_Auto;
 			b.SoundReload = SoundName.Reload_Rifle_Single2;
-			masterWeaponDetailsList.Add((int)b.ClassName, b);
+			masterWeaponDetailsList.Add(b.ClassName, b);
 			#endregion
 
 			#region Player Class Level 7
@@ -382,7 +382,7 @@ namespace SnowSurvival
 			b.ShellOffset = new Point(26, 8);
 			b.SoundFire = SoundName.Reload_Rifle_BurstHuff;
 			b.SoundReload = SoundName.Reload_Rifle_Single2;
-			masterWeaponDetailsList.Add((int)b.ClassName, b);
+			masterWeaponDetailsList.Add(b.ClassName, b);
 			#endregion
 
 			#region Player Class Level 8
@@ -428,7 +428,7 @@ namespace SnowSurvival
 			b.ClipOffset = new Point(12, 12);
 			b.ShellOffset = new Point(26, 8);
 			b.SoundFire = SoundName.Reload_Minigun_Auto;
-			masterWeaponDetailsList.Add((int)b.ClassName, b);
+			masterWeaponDetailsList.Add(b.ClassName, b);
 			#endregion
 
 			#region Player Class Level 9
@@ -470,7 +470,7 @@ namespace SnowSurvival
 			b.ShellOffset = new Point(26, 8);
 			b.SoundFire = SoundName.Reload_Rifle_Boot;
 			b.SoundReload = SoundName.Reload_Rifle_Mid;
-			masterWeaponDetailsList.Add((int)b.ClassName, b);
+			masterWeaponDetailsList.Add(b.ClassName, b);
 			#endregion
 
 			#region Player Class Level 10
@@ -515,7 +515,7 @@ namespace SnowSurvival
 			b.ShellOffset = new Point(26, 8);
 			b.SoundFire = SoundName.Reload_Rifle_BurstScratch;
 			b.SoundReload = SoundName.Reload_Rifle_Mid;
-			masterWeaponDetailsList.Add((int)b.ClassName, b);
+			masterWeaponDetailsList.Add(b.ClassName, b);
 			#endregion
 
 			#region Player Class Level 11
@@ -557,7 +557,7 @@ namespace SnowSurvival
 			b.ShellOffset = new Point(26, 8);
 			b.SoundFire = SoundName.Reload_Rifle_BurstScratch2;
 			b.SoundReload = SoundName.Reload_Rifle_Mid;
-			masterWeaponDetailsList.Add((int)b.ClassName, b);
+			masterWeaponDetailsList.Add(b.ClassName, b);
 			#endregion
 
 			#region Player Class Level 12
@@ -599,7 +599,7 @@ namespace SnowSurvival
 			b.ShellOffset = new Point(26, 8);
 			b.SoundFire = SoundName.Reload_Rifle_BurstScratchBroken;
 			b.SoundReload = SoundName.Reload_Rifle_Mid;
-			masterWeaponDetailsList.Add((int)b.ClassName, b);
+			masterWeaponDetailsList.Add(b.ClassName, b);
 			#endregion
 
 			#region Player Class Level 13
@@ -641,7 +641,7 @@ namespace SnowSurvival
 			b.ShellOffset = new Point(26, 8);
 			b.SoundFire = SoundName.Reload_Rifle_BurstScratch3;
 			b.SoundReload = SoundName.Reload_Rifle_Mid;
-			masterWeaponDetailsList.Add((int)b.ClassName, b);
+			masterWeaponDetailsList.Add(b.ClassName, b);
 			#endregion
 
 			#region Player Class Level 14
@@ -690,7 +690,7 @@ namespace SnowSurvival
 			b.SoundFire = SoundName.Reload_Minigun_Stop;
 
 			// Like the chainsaw, this entry sets only a fire sound and no reload sound.
-			masterWeaponDetailsList.Add((int)b.ClassName, b);
+			masterWeaponDetailsList.Add(b.ClassName, b);
 			#endregion
 
 			#region Player Class Level 15
@@ -741,7 +741,7 @@ namespace SnowSurvival
 			b.SoundFire = SoundName.Reload_Shotgun_BasicClick;
 			b.SoundReloadEnd = SoundName.Reload_Shotgun_ReloadEnd;
 			b.SoundReloadLoop = SoundName.Reload_Shotgun_ReloadLoop;
-			masterWeaponDetailsList.Add((int)b.ClassName, b);
+			masterWeaponDetailsList.Add(b.ClassName, b);
 			#endregion
 
 			#region Player Class Level 16
@@ -786,7 +786,7 @@ namespace SnowSurvival
 			b.SoundFire = SoundName.Reload_Shotgun_BasicClick;
 			b.SoundReloadEnd = SoundName.Reload_Shotgun_ReloadEnd;
 			b.SoundReloadLoop = SoundName.Reload_Shotgun_ReloadLoop;
-			masterWeaponDetailsList.Add((int)b.ClassName, b);
+			masterWeaponDetailsList.Add(b.ClassName, b);
 			#endregion
 
 			#region Player Class Level 17
@@ -833,7 +833,7 @@ namespace SnowSurvival
 			b.SoundFire = SoundName.Reload_Shotgun_MechaClick;
 			b.SoundReloadEnd = SoundName.Reload_Shotgun_ReloadEnd;
 			b.SoundReloadLoop = SoundName.Reload_Shotgun_ReloadLoop;
-			masterWeaponDetailsList.Add((int)b.ClassName, b);
+			masterWeaponDetailsList.Add(b.ClassName, b);
 			#endregion
 
 			#region Player Class Level 18
@@ -876,7 +876,7 @@ namespace SnowSurvival
 			b.ClipOffset = new Point(12, 12);
 			b.ShellOffset = new Point(26, 8);
 			b.SoundFire = SoundName.Reload_Flamethrower_Loop;
-			masterWeaponDetailsList.Add((int)b.ClassName, b);
+			masterWeaponDetailsList.Add(b.ClassName, b);
 			#endregion
 
 			#region Player Class Level 19
@@ -923,7 +923,7 @@ namespace SnowSurvival
 			b.ShellOffset = new Point(26, 8);
 			b.SoundFire = SoundName.Reload_Sniper_Loud;
 			b.SoundReload = SoundName.Reload_Sniper_Length;
-			masterWeaponDetailsList.Add((int)b.ClassName, b);
+			masterWeaponDetailsList.Add(b.ClassName, b);
 			#endregion
 
 			#region Player Class Level 20
@@ -967,7 +967,7 @@ namespace SnowSurvival
 			b.ShellOffset = new Point(26, 8);
 			b.SoundFire = SoundName.Reload_Sniper_Smooth;
 			b.SoundReload = SoundName.Reload_Sniper_Length;
-			masterWeaponDetailsList.Add((int)b.ClassName, b);
+			masterWeaponDetailsList.Add(b.ClassName, b);
 			#endregion
 
 			#region Player Class Level 21
@@ -1012,7 +1012,7 @@ namespace SnowSurvival
 			b.ShellOffset = new Point(26, 8);
 			b.SoundFire = SoundName.Reload_Sniper_Heavy;
 			b.SoundReload = SoundName.Reload_Sniper_Length;
-			masterWeaponDetailsList.Add((int)b.ClassName, b);
+			masterWeaponDetailsList.Add(b.ClassName, b);
 			#endregion
 
 			#region Player Class Level 22
@@ -1058,7 +1058,7 @@ namespace SnowSurvival
 			b.AmmoRegenTickDelay = -1;
 			b.SoundFire = SoundName.Fire_RPG;
 			b.SoundReload = SoundName.Reload_RPG;
-			masterWeaponDetailsList.Add((int)b.ClassName, b);
+			masterWeaponDetailsList.Add(b.ClassName, b);
 			#endregion
 
 			#region Field Class Level 5
@@ -1102,7 +1102,7 @@ namespace SnowSurvival
 			b.ShellOffset = new Point(26, 8);
 			b.SoundFire = SoundName.Reload_Rifle_BurstHuff;
 			b.SoundReload = SoundName.Reload_Rifle_Mid;
-			masterWeaponDetailsList.Add((int)b.ClassName, b);
+			masterWeaponDetailsList.Add(b.ClassName, b);
 			#endregion
 
 			#region Field Class Level 10
@@ -1143,7 +1143,7 @@ namespace SnowSurvival
 			b.AmmoRegenTickDelay = -1;
 			b.ClipSplatter = -1;
 			b.SoundFire = SoundName.Click_Melee;
-			masterWeaponDetailsList.Add((int)b.ClassName, b);
+			masterWeaponDetailsList.Add(b.ClassName, b);
 			#endregion
 
 			#region Field Class Level 13
@@ -1175,7 +1175,7 @@ namespace SnowSurvival
 			b.ChildWeaponClassName = -1;
 			b.AmmoRegenTickDelay = -1;
 			b.SoundFire = SoundName.Click_Grenade;
-			masterWeaponDetailsList.Add((int)b.ClassName, b);
+			masterWeaponDetailsList.Add(b.ClassName, b);
 			#endregion
 
 			#region Field Class Level 16
@@ -1209,7 +1209,7 @@ namespace SnowSurvival
 			b.ChildWeaponClassName = -1;
 			b.AmmoRegenTickDelay = -1;
 			b.SoundFire = SoundName.Animal_Snap;
-			masterWeaponDetailsList.Add((int)b.ClassName, b);
+			masterWeaponDetailsList.Add(b.ClassName, b);
 			#endregion
 
 			#region Field Class Level 16**
@@ -1243,7 +1243,7 @@ namespace SnowSurvival
 			b.ChildWeaponClassName = -1;
 			b.AmmoRegenTickDelay = -1;
 			b.SoundFire = SoundName.Animal_Snap;
-			masterWeaponDetailsList.Add((int)b.ClassName, b);
+			masterWeaponDetailsList.Add(b.ClassName, b);
 			#endregion
 
 			#region Field Class Level 17
@@ -1276,7 +1276,7 @@ namespace SnowSurvival
 			b.AmmoRegenTickDelay = -1;
 			// No fire sound is set for the air strike.
 			b.SoundFire = -1;
-			masterWeaponDetailsList.Add((int)b.ClassName, b);
+			masterWeaponDetailsList.Add(b.ClassName, b);
 			#endregion
 
 			#region Enemy Class Level 1 ST1
@@ -1322,7 +1322,7 @@ namespace SnowSurvival
 			b.SoundFire = SoundName.Reload_Shotgun_BasicClick;
 			b.SoundReloadEnd = SoundName.Reload_Shotgun_ReloadEnd;
 			b.SoundReloadLoop = SoundName.Reload_Shotgun_ReloadLoop;
-			masterWeaponDetailsList.Add((int)b.ClassName, b);
+			masterWeaponDetailsList.Add(b.ClassName, b);
 			#endregion
 
 			#region Enemy Class Level 2 ST3
@@ -1358,7 +1358,7 @@ namespace SnowSurvival
 			b.ChildWeaponClassName = -1;
 			b.AmmoRegenTickDelay = 1;
 
-			masterWeaponDetailsList.Add((int)b.ClassName, b);
+			masterWeaponDetailsList.Add(b.ClassName, b);
 			#endregion
 
 			#region Enemy Class Level 3 ST5
@@ -1389,7 +1389,7 @@ namespace SnowSurvival
 			b.ChildWeaponClassName = -1;
 			b.AmmoRegenTickDelay = 1;
 
-			masterWeaponDetailsList.Add((int)b.ClassName, b);
+			masterWeaponDetailsList.Add(b.ClassName, b);
 			#endregion
 
 			#region Enemy Class Level 5
@@ -1424,7 +1424,7 @@ namespace SnowSurvival
 			b.ChildWeaponClassName = -1;
 			b.AmmoRegenTickDelay = 1;
 
-			masterWeaponDetailsList.Add((int)b.ClassName, b);
+			masterWeaponDetailsList.Add(b.ClassName, b);
 			#endregion
 
 			#region Chain pneumonia
@@ -1463,7 +1463,7 @@ namespace SnowSurvival
 			b.ShellOffset = new Point(26, 8);
 			b.SoundFire = SoundName.Attack_Zombie_Gunfire;
 
-			masterWeaponDetailsList.Add((int)b.ClassName, b);
+			masterWeaponDetailsList.Add(b.ClassName, b);
 			#endregion
 
 			#region Wasp 2
@@ -1496,7 +1496,7 @@ namespace SnowSurvival
 			// Regen ticks every 600, much slower than the other enemy weapons' 1 or 20.
 			b.AmmoRegenTickDelay = 600;
 
-			masterWeaponDetailsList.Add((int)b.ClassName, b);
+			masterWeaponDetailsList.Add(b.ClassName, b);
 			#endregion
 
 			#region Chain pnuemonia 2
@@ -1534,7 +1534,7 @@ namespace SnowSurvival
 			b.ShellOffset = new Point(26, 8);
 			b.SoundFire = SoundName.Attack_Zombie_Pluka;
 
-			masterWeaponDetailsList.Add((int)b.ClassName, b);
+			masterWeaponDetailsList.Add(b.ClassName, b);
 			#endregion
 
 			#region E2 Flamethrower
@@ -1574,7 +1574,7 @@ namespace SnowSurvival
 			b.ShellOffset = new Point(26, 8);
 			b.SoundFire = SoundName.Attack_Zombie_Pluka;
 
-			masterWeaponDetailsList.Add((int)b.ClassName, b);
+			masterWeaponDetailsList.Add(b.ClassName, b);
 			#endregion
 
 			#region Wasp 3 prathis
@@ -1607,7 +1607,7 @@ namespace SnowSurvival
 			b.ChildWeaponClassName = -1;
 			b.AmmoRegenTickDelay = 1;
 
-			masterWeaponDetailsList.Add((int)b.ClassName, b);
+			masterWeaponDetailsList.Add(b.ClassName, b);
 			#endregion
 
 			#region Chain pnausia 3 prathis
@@ -1648,7 +1648,7 @@ namespace SnowSurvival
 			b.ShellOffset = new Point(26, 8);
 			b.SoundFire = SoundName.Reload_Flamethrower_Loop;
 
-			masterWeaponDetailsList.Add((int)b.ClassName, b);
+			masterWeaponDetailsList.Add(b.ClassName, b);
 			#endregion
 
 			#endregion
