@@ -1444,13 +1444,8 @@ namespace SnowSurvival
         private void LoadMonsterSpawnZones()
         {
             MonsterSpawns = new Dictionary<int, MonsterSpawn>();
-            List<Rectangle> spawnZones = new List<Rectangle>();
 
             int playerCount = G.SignInManager.ActivePlayersPlayingCount;
-            float ratio = 1;
-            // Float division, so zero playing players gives infinity here rather than an
-            // exception.
-            ratio /= playerCount;
 
             switch (MapName)
             {
@@ -2978,8 +2973,7 @@ namespace SnowSurvival
         {
             ObjectivetProp prop = new ObjectivetProp();
             prop.Position = position;
-            int uid = AddProp(prop);
-            return uid;
+            return AddProp(prop);
         }
 
         public void AddDistractionPending(Vector2 position, short propName, int playerNumber)

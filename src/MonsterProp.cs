@@ -1776,7 +1776,6 @@ namespace SnowSurvival
                     }
                     else
                     {
-                        float hitDist = Vector2.DistanceSquared(hitZoneLocation, Target.Position);
                         // A quarter of the squared radius is half the radius in distance. A
                         // monster that cannot move while attacking only starts a swing when the
                         // target is well inside the zone.

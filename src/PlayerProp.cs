@@ -952,8 +952,7 @@ namespace SnowSurvival
             if (Health < HealthMax && Health > 0)
             {    
                 float regenPercent = 0.01f;
-                float regenAmount = HealthMax * regenPercent;
-                Health += (int)regenAmount;
+                Health += (int)(HealthMax * regenPercent);
                 if (Health > HealthMax)
                 {
                     Health = HealthMax;
@@ -2322,9 +2321,7 @@ namespace SnowSurvival
 
             spriteBatch.Draw(textureSheet.GetTexture(), shadowScreenPosition, textureSheet.GetSprite(CurrentTextureNumber), shadowColor, Rotation, textureSheet.GetSpriteCenter(CurrentTextureNumber), G.Zoom, SpriteEffects.None, 0f); 
 
-            Color defaultColor = Color.White;
-
-            spriteBatch.Draw(textureSheet.GetTexture(), playerScreenPosition, textureSheet.GetSprite(CurrentTextureNumber), defaultColor, Rotation, textureSheet.GetSpriteCenter(CurrentTextureNumber), G.Zoom, SpriteEffects.None, 0f); 
+            spriteBatch.Draw(textureSheet.GetTexture(), playerScreenPosition, textureSheet.GetSprite(CurrentTextureNumber), Color.White, Rotation, textureSheet.GetSpriteCenter(CurrentTextureNumber), G.Zoom, SpriteEffects.None, 0f); 
         }
 
         private void DrawSkeleton(Vector2 screenPosition)
@@ -2348,9 +2345,7 @@ namespace SnowSurvival
 
             G.Draw(PropTexture.Sheet, shadowScreenPosition, CurrentFrame , shadowColor, Rotation, G.Zoom); 
 
-            Color defaultColor = Color.White;
-
-            G.Draw(PropTexture.Sheet, playerScreenPosition, CurrentFrame, defaultColor, Rotation, G.Zoom);
+            G.Draw(PropTexture.Sheet, playerScreenPosition, CurrentFrame, Color.White, Rotation, G.Zoom);
 
             DrawDamageCondition(playerScreenPosition);
         }
