@@ -2150,15 +2150,15 @@ namespace SnowSurvival
             if (highlightStart.X > highlightEnd.X)
             {
                 // The corners are swapped so a drag in any direction covers the same tiles.
-                int something = highlightStart.X;
+                int swap = highlightStart.X;
                 highlightStart.X = highlightEnd.X;
-                highlightEnd.X = something;
+                highlightEnd.X = swap;
             }
             if (highlightStart.Y > highlightEnd.Y)
             {
-                int something = highlightStart.Y;
+                int swap = highlightStart.Y;
                 highlightStart.Y = highlightEnd.Y;
-                highlightEnd.Y = something;
+                highlightEnd.Y = swap;
             }
 
             // Mode 0 replaces the selection, mode 2 removes the tiles, and any other value adds

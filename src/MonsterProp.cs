@@ -1214,10 +1214,10 @@ namespace SnowSurvival
                 midHealthUsed = offsetX;
             Rectangle midHealthScaleContainer = new Rectangle(0, (int)drawPos.Y, midHealthUsed, barY);
             midHealthScaleContainer.X = (int)(drawPos.X);
-            TextureSheet tsp = G.TextureSheets[(int)G.TextureSheet.HUD_SPAWNTIMER_BAR];
-            Rectangle source = tsp.GetSprite(0);
+            TextureSheet barSheet = G.TextureSheets[(int)G.TextureSheet.HUD_SPAWNTIMER_BAR];
+            Rectangle source = barSheet.GetSprite(0);
             source.Width = midHealthUsed;
-            spriteBatch.Draw(tsp.GetTexture(), midHealthScaleContainer, source, Color.White, 0, Vector2.Zero, SpriteEffects.None, 0);
+            spriteBatch.Draw(barSheet.GetTexture(), midHealthScaleContainer, source, Color.White, 0, Vector2.Zero, SpriteEffects.None, 0);
         }
 
         public override void Draw(SpriteBatch spriteBatch, Vector2 screenPosition)
@@ -1544,24 +1544,24 @@ namespace SnowSurvival
             float squaredDist = 0;
             float newTargetScore = 100000000f;
 
-            foreach (KeyValuePair<int, GamePlayer> spo in G.SignInManager.Players)
+            foreach (KeyValuePair<int, GamePlayer> playerPair in G.SignInManager.Players)
             {
                 // Only living, playing players who are not invulnerable can be picked up. The
                 // closest one wins.
-                if (spo.Value.IsPlaying == true
-                    && spo.Value.Prop != null
-                    && spo.Value.Prop.Health > 0
-                    && spo.Value.Prop.InvulnerableCounter <= 0)
+                if (playerPair.Value.IsPlaying == true
+                    && playerPair.Value.Prop != null
+                    && playerPair.Value.Prop.Health > 0
+                    && playerPair.Value.Prop.InvulnerableCounter <= 0)
                 {
                     // Poison attackers ignore players who are already webbed.
                     if (MeleeSpecialDamage != (byte)G.SpecialDamageType.POISON
-                        || spo.Value.Prop.IsWebbed == false)
+                        || playerPair.Value.Prop.IsWebbed == false)
                     {
-                        squaredDist = Vector2.DistanceSquared(Position, spo.Value.Prop.Position);
+                        squaredDist = Vector2.DistanceSquared(Position, playerPair.Value.Prop.Position);
                         if (squaredDist < newTargetScore)
                         {
                             newTargetScore = squaredDist;
-                            Target = spo.Value.Prop;
+                            Target = playerPair.Value.Prop;
                         }
                     }
                 }
@@ -1698,23 +1698,23 @@ namespace SnowSurvival
             // This reads Target.Position whether or not the block above ran, so Target must be
             // non-null by this point.
             squaredDist = Vector2.DistanceSquared(Position, Target.Position);
-            foreach (KeyValuePair<int, GamePlayer> spo in G.SignInManager.Players)
+            foreach (KeyValuePair<int, GamePlayer> playerPair in G.SignInManager.Players)
             {
-                if (spo.Value.IsPlaying == true
-                    && spo.Value.Prop.Uid != Target.Uid
-                    && spo.Value.Prop != null
-                    && spo.Value.Prop.Health > 0
-                    && spo.Value.Prop.Health <= 999000
-                    && spo.Value.Prop.InvulnerableCounter <= 0)
+                if (playerPair.Value.IsPlaying == true
+                    && playerPair.Value.Prop.Uid != Target.Uid
+                    && playerPair.Value.Prop != null
+                    && playerPair.Value.Prop.Health > 0
+                    && playerPair.Value.Prop.Health <= 999000
+                    && playerPair.Value.Prop.InvulnerableCounter <= 0)
                 {
                     if ((MeleeSpecialDamage != (byte)G.SpecialDamageType.POISON)
-                        || (spo.Value.Prop.IsWebbed == false))
+                        || (playerPair.Value.Prop.IsWebbed == false))
                     {
                         // Each eligible player gets only a one-in-three chance of being considered
                         // on this pass.
                         if (G.GameEngine.RandomNumber.Next(3) == 0)      //do prob first, might be faster since calculations not done
                         {
-                            squaredDist = Vector2.DistanceSquared(Position, spo.Value.Prop.Position);
+                            squaredDist = Vector2.DistanceSquared(Position, playerPair.Value.Prop.Position);
                             // Both tests are on squared distances. With a multiplier of 4, a rival
                             // at 100 units beats a target at 200 only because 100² × 4 is less
                             // than 200², which are equal here, so it does not switch.
@@ -1722,7 +1722,7 @@ namespace SnowSurvival
                                 && (squaredDist * rangeMinSqMult) < newTargetScore)   //has to be a certain amount closer than target (8-20)/4= 2-5
                             {
                                 newTargetScore = squaredDist;
-                                Target = spo.Value.Prop;
+                                Target = playerPair.Value.Prop;
                             }
                         }
                     }
@@ -1913,16 +1913,16 @@ namespace SnowSurvival
                 ground.DeleteWeapon();
             }
 
-            foreach (KeyValuePair<int, GamePlayer> spo in G.SignInManager.Players)
+            foreach (KeyValuePair<int, GamePlayer> playerPair in G.SignInManager.Players)
             {
-                if (spo.Value.IsPlaying == true && spo.Value.Prop.Health > 0)
+                if (playerPair.Value.IsPlaying == true && playerPair.Value.Prop.Health > 0)
                 {
-                    float squaredDist = Vector2.DistanceSquared(mapAdjustedHitZone, spo.Value.Prop.Position);
+                    float squaredDist = Vector2.DistanceSquared(mapAdjustedHitZone, playerPair.Value.Prop.Position);
                     if (squaredDist < HitZoneRadius_Sq)
                     {
                         // Knockback points from the monster's body, not from the hit zone, out
                         // toward the player. Its length is MeleeAttackForce.
-                        Vector2 damageForce = spo.Value.Prop.Position - Position;
+                        Vector2 damageForce = playerPair.Value.Prop.Position - Position;
                         damageForce.Normalize();
                         damageForce *= MeleeAttackForce;
                         float damageApplied = MeleeAttackDamage;
@@ -1935,7 +1935,7 @@ namespace SnowSurvival
                             damageApplied /= HitZoneRadius_Sq;
                             damageApplied = MeleeAttackDamage - damageApplied;
                         }
-                        spo.Value.Prop.WasHit((int)damageApplied, damageForce, this.MeleeSpecialDamage, true);
+                        playerPair.Value.Prop.WasHit((int)damageApplied, damageForce, this.MeleeSpecialDamage, true);
                         damageDone = true;
                     }
                 }

@@ -285,11 +285,11 @@ namespace SnowSurvival
                 while (lootCount_ForMonsterType > 0)
                 {
                     int lootIndex = G.GameEngine.RandomNumber.Next(kvp.Value.Count);
-                    int ll = kvp.Value[lootIndex];
-                    if (LootSpawnIndexes.Contains(ll) == false)
+                    int spawnIndex = kvp.Value[lootIndex];
+                    if (LootSpawnIndexes.Contains(spawnIndex) == false)
                     {
                         lootCount_ForMonsterType--;
-                        LootSpawnIndexes.Add(ll);
+                        LootSpawnIndexes.Add(spawnIndex);
                     }
                 }
             }

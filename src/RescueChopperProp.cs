@@ -303,17 +303,17 @@ namespace SnowSurvival
             if (!IsActive)
                 return;
             
-            Vector2 plotsWhere;
+            Vector2 drawPosition;
 
-            plotsWhere = (Position + new Vector2(80, -10) - screenPosition) * G.Zoom;
+            drawPosition = (Position + new Vector2(80, -10) - screenPosition) * G.Zoom;
             // The chopper is drawn with a +80, -10 offset, turned by Pi, tinted black at alpha 100
             // and scaled by twice the zoom.
-            G.Draw(SheetName, plotsWhere, CurrentFrame, new Color(0,0,0,100), MathHelper.Pi , G.Zoom * 2);
+            G.Draw(SheetName, drawPosition, CurrentFrame, new Color(0,0,0,100), MathHelper.Pi , G.Zoom * 2);
 
             if (Position == PickUpPosition && EvacDrawFlashCounter > 10)
             {
-                plotsWhere = (Position - screenPosition) * G.Zoom;
-                G.Draw((short)G.TextureSheet.HOVER_A, plotsWhere, 0, 0, G.Zoom);
+                drawPosition = (Position - screenPosition) * G.Zoom;
+                G.Draw((short)G.TextureSheet.HOVER_A, drawPosition, 0, 0, G.Zoom);
             }
         }
 
