@@ -250,7 +250,7 @@ namespace SnowSurvival
         private void DrawBossHealth(SpriteBatch spriteBatch)
         {
             // Boss health is shown only in play mode 0.
-            if (G.GameDirector.PlayMode != 0)
+            if (G.GameDirector.PlayMode != (int)G.GAMEMODE.CAMPAIGN)
             {
                 return;
             }

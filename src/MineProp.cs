@@ -28,7 +28,7 @@ namespace SnowSurvival
             // -1 means no fuse; Update counts down only while LifeMax is positive.
             LifeMax = -1;
             Type = (short)G.PropType.MINE;
-            ArrayIndex = 3;
+            ArrayIndex = (int)G.PropArrayIndex.Weapons;
             DrawOrder = 6;
         }
 

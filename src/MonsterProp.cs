@@ -370,7 +370,7 @@ namespace SnowSurvival
             }
             else
             {
-                if (G.GameDirector.PlayMode == 1)
+                if (G.GameDirector.PlayMode == (int)G.GAMEMODE.SURVIVAL)
                 {
                     if (this.ClassName == (int)G.PropName.ZT_BOSS_TANK)
                     {
@@ -603,7 +603,7 @@ namespace SnowSurvival
 
             // Only bosses in play mode 0 advance OldHealth. That is what makes the red segment on
             // the boss bar shrink over time.
-            if (IsBoss && G.GameDirector.PlayMode == 0)
+            if (IsBoss && G.GameDirector.PlayMode == (int)G.GAMEMODE.CAMPAIGN)
             {
                 UpdateOldHealth();
             }
@@ -1383,7 +1383,7 @@ namespace SnowSurvival
                         case (int)G.PropName.ZT_BOSS_TANK:
                             {
 
-                                if (G.GameDirector.PlayMode == 0)
+                                if (G.GameDirector.PlayMode == (int)G.GAMEMODE.CAMPAIGN)
                                 {
                                     G.GameDirector.ShakeCamera(5f, 3f, 10, true);
                                 }
@@ -1391,13 +1391,13 @@ namespace SnowSurvival
                                 {
                                     G.GameDirector.ShakeCamera(5f, 3f, 10, false);
                                 }
-                                G.SoundMgr.Play(24);
+                                G.SoundMgr.Play((int)G.Sound.efx_boss_walk);
                             }
                             break;
 
                         case (int)G.PropName.ZT_BOSS_CROC:
                             {
-                                G.SoundMgr.Play(52);
+                                G.SoundMgr.Play((int)G.Sound.m_boss_bear_running);
                                 G.GameDirector.ShakeCamera(1f, 1f, 2, true);
                             }
                             break;
@@ -1456,7 +1456,7 @@ namespace SnowSurvival
                         // cap in play mode 1.
                         if (LifeChangeEvent >= 0)
                             LifeChangeTrigger();
-                        else if (G.GameDirector.AtMonsterCap && G.GameDirector.PlayMode == 1)//just in case
+                        else if (G.GameDirector.AtMonsterCap && G.GameDirector.PlayMode == (int)G.GAMEMODE.SURVIVAL)//just in case
                             KillNoLoot();
                     }
                 }
@@ -1846,7 +1846,7 @@ namespace SnowSurvival
         {
             G.GameDirector.CurrentMap.AddParticleSystemPropPending(190, mapAdjustedHitZone, Vector2.Zero);
             G.GameDirector.CurrentMap.AddSplatterPropPending(170, mapAdjustedHitZone, 0);
-            G.SoundMgr.Play(35);
+            G.SoundMgr.Play((int)G.Sound.efx_ice_break);
 
             float shakeAdjusterDistance = DistanceToClosestPlayer_Hitzone;
 
@@ -2800,7 +2800,7 @@ namespace SnowSurvival
             {
                 // A boss kill in play mode 0 moves the game on to the next shop. The chief boss
                 // launches the rescue instead.
-                if (G.GameDirector.PlayMode == 0)
+                if (G.GameDirector.PlayMode == (int)G.GAMEMODE.CAMPAIGN)
                 {
                     if (ClassName != (int)G.PropName.ZT_BOSS_CHIEF)
                         G.GameDirector.ClearSpawnLevelsToNextShop();
@@ -2892,7 +2892,7 @@ namespace SnowSurvival
         {
             // Play mode 0 drops only the category set on this monster. Other modes roll random
             // loot on every kill.
-            if (G.GameDirector.PlayMode == 0)
+            if (G.GameDirector.PlayMode == (int)G.GAMEMODE.CAMPAIGN)
             {
                 DropSpecialLootCat();
             }

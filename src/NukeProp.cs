@@ -21,7 +21,7 @@ namespace SnowSurvival
         public NukeProp()
         {
             Type = (int)G.PropType.Nuke;
-            ArrayIndex = 3;
+            ArrayIndex = (int)G.PropArrayIndex.Weapons;
             DrawOrder = 6;
             ClassName = (short)G.PropName.NUKE;
 

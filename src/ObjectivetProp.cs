@@ -27,7 +27,7 @@ namespace SnowSurvival
             HealthMax = 500;
             CollisionRadius = 10;
             Type = (int)G.PropType.Objective;
-            ArrayIndex = 2;
+            ArrayIndex = (int)G.PropArrayIndex.MONSTER;
             DrawOrder = 10;
             // This overrides the radius of 10 set above; 12 is the value used.
             CollisionRadius = 12f;

@@ -276,7 +276,7 @@ namespace SnowSurvival
             ActiveWeaponIndex        =  0;
 
             Type                    = 1;
-            ArrayIndex              = 2;
+            ArrayIndex              = (int)G.PropArrayIndex.MONSTER;
             ClassName               = 0;
 
             SetTextureSheet(texture.Sheet);
@@ -289,7 +289,7 @@ namespace SnowSurvival
             CollisionRadius         = G.GameEngine.PlayerCollisionRadius;
             ShadowOffset            = new Vector2(6, 6);
             MaxSpeed                = maxSpeed;
-            DrawOrder               = 14;
+            DrawOrder               = (short)G.PropType.PlayerGroundHighlight;
 
             PropTexture.Sheet       = 42;
             BaseTexture             = G.TextureSheets[PropTexture.Sheet].GetAnimationFrameRange(13);
@@ -2847,7 +2847,7 @@ namespace SnowSurvival
             {
                 if (ActiveWeapon.ClassName == (int)G.PropName.Rifle_4RC_Minigun)
                 {
-                    G.SoundMgr.Stop(135);
+                    G.SoundMgr.Stop((int)G.Sound.wep_special_minigun_fire);
                 }
             }
             CurrentMap.UnoccupyGrid(Position);

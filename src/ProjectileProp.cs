@@ -558,7 +558,7 @@ namespace SnowSurvival
             PropsInTile.Clear();
             foreach (Point point in CurrentGridOccupationList)
             {
-                CurrentMap.GetCollisionList(point, 2, ref PropsInTile);
+                CurrentMap.GetCollisionList(point, (int)G.TileTypes.MONSTER, ref PropsInTile);
             }
 
             TEMP_Target = null;
@@ -571,13 +571,13 @@ namespace SnowSurvival
 
             foreach (int uid in PropsInTile)
             {
-                TEMP_Target = CurrentMap.GetPropIfExists(2, uid);
+                TEMP_Target = CurrentMap.GetPropIfExists((int)G.PropArrayIndex.MONSTER, uid);
                 // A uid with no live prop is stale and is removed from this shot's cells.
                 if (TEMP_Target == null)
                 {
                     foreach (Microsoft.Xna.Framework.Point point in CurrentGridOccupationList)
                     {
-                        CurrentMap.RemoveFromCollisionTile(point, 2, uid);
+                        CurrentMap.RemoveFromCollisionTile(point, (int)G.TileTypes.MONSTER, uid);
                     }
                     continue;
                 }

@@ -56,7 +56,7 @@ namespace SnowSurvival
 			b.HasLaser = false;
 			b.MuzzleFire = AnimationName.MuzzleFire_Tiny_2;
 			b.MuzzleFireParticle = AnimationName.MuzzleFire_Small;
-			b.SetTextureSheet(13);
+			b.SetTextureSheet((short)G.TextureSheet.WEAPONBOX);
 			b.CurrentTextureNumber = 7;
 			b.HudSpriteNumber = 0;
 			b.TurretSpriteNumber = 0;
@@ -108,7 +108,7 @@ namespace SnowSurvival
 			b.HasLaser = false;
 			b.MuzzleFire = AnimationName.MuzzleFire_Tiny_2;
 			b.MuzzleFireParticle = AnimationName.MuzzleFire_Small;
-			b.SetTextureSheet(13);
+			b.SetTextureSheet((short)G.TextureSheet.WEAPONBOX);
 			b.CurrentTextureNumber = 7;
 			b.HudSpriteNumber = 1;
 			b.TurretSpriteNumber = 1;
@@ -153,7 +153,7 @@ namespace SnowSurvival
 			b.HasLaser = false;
 			b.MuzzleFire = AnimationName.MuzzleFire_Tiny_2;
 			b.MuzzleFireParticle = AnimationName.MuzzleFire_Small;
-			b.SetTextureSheet(13);
+			b.SetTextureSheet((short)G.TextureSheet.WEAPONBOX);
 			b.CurrentTextureNumber = 7;
 			b.HudSpriteNumber = 2;
 			b.ChildWeaponClassName = -1;
@@ -195,7 +195,7 @@ namespace SnowSurvival
 			b.HasLaser = false;
 			b.MuzzleFire = AnimationName.MuzzleFire_Tiny_2;
 			b.MuzzleFireParticle = AnimationName.MuzzleFire_Small;
-			b.SetTextureSheet(13);
+			b.SetTextureSheet((short)G.TextureSheet.WEAPONBOX);
 			b.CurrentTextureNumber = 7;
 			b.HudSpriteNumber = 3;
 			b.ChildWeaponClassName = -1;
@@ -246,7 +246,7 @@ namespace SnowSurvival
 			b.HasLaser = false;
 			b.MuzzleFire = AnimationName.MuzzleFire_Tiny_2;
 			b.MuzzleFireParticle = AnimationName.MuzzleFire_Small;
-			b.SetTextureSheet(13);
+			b.SetTextureSheet((short)G.TextureSheet.WEAPONBOX);
 			b.CurrentTextureNumber = 7;
 			b.HudSpriteNumber = 4;
 			b.ChildWeaponClassName = -1;
@@ -288,7 +288,7 @@ namespace SnowSurvival
 			b.HasLaser = false;
 			b.MuzzleFire = AnimationName.MuzzleFire_Tiny_2;
 			b.MuzzleFireParticle = AnimationName.MuzzleFire_Small;
-			b.SetTextureSheet(13);
+			b.SetTextureSheet((short)G.TextureSheet.WEAPONBOX);
 			b.CurrentTextureNumber = 7;
 			b.HudSpriteNumber = 5;
 			b.ChildWeaponClassName = -1;
@@ -330,7 +330,7 @@ namespace SnowSurvival
 			b.HasLaser = false;
 			b.MuzzleFire = AnimationName.MuzzleFire_Tiny_2;
 			b.MuzzleFireParticle = AnimationName.MuzzleFire_Small;
-			b.SetTextureSheet(13);
+			b.SetTextureSheet((short)G.TextureSheet.WEAPONBOX);
 			b.CurrentTextureNumber = 7;
 			b.HudSpriteNumber = 6;
 			b.ChildWeaponClassName = -1;
@@ -372,7 +372,7 @@ namespace SnowSurvival
 			b.HasLaser = false;
 			b.MuzzleFire = AnimationName.MuzzleFire_Tiny_2;
 			b.MuzzleFireParticle = AnimationName.MuzzleFire_Small;
-			b.SetTextureSheet(13);
+			b.SetTextureSheet((short)G.TextureSheet.WEAPONBOX);
 			b.CurrentTextureNumber = 7;
 			b.HudSpriteNumber = 7;
 			b.ChildWeaponClassName = -1;
@@ -420,7 +420,7 @@ namespace SnowSurvival
 			// entries.
 			b.MuzzleFire = -1;
 			b.MuzzleFireParticle = -1;
-			b.SetTextureSheet(13);
+			b.SetTextureSheet((short)G.TextureSheet.WEAPONBOX);
 			b.CurrentTextureNumber = 7;
 			b.HudSpriteNumber = 8;
 			b.ChildWeaponClassName = -1;
@@ -460,7 +460,7 @@ namespace SnowSurvival
 			b.HasLaser = false;
 			b.MuzzleFire = AnimationName.MuzzleFire_Tiny_2;
 			b.MuzzleFireParticle = AnimationName.MuzzleFire_Small;
-			b.SetTextureSheet(13);
+			b.SetTextureSheet((short)G.TextureSheet.WEAPONBOX);
 			b.CurrentTextureNumber = 7;
 			b.HudSpriteNumber = 13;
 			b.ChildWeaponClassName = -1;
@@ -505,7 +505,7 @@ namespace SnowSurvival
 			b.HasLaser = false;
 			b.MuzzleFire = AnimationName.MuzzleFire_Tiny_2;
 			b.MuzzleFireParticle = AnimationName.MuzzleFire_Small;
-			b.SetTextureSheet(13);
+			b.SetTextureSheet((short)G.TextureSheet.WEAPONBOX);
 			b.CurrentTextureNumber = 7;
 			b.HudSpriteNumber = 14;
 			b.ChildWeaponClassName = -1;
@@ -547,7 +547,7 @@ namespace SnowSurvival
 			b.HasLaser = false;
 			b.MuzzleFire = AnimationName.MuzzleFire_Tiny_2;
 			b.MuzzleFireParticle = AnimationName.MuzzleFire_Small;
-			b.SetTextureSheet(13);
+			b.SetTextureSheet((short)G.TextureSheet.WEAPONBOX);
 			b.CurrentTextureNumber = 7;
 			b.HudSpriteNumber = 16;
 			b.ChildWeaponClassName = -1;
@@ -589,7 +589,7 @@ namespace SnowSurvival
 			b.HasLaser = false;
 			b.MuzzleFire = AnimationName.MuzzleFire_Tiny_2;
 			b.MuzzleFireParticle = AnimationName.MuzzleFire_Small;
-			b.SetTextureSheet(13);
+			b.SetTextureSheet((short)G.TextureSheet.WEAPONBOX);
 			b.CurrentTextureNumber = 7;
 			b.HudSpriteNumber = 17;
 			b.ChildWeaponClassName = -1;
@@ -631,7 +631,7 @@ namespace SnowSurvival
 			b.HasLaser = false;
 			b.MuzzleFire = AnimationName.MuzzleFire_Tiny_2;
 			b.MuzzleFireParticle = AnimationName.MuzzleFire_Small;
-			b.SetTextureSheet(13);
+			b.SetTextureSheet((short)G.TextureSheet.WEAPONBOX);
 			b.CurrentTextureNumber = 7;
 			b.HudSpriteNumber = 15;
 			b.ChildWeaponClassName = -1;
@@ -680,7 +680,7 @@ namespace SnowSurvival
 			b.HasLaser = false;
 			b.MuzzleFire = AnimationName.MuzzleFire_Medium;
 			b.MuzzleFireParticle = AnimationName.MuzzleFire_Small;
-			b.SetTextureSheet(13);
+			b.SetTextureSheet((short)G.TextureSheet.WEAPONBOX);
 			b.CurrentTextureNumber = 7;
 			b.HudSpriteNumber = 18;
 			b.ChildWeaponClassName = -1;
@@ -730,7 +730,7 @@ namespace SnowSurvival
 			b.HasLaser = false;
 			b.MuzzleFire = AnimationName.MuzzleFire_Tiny_2;
 			b.MuzzleFireParticle = AnimationName.MuzzleFire_Small;
-			b.SetTextureSheet(13);
+			b.SetTextureSheet((short)G.TextureSheet.WEAPONBOX);
 			b.CurrentTextureNumber = 7;
 			b.HudSpriteNumber = 9;
 			b.ChildWeaponClassName = -1;
@@ -775,7 +775,7 @@ namespace SnowSurvival
 			b.HasLaser = false;
 			b.MuzzleFire = AnimationName.MuzzleFire_Tiny_2;
 			b.MuzzleFireParticle = AnimationName.MuzzleFire_Small;
-			b.SetTextureSheet(13);
+			b.SetTextureSheet((short)G.TextureSheet.WEAPONBOX);
 			b.CurrentTextureNumber = 7;
 			b.HudSpriteNumber = 10;
 			b.ChildWeaponClassName = -1;
@@ -822,7 +822,7 @@ namespace SnowSurvival
 			b.HasLaser = false;
 			b.MuzzleFire = AnimationName.MuzzleFire_Tiny_2;
 			b.MuzzleFireParticle = AnimationName.MuzzleFire_Small;
-			b.SetTextureSheet(13);
+			b.SetTextureSheet((short)G.TextureSheet.WEAPONBOX);
 			b.CurrentTextureNumber = 7;
 			b.HudSpriteNumber = 11;
 			b.ChildWeaponClassName = -1;
@@ -868,7 +868,7 @@ namespace SnowSurvival
 			b.FireOffset.Y = 19f;
 			b.HasLaser = false;
 			b.MuzzleFireParticle = AnimationName.MuzzleFire_Small;
-			b.SetTextureSheet(13);
+			b.SetTextureSheet((short)G.TextureSheet.WEAPONBOX);
 			b.CurrentTextureNumber = 7;
 			b.HudSpriteNumber = 12;
 			b.ChildWeaponClassName = -1;
@@ -913,7 +913,7 @@ namespace SnowSurvival
 			b.LaserOffset.Y = 14f;
 			b.MuzzleFire = AnimationName.MuzzleFire_Tiny_2;
 			b.MuzzleFireParticle = AnimationName.MuzzleFire_Small;
-			b.SetTextureSheet(13);
+			b.SetTextureSheet((short)G.TextureSheet.WEAPONBOX);
 			b.CurrentTextureNumber = 7;
 			b.HudSpriteNumber = 20;
 			b.ChildWeaponClassName = -1;
@@ -957,7 +957,7 @@ namespace SnowSurvival
 			b.LaserOffset.Y = 13f;
 			b.MuzzleFire = AnimationName.MuzzleFire_Tiny_2;
 			b.MuzzleFireParticle = AnimationName.MuzzleFire_Small;
-			b.SetTextureSheet(13);
+			b.SetTextureSheet((short)G.TextureSheet.WEAPONBOX);
 			b.CurrentTextureNumber = 7;
 			b.HudSpriteNumber = 19;
 			b.ChildWeaponClassName = -1;
@@ -1002,7 +1002,7 @@ namespace SnowSurvival
 
 			b.MuzzleFire = AnimationName.MuzzleFire_Tiny_2;
 			b.MuzzleFireParticle = AnimationName.MuzzleFire_Small;
-			b.SetTextureSheet(13);
+			b.SetTextureSheet((short)G.TextureSheet.WEAPONBOX);
 			b.CurrentTextureNumber = 7;
 			b.HudSpriteNumber = 21;
 			b.ChildWeaponClassName = -1;
@@ -1051,7 +1051,7 @@ namespace SnowSurvival
 			// rather than at its tip.
 			b.MuzzleFireParticle_2 = AnimationName.MuzzleFire_Small;
 			b.MuzzleFireParticle_2_Offset = new Vector2(-20, 16);
-			b.SetTextureSheet(13);
+			b.SetTextureSheet((short)G.TextureSheet.WEAPONBOX);
 			b.CurrentTextureNumber = 7;
 			b.HudSpriteNumber = 22;
 			b.ChildWeaponClassName = -1;
@@ -1088,7 +1088,7 @@ namespace SnowSurvival
 			b.HasLaser = false;
 			b.MuzzleFire = AnimationName.MuzzleFire_Tiny_2;
 			b.MuzzleFireParticle = AnimationName.MuzzleFire_Small;
-			b.SetTextureSheet(13);
+			b.SetTextureSheet((short)G.TextureSheet.WEAPONBOX);
 			b.CurrentTextureNumber = 7;
 			b.HudSpriteNumber = 13;
 			b.ChildWeaponClassName = -1;
@@ -1136,7 +1136,7 @@ namespace SnowSurvival
 			b.HasLaser = false;
 			b.MuzzleFire = -1;
 			b.MuzzleFireParticle = AnimationName.MuzzleFire_Small;
-			b.SetTextureSheet(13);
+			b.SetTextureSheet((short)G.TextureSheet.WEAPONBOX);
 			b.CurrentTextureNumber = 7;
 			b.HudSpriteNumber = 22;
 			b.ChildWeaponClassName = -1;
@@ -1169,7 +1169,7 @@ namespace SnowSurvival
 			b.FireOffset.X = 24f;
 			b.FireOffset.Y = 9f;
 			b.HasLaser = false;
-			b.SetTextureSheet(13);
+			b.SetTextureSheet((short)G.TextureSheet.WEAPONBOX);
 			b.CurrentTextureNumber = 7;
 			b.HudSpriteNumber = 3;
 			b.ChildWeaponClassName = -1;
@@ -1203,7 +1203,7 @@ namespace SnowSurvival
 			b.FireOffset.X = 16f;
 			b.FireOffset.Y = 9f;
 			b.HasLaser = false;
-			b.SetTextureSheet(13);
+			b.SetTextureSheet((short)G.TextureSheet.WEAPONBOX);
 			b.CurrentTextureNumber = 7;
 			b.HudSpriteNumber = 2;
 			b.ChildWeaponClassName = -1;
@@ -1237,7 +1237,7 @@ namespace SnowSurvival
 			b.FireOffset.X = 16f;
 			b.FireOffset.Y = 9f;
 			b.HasLaser = false;
-			b.SetTextureSheet(13);
+			b.SetTextureSheet((short)G.TextureSheet.WEAPONBOX);
 			b.CurrentTextureNumber = 7;
 			b.HudSpriteNumber = 2;
 			b.ChildWeaponClassName = -1;
@@ -1269,7 +1269,7 @@ namespace SnowSurvival
 			b.FireOffset.X = 0f;
 			b.FireOffset.Y = 0f;
 			b.HasLaser = false;
-			b.SetTextureSheet(13);
+			b.SetTextureSheet((short)G.TextureSheet.WEAPONBOX);
 			b.CurrentTextureNumber = 7;
 			b.HudSpriteNumber = 2;
 			b.ChildWeaponClassName = -1;
@@ -1311,7 +1311,7 @@ namespace SnowSurvival
 			b.HasLaser = false;
 			b.MuzzleFire = AnimationName.MuzzleFire_Tiny_2;
 			b.MuzzleFireParticle = AnimationName.MuzzleFire_Small;
-			b.SetTextureSheet(13);
+			b.SetTextureSheet((short)G.TextureSheet.WEAPONBOX);
 			b.CurrentTextureNumber = 7;
 			b.HudSpriteNumber = 11;
 			b.ChildWeaponClassName = -1;
@@ -1352,7 +1352,7 @@ namespace SnowSurvival
 			b.FireOffset.X = 20f;
 			b.FireOffset.Y = 0f;
 			b.HasLaser = false;
-			b.SetTextureSheet(13);
+			b.SetTextureSheet((short)G.TextureSheet.WEAPONBOX);
 			b.CurrentTextureNumber = 7;
 			b.HudSpriteNumber = 0;
 			b.ChildWeaponClassName = -1;
@@ -1383,7 +1383,7 @@ namespace SnowSurvival
 			b.FireOffset.X = 64f;
 			b.FireOffset.Y = 0f;
 			b.HasLaser = false;
-			b.SetTextureSheet(13);
+			b.SetTextureSheet((short)G.TextureSheet.WEAPONBOX);
 			b.CurrentTextureNumber = 7;
 			b.HudSpriteNumber = 1;
 			b.ChildWeaponClassName = -1;
@@ -1418,7 +1418,7 @@ namespace SnowSurvival
 			b.FireOffset.X = 0f;
 			b.FireOffset.Y = 0f;
 			b.HasLaser = false;
-			b.SetTextureSheet(13);
+			b.SetTextureSheet((short)G.TextureSheet.WEAPONBOX);
 			b.CurrentTextureNumber = 7;
 			b.HudSpriteNumber = 1;
 			b.ChildWeaponClassName = -1;
@@ -1453,7 +1453,7 @@ namespace SnowSurvival
 			b.FireOffset.Y = 0f;
 			b.HasLaser = false;
 			b.MuzzleFireParticle = -1;
-			b.SetTextureSheet(13);
+			b.SetTextureSheet((short)G.TextureSheet.WEAPONBOX);
 			b.CurrentTextureNumber = 7;
 			b.HudSpriteNumber =12;
 			b.ChildWeaponClassName = -1;
@@ -1489,7 +1489,7 @@ namespace SnowSurvival
 			b.FireOffset.X = 20f;
 			b.FireOffset.Y = 0f;
 			b.HasLaser = false;
-			b.SetTextureSheet(13);
+			b.SetTextureSheet((short)G.TextureSheet.WEAPONBOX);
 			b.CurrentTextureNumber = 7;
 			b.HudSpriteNumber = 0;
 			b.ChildWeaponClassName = -1;
@@ -1524,7 +1524,7 @@ namespace SnowSurvival
 			b.FireOffset.Y = 0f;
 			b.HasLaser = false;
 			b.MuzzleFireParticle = -1;
-			b.SetTextureSheet(13);
+			b.SetTextureSheet((short)G.TextureSheet.WEAPONBOX);
 			b.CurrentTextureNumber = 7;
 			b.HudSpriteNumber = 12;
 			b.ChildWeaponClassName = -1;
@@ -1564,7 +1564,7 @@ namespace SnowSurvival
 			b.FireOffset.Y = 0f;
 			b.HasLaser = false;
 			b.MuzzleFireParticle = -1;
-			b.SetTextureSheet(13);
+			b.SetTextureSheet((short)G.TextureSheet.WEAPONBOX);
 			b.CurrentTextureNumber = 7;
 			b.HudSpriteNumber = 12;
 			b.ChildWeaponClassName = -1;
@@ -1638,7 +1638,7 @@ namespace SnowSurvival
 			b.FireOffset.Y = 19f;
 			b.HasLaser = false;
 			b.MuzzleFireParticle = AnimationName.MuzzleFire_Small;
-			b.SetTextureSheet(13);
+			b.SetTextureSheet((short)G.TextureSheet.WEAPONBOX);
 			b.CurrentTextureNumber = 7;
 			b.HudSpriteNumber = 12;
 			b.ChildWeaponClassName = -1;

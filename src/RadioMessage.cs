@@ -75,8 +75,8 @@ namespace SnowSurvival
             byte alpha = (byte)this.Alpha;
             Color drawColor = new Color(alpha, alpha, alpha, alpha);
             Vector2 screenPosition = new Vector2(340, 100);
-            G.Draw((short)101, screenPosition, drawColor);
-            G.DrawString(G.Fonts.mir_custom_60_r, this.Text, screenPosition + new Vector2(80, 55), drawColor, 0);
+            G.Draw((short)G.TextureSheet.HUD_STATUS_BAR, screenPosition, drawColor);
+            G.DrawString(G.Fonts.mir_custom_60_r, this.Text, screenPosition + new Vector2(80, 55), drawColor, (int)G.Justification.Left);
         }
 
         /// <summary>
