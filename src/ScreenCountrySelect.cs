@@ -347,7 +347,7 @@ namespace SnowSurvival
 		{
 			get
 			{
-				float numberOfPages = (float)G.GameEngine.CountryDict.Count;
+				float numberOfPages = G.GameEngine.CountryDict.Count;
 				numberOfPages = numberOfPages / this.CountriesPerPage;
 				return ((int)Math.Ceiling(numberOfPages));
 			}

@@ -117,7 +117,7 @@ namespace SnowSurvival
 
 
             // Drawn last, over the logo and text, with alpha fading toward zero.
-            if (FadeInAlpha > (byte)0)
+            if (FadeInAlpha > 0)
             {
                 Color c = Color.Black;
                 c.A = FadeInAlpha;

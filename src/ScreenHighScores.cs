@@ -536,9 +536,9 @@ namespace SnowSurvival
                     {
                         // Flags are drawn only for a non-negative country present in the
                         // dictionary; unknown codes leave the column blank.
-                        if ((sp.Country >= 0) && (G.GameEngine.CountryDict.ContainsKey((int)sp.Country)))
+                        if ((sp.Country >= 0) && (G.GameEngine.CountryDict.ContainsKey(sp.Country)))
                         {
-                            G.Draw((short)G.TextureSheet.LEADERBOARD_GRIDBG, new Vector2(ColumnPosX_4 - 36, lineTop.Y + 14), G.GameEngine.CountryDict[(int)sp.Country].ImageNumber, 0f, 0.3f);
+                            G.Draw((short)G.TextureSheet.LEADERBOARD_GRIDBG, new Vector2(ColumnPosX_4 - 36, lineTop.Y + 14), G.GameEngine.CountryDict[sp.Country].ImageNumber, 0f, 0.3f);
 
 
                         }

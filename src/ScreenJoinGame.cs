@@ -636,11 +636,11 @@ namespace SnowSurvival
                 {
                     // Weapon icons are stacked under the character picture, 94 and 128 pixels
                     // down.
-                    G.Draw((short)G.SPRITESHEETBATCH_003, position + new Vector2(0, 94), G.MasterWeaponDetailsList[weaponA].HudSpriteNumber, 0, 1f);
+                    G.Draw(G.SPRITESHEETBATCH_003, position + new Vector2(0, 94), G.MasterWeaponDetailsList[weaponA].HudSpriteNumber, 0, 1f);
                 }
                 if (weaponB != G.NOSELECTION)
                 {
-                    G.Draw((short)G.SPRITESHEETBATCH_003, position + new Vector2(0, 128), G.MasterWeaponDetailsList[weaponB].HudSpriteNumber, 0, 1f);
+                    G.Draw(G.SPRITESHEETBATCH_003, position + new Vector2(0, 128), G.MasterWeaponDetailsList[weaponB].HudSpriteNumber, 0, 1f);
                 }
             }
         }

@@ -574,7 +574,7 @@ namespace SnowSurvival
                     // Rounds the award count up to whole rows so the last row is reached even when
                     // it is partly filled. With 23 awards and 10 across this is ceil(2.3) = 3
                     // rows, so the last row starts at index 20.
-                    float RowCountFloat = (float)G.GameEngine.AwardGridPositions.Count;
+                    float RowCountFloat = G.GameEngine.AwardGridPositions.Count;
                     RowCountFloat /= AwardsDisplayedAcross;
                     RowCountFloat = (float)Math.Ceiling(RowCountFloat);
 
@@ -755,7 +755,7 @@ namespace SnowSurvival
                         // The earnings award shows a percentage of 1,000,000 and no count. Turns
                         // is 0 so the count suffix below is skipped. For example, 250,000 gives
                         // 25%, and anything at or above the target gives 100%.
-                        float Percentage = (float)Stats.TotalEarnings;
+                        float Percentage = Stats.TotalEarnings;
                         Percentage /= 1000000f;
                         if (Percentage > 1f)
                         {
@@ -855,16 +855,16 @@ namespace SnowSurvival
 
                     case (int)Options.Country:
                         //Country Title
-                        if (!G.GameEngine.CountryDict.ContainsKey((int)Player.Country)) // If not set
+                        if (!G.GameEngine.CountryDict.ContainsKey(Player.Country)) // If not set
                         {
                             G.DrawString(FontToUse_Value, "[Country Not Set]", StringPos, FontToUse_Color, 1);
                         }
                         else // If set
                         {
                             StringPos.X = LeftShiftStats;
-                            G.DrawString(FontToUse_Value, G.GameEngine.CountryDict[(int)Player.Country].Name.ToString(), StringPos, FontToUse_Color, 0);
+                            G.DrawString(FontToUse_Value, G.GameEngine.CountryDict[Player.Country].Name.ToString(), StringPos, FontToUse_Color, 0);
 
-                            G.Draw((int)G.TextureSheet.LEADERBOARD_GRIDBG, new Vector2(RightShiftStats, yPos) + new Vector2(-32, -2), G.GameEngine.CountryDict[(int)Player.Country].ImageNumber, 0f, 0.5f);
+                            G.Draw((int)G.TextureSheet.LEADERBOARD_GRIDBG, new Vector2(RightShiftStats, yPos) + new Vector2(-32, -2), G.GameEngine.CountryDict[Player.Country].ImageNumber, 0f, 0.5f);
                             // When a country is set, its name is drawn in the label position. The
                             // title is cleared so "Country" is not drawn over it.
                             title = "";
@@ -1111,12 +1111,12 @@ namespace SnowSurvival
                             int Hits = Stats.TotalSlotHits(SelectedSlot);
                             int ShotsFired = Stats.TotalSlotShotsFired(SelectedSlot);
 
-                            Percentage =(float) Hits;
+                            Percentage = Hits;
                             // When there are no shots, or no hits, the hit count is left
                             // undivided. With 0 hits this gives 0%.
                             if ((Percentage > 0) && (ShotsFired > 0))
                             {
-                                Percentage /= (float)ShotsFired;
+                                Percentage /= ShotsFired;
                             }
                             // The ratio is rounded to 2 places before scaling, so accuracy is
                             // shown in whole percent. 37 hits from 120 shots gives 0.3083, which

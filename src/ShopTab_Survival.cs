@@ -64,7 +64,7 @@ namespace SnowSurvival
             }
             else
             {
-                G.Draw((short)232, drawPos + new Vector2(-45f, -10f), 0, 0f, 1.0f);
+                G.Draw(232, drawPos + new Vector2(-45f, -10f), 0, 0f, 1.0f);
             }
 
             // The highlight sprite replaces whatever sprite was chosen above, so a highlighted
@@ -81,11 +81,11 @@ namespace SnowSurvival
             Vector2 iconPos = drawPos + new Vector2(38f, 0f);
             if (weaponName == CurrentPlayer.SelectedSurvivalWeapon_A)
             {
-                G.Draw((short)233, iconPos, 0, 0f, 1f);
+                G.Draw(233, iconPos, 0, 0f, 1f);
             }
             if (weaponName == CurrentPlayer.SelectedSurvivalWeapon_B)
             {
-                G.Draw((short)233, iconPos, 0, 0f, 1f);
+                G.Draw(233, iconPos, 0, 0f, 1f);
             }
         }
 
@@ -229,7 +229,7 @@ namespace SnowSurvival
             Vector2 warningPos = screenPosition + new Vector2(15f, 250f);
             G.DrawString(G.Fonts.mir_custom_50_r, "     Unlock in 'Campaign' mode.", warningPos + new Vector2(0f, 2f), Color.Gold, 0);
 
-            G.Draw((short)232, warningPos + new Vector2(10f, 10f), 0, 0f, 1.0f);
+            G.Draw(232, warningPos + new Vector2(10f, 10f), 0, 0f, 1.0f);
         }
 
 
@@ -240,7 +240,7 @@ namespace SnowSurvival
             if (WeaponIsUnlocked(HighlightedWeaponName) == false)
             {
                 availableStr = "    Locked";
-                G.Draw((short)232, availPos + new Vector2(8f, 8f), 0, 0f, 1.0f);
+                G.Draw(232, availPos + new Vector2(8f, 8f), 0, 0f, 1.0f);
 
             }
             G.DrawString(G.Fonts.mir_custom_60_r, availableStr, availPos, Color.White, 0);
@@ -256,22 +256,22 @@ namespace SnowSurvival
             if (WeaponIsUnlocked(HighlightedWeaponName))
             {
 
-                G.Draw((short)246, screenPosition + new Vector2(200f, 110f), HighlightedWeaponMaster.HudSpriteNumber, 0f, 1f);
+                G.Draw(246, screenPosition + new Vector2(200f, 110f), HighlightedWeaponMaster.HudSpriteNumber, 0f, 1f);
             }
             else
             {
-                G.Draw((short)247, screenPosition + new Vector2(200f, 110f)
+                G.Draw(247, screenPosition + new Vector2(200f, 110f)
                                 , HighlightedWeaponMaster.HudSpriteNumber, Color.White, 0f, 1f);
             }
 
             if (HighlightedWeaponName == player.SelectedSurvivalWeapon_A)
             {
-                G.Draw((short)234, screenPosition + new Vector2(350f, 140f), 0, player.PlayerColor_Font, 0f, 1f);
+                G.Draw(234, screenPosition + new Vector2(350f, 140f), 0, player.PlayerColor_Font, 0f, 1f);
 
             }
             else if (HighlightedWeaponName == player.SelectedSurvivalWeapon_B)
             {
-                G.Draw((short)235, screenPosition + new Vector2(350f, 140f), 0, player.PlayerColor_Font, 0f, 1f);
+                G.Draw(235, screenPosition + new Vector2(350f, 140f), 0, player.PlayerColor_Font, 0f, 1f);
             }
         }
 

@@ -206,7 +206,7 @@ namespace SnowSurvival
                     case (int)STAT_NAMES.ACCURACY:
                         // Accuracy is stored as a 0..1 ratio and truncated to whole percent. For
                         // example, 0.4567 shows "45%" and 0.999 shows "99%".
-                        float accuracy = (float)DisplayStatFigures[stat.StatName];
+                        float accuracy = DisplayStatFigures[stat.StatName];
                         accuracy *= 100;
                         accuracy = (int)accuracy;
                         int accuracy_INT = (int)accuracy;

@@ -434,7 +434,7 @@ namespace SnowSurvival
             SpriteCenter.Y = textureDimensions.Y / 2;
             // Partial cells at the right edge are dropped here, so this count must match how
             // AddCollisionPoint numbers sprites.
-            SpriteCountPerRowOfSheet = ((int)((float)m_texture.Width / SpriteDimensions.X));
+            SpriteCountPerRowOfSheet = ((int)(m_texture.Width / SpriteDimensions.X));
             PixelsPerRowOfSheet = m_texture.Width;
             NumberOfSprites = 0;
             int currSprite = 0;
@@ -527,7 +527,7 @@ namespace SnowSurvival
             // Sheet-grid position of the pixel: the whole-sprite row times sprites per row, plus
             // the whole-sprite column. For a 64x64 sprite on a 256-wide sheet, pixel (row 70, col
             // 130) lands in grid row 1, column 2, so sprite 1*4+2 = 6.
-            int spriteNumber = ((int)((float)(row / SpriteDimensions.Y)) * SpriteCountPerRowOfSheet + (int)((float)(col / SpriteDimensions.X)));
+            int spriteNumber = ((int)(row / SpriteDimensions.Y) * SpriteCountPerRowOfSheet + (int)(col / SpriteDimensions.X));
             // Local coordinates inside the sprite's cell, measured from its top-left corner.
             int pixelX = col % (int)SpriteDimensions.X;
             int pixelY = row % (int)SpriteDimensions.Y;

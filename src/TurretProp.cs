@@ -323,7 +323,7 @@ namespace SnowSurvival
 
             Vector2 traceIncrement = Utilities.AngleToV2(this.Weapon.Rotation, TraceGap);
 
-            int tracesCount = (int)(weaponRange / TraceGap) + 1;
+            int tracesCount = weaponRange / TraceGap + 1;
 
             for (int n = 0; n < tracesCount; n++)
             {

@@ -536,7 +536,7 @@ namespace SnowSurvival
             }
 
 
-            float dam = (float)shotsFired * DamageBase * ProjectilesPerShot;
+            float dam = shotsFired * DamageBase * ProjectilesPerShot;
             // Each extra target a projectile can pass through counts as half a hit. Example:
             // penetration 3 adds 2 × 0.5 = 1 more full share of damage, which doubles the total.
             if (PenetrationBase > 1)
@@ -549,7 +549,7 @@ namespace SnowSurvival
 
             // The result is truncated toward zero, so a weapon dealing under 1 damage per second
             // shows 0.
-            return (int)((float)dam / 60f);
+            return (int)(dam / 60f);
 
         }
 
@@ -1006,7 +1006,7 @@ namespace SnowSurvival
         public void DrawLaser(SpriteBatch spriteBatch, Vector2 screenPosition, Vector2 toPosition, Color color)
         {
             // The colour is copied in, so forcing the alpha to 50 does not affect the caller.
-            color.A = (byte)50;
+            color.A = 50;
             if (!HasLaser)
             {
                 return;
