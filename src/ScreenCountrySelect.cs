@@ -250,7 +250,6 @@ namespace SnowSurvival
 			}
 			else
 			{
-				int countriesPerPage = this.CountriesPerPage;
 				if (FirstCountryOnPageIndex + HighlightedCountryGridPosition >= G.GameEngine.CountryIndexList.Count)
 				{
 					int columnOffset = LastCountryOnPageIndex % CountriesPerColumn;

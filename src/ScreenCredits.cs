@@ -419,11 +419,9 @@ namespace SnowSurvival
             // The page index starts at 0 but the label starts at 1. For example, page index 2 of 6
             // shows "3 / 6".
             int current = CurrentPage + 1;
-            int total = Credits.Count;
-            string size = current + " / " + total;
             G.DrawString(
                 G.Fonts.mir_custom_60_r,
-                size,
+                current + " / " + Credits.Count,
                 new Vector2(635, 620),
                 Color.White,
                 (int)G.Justification.Center);

@@ -233,7 +233,6 @@ namespace SnowSurvival
                 break; //because I'm only supporting 1 weapon type.
             }
             ObjectButtons.Add(64, new EditorButton(64, new TextureDetails(11, 9), new Vector2(posX, posY), "Object", "MapEnd"));
-            posY += 30;
            
         }
 

@@ -121,19 +121,17 @@ namespace SnowSurvival
             // Alpha values are cast straight to byte, so they are expected to stay within 0 to
             // 255.
             byte alpha = (byte)G.GameDirector.CampFadeInAlpha;
-            Color c = new Color(alpha, alpha, alpha, alpha);
-            G.Draw((short)G.TextureSheet.WHITE_PIXEL, new Rectangle(0, 0, G.VduSize.X, G.VduSize.Y), c);
+            G.Draw((short)G.TextureSheet.WHITE_PIXEL, new Rectangle(0, 0, G.VduSize.X, G.VduSize.Y), new Color(alpha, alpha, alpha, alpha));
         }
 
         private void DrawSurvivedMessage()
         {
             byte alpha = (byte)G.GameDirector.SurvivedFadeInAlpha;
-            Color c = new Color(alpha, alpha, alpha, alpha);
             G.DrawString(G.Fonts.mir_custom_100_r, 
                 "Survived", 
                 new Vector2(G.VduSize.X/2, 
                     G.VduSize.Y/2), 
-                c, 
+                new Color(alpha, alpha, alpha, alpha), 
                 2);
         }
 
@@ -141,8 +139,7 @@ namespace SnowSurvival
         {
             if (G.GameDirector.CampFadeOutAlpha <= 0) { return; }
             byte alpha = (byte)G.GameDirector.CampFadeOutAlpha;
-            Color c = new Color(alpha, alpha, alpha, alpha);
-            G.Draw((short)G.TextureSheet.WHITE_PIXEL, new Rectangle(0, 0, G.VduSize.X, G.VduSize.Y), c);
+            G.Draw((short)G.TextureSheet.WHITE_PIXEL, new Rectangle(0, 0, G.VduSize.X, G.VduSize.Y), new Color(alpha, alpha, alpha, alpha));
         }
 
         private void DrawWithNukeShader()

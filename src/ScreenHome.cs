@@ -292,7 +292,6 @@ namespace SnowSurvival
             {
                 Stats currentStats = StatsManager.Players[player.XboxName].Mode[(int)G.GAMEMODE.SURVIVAL];
                 int killCount = currentStats.TotalKills();
-                int awardsCount = currentStats.EarnedAwardCount();
                 if (killCount > 0)
                 {
                     returnMessage = "Beat this: I just killed " + Utilities.NumberAddComma(currentStats.TotalKills()) + " zombies in '" + StatsManager.GameName + "' on Xbox Indie Games!";

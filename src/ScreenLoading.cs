@@ -86,12 +86,10 @@ namespace SnowSurvival
                 {
                     // SetMap runs off the main thread. Completion is seen only by polling
                     // MapAssetsReady.
-                    ThreadStart start = new ThreadStart(() =>
+                    new Thread(() =>
                     {
                         G.GameDirector.SetMap(ChangeToMap);
-                    });
-                    Thread thread = new Thread(start);
-                    thread.Start();
+                    }).Start();
                     AssetsToldToLoad = true;
                     return;
                 }

@@ -50,8 +50,7 @@ namespace SnowSurvival
         /// </summary>
         public override void AfterPushSetup(Object inputObject)
         {
-            GamePlayer p = (GamePlayer)inputObject;
-            PlayerWaitingOn = p;
+            PlayerWaitingOn = (GamePlayer)inputObject;
         }
 
         /// <summary>

@@ -128,9 +128,7 @@ namespace SnowSurvival
 
             for (int tabCounter = 0; tabCounter < Tabs.Count; tabCounter++)
             {
-                Vector2 drawLocation = new Vector2(drawPos.X, drawPos.Y);
-
-                DrawTabIcon(drawLocation, tabCounter, false);
+                DrawTabIcon(drawPos, tabCounter, false);
 
                 drawPos += TabDrawGapOffset;
             }
@@ -142,9 +140,7 @@ namespace SnowSurvival
             // sits at screen + (357 + 96, 19).
             Vector2 drawPos = screenPosition + (TabDrawGapOffset * ActiveTab) + TabStartOffset;
 
-            Vector2 drawLocation = new Vector2(drawPos.X, drawPos.Y);
-
-            DrawTabIcon(drawLocation, ActiveTab, true);
+            DrawTabIcon(drawPos, ActiveTab, true);
         }
 
         /// <summary>
@@ -209,11 +205,9 @@ namespace SnowSurvival
             
             }
 
-                Color color = Color.White;
-                
                 //// This draws the player selected icon
 
-                this.SpriteBatch.Draw(_tex.GetTexture(), drawPos, _tex.GetSprite(0), color, 0, _tex.GetSpriteCenter(0), 1f, SpriteEffects.None, 0);
+                this.SpriteBatch.Draw(_tex.GetTexture(), drawPos, _tex.GetSprite(0), Color.White, 0, _tex.GetSpriteCenter(0), 1f, SpriteEffects.None, 0);
         }
 
         protected void SetAllConvirmBuyFalse()

@@ -48,12 +48,11 @@ namespace SnowSurvival
         protected override void LoadContent()
         {
             G.MainGameInstance = this;
-            Viewport viewPort = Graphics.GraphicsDevice.Viewport;
             
             // Setup a vitual display area.            
             // VDU is the Resolution dimension in pixels 
             
-            G.VduSize = new Point(viewPort.Width, Graphics.GraphicsDevice.Viewport.Height);
+            G.VduSize = new Point(Graphics.GraphicsDevice.Viewport.Width, Graphics.GraphicsDevice.Viewport.Height);
 
             G.SpriteBatch = new SpriteBatch(GraphicsDevice);            
             

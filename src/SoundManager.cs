@@ -348,8 +348,7 @@ namespace SnowSurvival
                 
                 // XACT categories are looked up by name, so the SoundCat enum member names must
                 // match the category names in the project exactly.
-                string catName = ((G.SoundCat)category).ToString();
-                m_AudioEngine.GetCategory(catName).SetVolume(newVolume);
+                m_AudioEngine.GetCategory(((G.SoundCat)category).ToString()).SetVolume(newVolume);
             }
             catch
             {
@@ -363,8 +362,7 @@ namespace SnowSurvival
         {
             try
             {
-                string catName = ((G.SoundCat)category).ToString();
-                m_AudioEngine.GetCategory(catName).Pause();
+                m_AudioEngine.GetCategory(((G.SoundCat)category).ToString()).Pause();
             }
             catch { }
         }
@@ -372,8 +370,7 @@ namespace SnowSurvival
         {
             try
             {
-                string catName = ((G.SoundCat)category).ToString();
-                m_AudioEngine.GetCategory(catName).Resume();
+                m_AudioEngine.GetCategory(((G.SoundCat)category).ToString()).Resume();
             }
             catch { }
         }
@@ -381,8 +378,7 @@ namespace SnowSurvival
         {
             try
             {
-                string catName = ((G.SoundCat)category).ToString();
-                m_AudioEngine.GetCategory(catName).Stop(AudioStopOptions.Immediate);
+                m_AudioEngine.GetCategory(((G.SoundCat)category).ToString()).Stop(AudioStopOptions.Immediate);
             }
             catch { }
         }

@@ -89,10 +89,8 @@ namespace SnowSurvival
         protected virtual void DrawPlayerCash(Vector2 screenPosition, GamePlayer player)
         {
             if(player.Prop == null){return;}
-            Vector2 positionOffset = new Vector2(40f, 12f);
-            Vector2 drawPosition = screenPosition + positionOffset;
-            string strCash = "$ " + player.Prop.CashAvailable.ToString();
-            G.DrawString(G.Fonts.mir_custom_60_r, strCash, drawPosition, Color.White);
+            Vector2 drawPosition = screenPosition + new Vector2(40f, 12f);
+            G.DrawString(G.Fonts.mir_custom_60_r, "$ " + player.Prop.CashAvailable.ToString(), drawPosition, Color.White);
         }
 
         public void ResetStatDisplayFigures()

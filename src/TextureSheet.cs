@@ -438,7 +438,6 @@ namespace SnowSurvival
             PixelsPerRowOfSheet = m_texture.Width;
             NumberOfSprites = 0;
             int currSprite = 0;
-            int currentX = 0;
             int currentY = 0;
             Color[] imageTextureData;
 

@@ -328,8 +328,7 @@ namespace SnowSurvival
         /// </summary>
         public static StorageContainer OpenContainer(StorageDevice device, string containerName)
         {
-            IAsyncResult result = device.BeginOpenContainer(containerName, null, null);
-            return device.EndOpenContainer(result);
+            return device.EndOpenContainer(device.BeginOpenContainer(containerName, null, null));
         }
 
         #endregion

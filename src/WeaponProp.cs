@@ -1012,9 +1012,7 @@ namespace SnowSurvival
                 return;
             }
 
-            Vector2 laserOffset = Utilities.RotateAroundOrigin(LaserOffset, Rotation);
-
-            Vector2 laserPos = laserOffset;
+            Vector2 laserPos = Utilities.RotateAroundOrigin(LaserOffset, Rotation);
             laserPos += Position;
 
             Rectangle startTexture = G.TextureSheets[(int)G.TextureSheet.LASER_BEAM].GetSprite((int)G.LaserTexture.Start);
@@ -1199,13 +1197,10 @@ namespace SnowSurvival
                     {
                         return false;
                     }
-                    float fireAngleRadians = Utilities.V2ToAngle(fireOffsetPLus);
-
-                    Rotation += fireAngleRadians;
+                    Rotation += Utilities.V2ToAngle(fireOffsetPLus);
 
 
-                    float newRotation = FireSequenceOffset[animationFrame];
-                    Rotation -= newRotation;
+                    Rotation -= FireSequenceOffset[animationFrame];
 
 
                     fireOffsetThis = fireOffsetPLus;
