@@ -696,63 +696,63 @@ namespace SnowSurvival
                 Vector2 StartPos = new Vector2(238, 340);
                 
                 String Title = Award.DisplayName;
-                int Turns = 0;
+                int target = 0;
                 int Value = 0;
                 
 
                 #region Set up what needs to be displayed for each individual award (if it is an award with a int amount that can be displayed)
                 switch (G.GameEngine.AwardGridPositions[SelectedAwardIndex])
                 {
-                    // Turns is the target and Value the progress, capped at the target so the
+                    // target is the count to reach and Value the progress, capped at it so the
                     // title never shows something like 120/100.
                     case 4:
-                        Turns = 100;
-                        Value = Math.Min(Stats.WeaponKills(24), Turns);
+                        target = 100;
+                        Value = Math.Min(Stats.WeaponKills(24), target);
                         break;
                     case 0:
-                        Turns = 1;
-                        Value = Math.Min(Stats.TotalKills(), Turns);
+                        target = 1;
+                        Value = Math.Min(Stats.TotalKills(), target);
                         break;
                     case 1:
-                        Turns = 1000;
-                        Value = Math.Min(Stats.TotalKills(), Turns);
+                        target = 1000;
+                        Value = Math.Min(Stats.TotalKills(), target);
                         break;
                     case 2:
-                        Turns = 10000;
-                        Value = Math.Min(Stats.TotalKills(), Turns);
+                        target = 10000;
+                        Value = Math.Min(Stats.TotalKills(), target);
                         break;
                     case 3:
-                        Turns = 50000;
-                        Value = Math.Min(Stats.TotalKills(), Turns);
+                        target = 50000;
+                        Value = Math.Min(Stats.TotalKills(), target);
                         break;
 
                     case 13:
-                        Turns = G.PistolCount;
-                        Value = Math.Min(Player.AvailableSurvivalSlotWeapons_Count(G.WeaponSlot.PISTOL), Turns);
+                        target = G.PistolCount;
+                        Value = Math.Min(Player.AvailableSurvivalSlotWeapons_Count(G.WeaponSlot.PISTOL), target);
                         break;
                     case 16:
-                        Turns = G.RifleCount;
-                        Value = Math.Min(Player.AvailableSurvivalSlotWeapons_Count(G.WeaponSlot.RIFLE), Turns);
+                        target = G.RifleCount;
+                        Value = Math.Min(Player.AvailableSurvivalSlotWeapons_Count(G.WeaponSlot.RIFLE), target);
                         break;
                     case 14:
-                        Turns = G.ShotgunCount;
-                        Value = Math.Min(Player.AvailableSurvivalSlotWeapons_Count(G.WeaponSlot.SHOTGUN), Turns);
+                        target = G.ShotgunCount;
+                        Value = Math.Min(Player.AvailableSurvivalSlotWeapons_Count(G.WeaponSlot.SHOTGUN), target);
                         break;
                     case 15:
-                        Turns = G.SmgCount;
-                        Value = Math.Min(Player.AvailableSurvivalSlotWeapons_Count(G.WeaponSlot.SMG), Turns);
+                        target = G.SmgCount;
+                        Value = Math.Min(Player.AvailableSurvivalSlotWeapons_Count(G.WeaponSlot.SMG), target);
                         break;
                     case 17:
-                        Turns = G.SniperCount;
-                        Value = Math.Min(Player.AvailableSurvivalSlotWeapons_Count(G.WeaponSlot.SNIPER), Turns);
+                        target = G.SniperCount;
+                        Value = Math.Min(Player.AvailableSurvivalSlotWeapons_Count(G.WeaponSlot.SNIPER), target);
                         break;
                     case 18:
-                        Turns = G.AllWeaponCount;
-                        Value = Math.Min(Player.AvailableSurvivalSlotWeapons_Count(G.WeaponSlot.ALL), Turns);
+                        target = G.AllWeaponCount;
+                        Value = Math.Min(Player.AvailableSurvivalSlotWeapons_Count(G.WeaponSlot.ALL), target);
                         break;
                     case 11:
-                        Turns = 0;
-                        // The earnings award shows a percentage of 1,000,000 and no count. Turns
+                        target = 0;
+                        // The earnings award shows a percentage of 1,000,000 and no count. target
                         // is 0 so the count suffix below is skipped. For example, 250,000 gives
                         // 25%, and anything at or above the target gives 100%.
                         float Percentage = Stats.TotalEarnings;
@@ -770,9 +770,9 @@ namespace SnowSurvival
                 #endregion
 
                 #region Add the progress to the title
-                if (Turns > 0)
+                if (target > 0)
                 {
-                    Title += "  (" + Utilities.NumberAddComma(Value) + "/" + Utilities.NumberAddComma(Turns) + ")";
+                    Title += "  (" + Utilities.NumberAddComma(Value) + "/" + Utilities.NumberAddComma(target) + ")";
                 }
                 #endregion
 

@@ -50,8 +50,8 @@ namespace SnowSurvival
         //for sheets that need to be xml loaded
         public TextureSheet(G.TextureSheet sheet, string folder)
         {
-            string xmlStyle = sheet.ToString();
-            string path = "Content\\Textures\\" + folder + "\\" + xmlStyle;
+            string sheetName = sheet.ToString();
+            string path = "Content\\Textures\\" + folder + "\\" + sheetName;
             m_texture = G.MainGameInstance.Content.Load<Texture2D>(path);
            
             NumberOfSprites = 0;
@@ -414,8 +414,8 @@ namespace SnowSurvival
         //for single blank spritesheets
         public TextureSheet(G.TextureSheet sheet, string folder, Vector2 textureDimensions, bool hasHitBoxSheet, bool hasCollision, bool mapSpecific)
         {
-            string xmlStyle = sheet.ToString();
-            m_texture = G.MainGameInstance.Content.Load<Texture2D>("Content\\Textures\\" + folder + "\\" + xmlStyle);
+            string sheetName = sheet.ToString();
+            m_texture = G.MainGameInstance.Content.Load<Texture2D>("Content\\Textures\\" + folder + "\\" + sheetName);
             IsMapSpecific = mapSpecific;
 
             m_HasCriticalHitZone = false;
@@ -462,7 +462,7 @@ namespace SnowSurvival
             }
             if (hasHitBoxSheet)
             {
-                Texture2D hitboxTexture = G.GameEngine.ContentManager.Load<Texture2D>("Content\\Textures\\" + folder + "\\" + xmlStyle + "_HB");
+                Texture2D hitboxTexture = G.GameEngine.ContentManager.Load<Texture2D>("Content\\Textures\\" + folder + "\\" + sheetName + "_HB");
                 m_HasCriticalHitZone = true;
 
                 ContactPixelsCritical = new Dictionary<int, List<int>>();

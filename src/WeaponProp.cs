@@ -1041,11 +1041,11 @@ namespace SnowSurvival
         /// </summary>
         public bool FireWithTempRange(bool isPrimary, int animationFrame, float percentageDistance)
         {
-            int rr = ProjectileRangeActive;
-            ProjectileRangeActive = (int)(percentageDistance * rr);
-            bool f = Fire(animationFrame);
-            ProjectileRangeActive = rr;
-            return f;
+            int fullRange = ProjectileRangeActive;
+            ProjectileRangeActive = (int)(percentageDistance * fullRange);
+            bool fired = Fire(animationFrame);
+            ProjectileRangeActive = fullRange;
+            return fired;
         }
 
         /// <summary>
