@@ -155,7 +155,7 @@ namespace SnowSurvival
         {
             switch (action)
             {
-                case 2:
+                case (int)G.MenuActions.BButton:
                     // Cleared so no leftover waypoints remain in the queue for a later showing.
                     Waypoints.Clear();
                     G.GameEngine.PopGameScreen(G.GAMESCREEN.CAMERA_PAN);

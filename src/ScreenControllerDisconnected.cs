@@ -51,7 +51,7 @@ namespace SnowSurvival
             G.DrawString(G.Fonts.mir_custom_70_b,
                 "Controller Disconnected",
                 new Vector2(640, 320),
-                Color.White, 2);
+                Color.White, (int)G.Justification.Center);
 
             m_SpriteBatch.End();
         }

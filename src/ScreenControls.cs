@@ -62,8 +62,8 @@ namespace SnowSurvival
         {
             switch (action)
             {
-                case 2:
-                case 3:
+                case (int)G.MenuActions.BButton:
+                case (int)G.MenuActions.AButton:
                     {
                         // Also reset on push, so the next showing starts on page 0 either way.
                         CurrentPage = 0;
@@ -72,16 +72,16 @@ namespace SnowSurvival
                     break;
                 // Four different action codes each flip forward or back, so any of these inputs
                 // turns the page.
-                case 9:
-                case 10:
-                case 12:
-                case 14:
+                case (int)G.MenuActions.DPadRight:
+                case (int)G.MenuActions.RightShoulder:
+                case (int)G.MenuActions.RightTrigger:
+                case (int)G.MenuActions.RightStickRight:
                     NextPage();
                     break;
-                case 8:
-                case 11:
-                case 13:
-                case 15:
+                case (int)G.MenuActions.DPadLeft:
+                case (int)G.MenuActions.LeftShoulder:
+                case (int)G.MenuActions.LeftTrigger:
+                case (int)G.MenuActions.RightStickLeft:
                     PreviousPage();
                     break;
             }

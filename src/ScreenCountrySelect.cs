@@ -103,7 +103,7 @@ namespace SnowSurvival
 					// select the country
 					if (ActivePlayer != null)
 					{
-						G.SoundMgr.Play(141);
+						G.SoundMgr.Play((int)G.Sound.ui_select);
 						ActivePlayer.Country = (short)G.GameEngine.CountryIndexList[HighlightedCountryIndex];
 					}
 					break;
@@ -141,7 +141,7 @@ namespace SnowSurvival
 		/// </summary>
 		private void NavigateHighlightRight()
 		{
-			G.SoundMgr.Play(138);
+			G.SoundMgr.Play((int)G.Sound.ui_navigate);
 			HighlightedCountryGridPosition += CountriesPerColumn;
 			if (HighlightedCountryGridPosition > CountriesPerPage)
 			{
@@ -161,7 +161,7 @@ namespace SnowSurvival
 		/// </summary>
 		private void NavigateHighlightLeft()
 		{
-			G.SoundMgr.Play(138);
+			G.SoundMgr.Play((int)G.Sound.ui_navigate);
 			HighlightedCountryGridPosition -= CountriesPerColumn;
 			if (HighlightedCountryGridPosition < 0)
 			{
@@ -180,7 +180,7 @@ namespace SnowSurvival
 		/// </summary>
 		private void NavigateHighlightUp()
 		{
-			G.SoundMgr.Play(138);
+			G.SoundMgr.Play((int)G.Sound.ui_navigate);
 			if ((HighlightedCountryGridPosition % CountriesPerColumn) == 0)
 			{
 				// wrap to bottom of list to next column, or bottom of screen if no next column
@@ -204,7 +204,7 @@ namespace SnowSurvival
 		/// </summary>
 		private void NavigateHighlightDown()
 		{
-			G.SoundMgr.Play(138);
+			G.SoundMgr.Play((int)G.Sound.ui_navigate);
 			HighlightedCountryGridPosition++;
 			if ((HighlightedCountryGridPosition % CountriesPerColumn) == 0)
 			{
@@ -278,7 +278,7 @@ namespace SnowSurvival
 			G.Draw(209, new Vector2(927, 543));
 			G.Draw(210, new Vector2(1000, 543));
 			// The page counter is shown 1-based.
-			G.DrawString(G.Fonts.mir_custom_60_r, (CurrentPageIndex + 1).ToString() + "/" + NumberOfPages.ToString(), (new Vector2(1000, 550)), Color.White, 1);
+			G.DrawString(G.Fonts.mir_custom_60_r, (CurrentPageIndex + 1).ToString() + "/" + NumberOfPages.ToString(), (new Vector2(1000, 550)), Color.White, (int)G.Justification.Right);
 
 			// draw the countries
 			DrawCountries();
@@ -294,7 +294,7 @@ namespace SnowSurvival
 		private void DrawShadedBackground()
 		{
 			Color dimmedEffect = new Color(0, 0, 0, 175);
-			G.Draw(179, new Rectangle(0, 0, G.VduSize.X, G.VduSize.Y), dimmedEffect);
+			G.Draw((short)G.TextureSheet.WHITE_PIXEL, new Rectangle(0, 0, G.VduSize.X, G.VduSize.Y), dimmedEffect);
 		}
 
 		/// <summary>
@@ -302,7 +302,7 @@ namespace SnowSurvival
 		/// </summary>
 		private void PageLeft()
 		{
-			G.SoundMgr.Play(141);
+			G.SoundMgr.Play((int)G.Sound.ui_select);
 			CurrentPageIndex--;
 			if (CurrentPageIndex < 0)
 			{
@@ -317,7 +317,7 @@ namespace SnowSurvival
 		/// </summary>
 		private void PageRight()
 		{
-			G.SoundMgr.Play(141);
+			G.SoundMgr.Play((int)G.Sound.ui_select);
 			CurrentPageIndex++;
 			if (CurrentPageIndex >= NumberOfPages)
 			{
@@ -379,7 +379,7 @@ namespace SnowSurvival
 
 		private void DrawCountries()
 		{
-			TextureSheet overlaySheet = (G.TextureSheets[25]);
+			TextureSheet overlaySheet = (G.TextureSheets[(short)G.TextureSheet.LEADERBOARD_GRIDBG]);
 
 			Vector2 firstCountryPos = new Vector2(170, 90);
 			Vector2 colSpace = new Vector2(30, 350);
@@ -438,7 +438,7 @@ namespace SnowSurvival
 
 		private void DrawSelectedCountry()
 		{
-			TextureSheet overlaySheet = (G.TextureSheets[25]);
+			TextureSheet overlaySheet = (G.TextureSheets[(short)G.TextureSheet.LEADERBOARD_GRIDBG]);
 
 			// An unknown country code resets the player's choice to -1. The lookups below then use
 			// that key.

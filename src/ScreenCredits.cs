@@ -317,7 +317,7 @@ namespace SnowSurvival
         /// </summary>
         private void NextPage()
         {
-            G.SoundMgr.Play(141);
+            G.SoundMgr.Play((int)G.Sound.ui_select);
 
             CurrentPage++;
             if (CurrentPage >= Credits.Count)
@@ -331,7 +331,7 @@ namespace SnowSurvival
         /// </summary>
         private void PreviousPage()
         {
-            G.SoundMgr.Play(141);
+            G.SoundMgr.Play((int)G.Sound.ui_select);
 
             CurrentPage--;
             if (CurrentPage < 0)

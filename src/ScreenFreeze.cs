@@ -37,7 +37,7 @@ namespace SnowSurvival
             switch (action)
             {
                 // Action 2 closes this screen.
-                case 2:
+                case (int)G.MenuActions.BButton:
                     G.GameEngine.PopGameScreen(G.GAMESCREEN.FREEZE);
                     break;
             }

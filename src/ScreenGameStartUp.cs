@@ -69,7 +69,7 @@ namespace SnowSurvival
                         // The home screen is pushed before general data loads, so loading runs
                         // with HOME already on the stack.
                         G.GameEngine.LoadGeneralData();
-                        G.SoundMgr.Play(142);
+                        G.SoundMgr.Play((int)G.Sound.ui_startgame);
                     }
                     else
                     {
@@ -110,7 +110,7 @@ namespace SnowSurvival
 
             Vector2 logoPos = new Vector2(G.VduSize.X / 2, G.VduSize.Y / 2);
 
-            m_SpriteBatch.Draw(G.TextureSheets[80].GetTexture(), logoPos, G.TextureSheets[80].GetSprite(0), Color.White, 0.0f, G.TextureSheets[80].GetSpriteCenter(0),
+            m_SpriteBatch.Draw(G.TextureSheets[(short)G.TextureSheet.LOGO].GetTexture(), logoPos, G.TextureSheets[(short)G.TextureSheet.LOGO].GetSprite(0), Color.White, 0.0f, G.TextureSheets[(short)G.TextureSheet.LOGO].GetSpriteCenter(0),
                 G.Zoom, SpriteEffects.None, 0);
 
             G.DrawString(G.Fonts.mir_custom_70_r, "Press Start", new Vector2(G.VduSize.X / 2-80, G.VduSize.Y-128), Color.White);
@@ -122,7 +122,7 @@ namespace SnowSurvival
                 Color c = Color.Black;
                 c.A = FadeInAlpha;
 
-                m_SpriteBatch.Draw(G.TextureSheets[179].GetTexture(), new Rectangle(0, 0, G.VduSize.X, G.VduSize.Y), c);
+                m_SpriteBatch.Draw(G.TextureSheets[(short)G.TextureSheet.WHITE_PIXEL].GetTexture(), new Rectangle(0, 0, G.VduSize.X, G.VduSize.Y), c);
             }
            
             m_SpriteBatch.End();

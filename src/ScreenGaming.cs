@@ -132,7 +132,7 @@ namespace SnowSurvival
                 new Vector2(G.VduSize.X/2, 
                     G.VduSize.Y/2), 
                 new Color(alpha, alpha, alpha, alpha), 
-                2);
+                (int)G.Justification.Center);
         }
 
         private void DrawFadeOut()

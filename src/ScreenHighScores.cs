@@ -398,7 +398,7 @@ namespace SnowSurvival
             if (DisplayGlobal) display = "Local scores";
             else display = "Global scores";
 
-            G.DrawString(G.Fonts.mir_custom_60_r, display,new Vector2(952f, 620f), Color.LightGray, 1);
+            G.DrawString(G.Fonts.mir_custom_60_r, display,new Vector2(952f, 620f), Color.LightGray, (int)G.Justification.Right);
             Utilities.DrawButton(m_SpriteBatch, new Vector2(970, 630), 0.35f, Utilities.USE_Y);
                  
 
@@ -407,22 +407,22 @@ namespace SnowSurvival
         private void DrawTrialModeMessage()
         {
 
-            G.DrawString(G.Fonts.mir_custom_60_r, "Global 'High Scores' not available in trial mode", new Vector2(640f, 350f), Color.White, 2);
-            G.DrawString(G.Fonts.mir_custom_60_r, "Unlock full game", new Vector2(610f, 390f), Color.White, 2);
+            G.DrawString(G.Fonts.mir_custom_60_r, "Global 'High Scores' not available in trial mode", new Vector2(640f, 350f), Color.White, (int)G.Justification.Center);
+            G.DrawString(G.Fonts.mir_custom_60_r, "Unlock full game", new Vector2(610f, 390f), Color.White, (int)G.Justification.Center);
             Utilities.DrawButton(m_SpriteBatch, new Vector2(714, 398), 0.35f, Utilities.USE_A);
 
         }
 
         private void DrawGlobalStatsOffMessage()
         {            
-            G.DrawString(G.Fonts.mir_custom_60_r, "Global 'High Scores' have been turned off.", new Vector2(640f, 350f), Color.White, 2);
-            G.DrawString(G.Fonts.mir_custom_60_r, "Turn on", new Vector2(625f, 390f), Color.White, 2);
+            G.DrawString(G.Fonts.mir_custom_60_r, "Global 'High Scores' have been turned off.", new Vector2(640f, 350f), Color.White, (int)G.Justification.Center);
+            G.DrawString(G.Fonts.mir_custom_60_r, "Turn on", new Vector2(625f, 390f), Color.White, (int)G.Justification.Center);
             Utilities.DrawButton(m_SpriteBatch, new Vector2(685, 398), 0.35f, Utilities.USE_A);
         }
 
         private void DrawLiveGoldPlayerRequiredMessage()
         {
-            G.DrawString(G.Fonts.mir_custom_60_r, "Online 'High Scores' requires an Xbox LIVE Gold user\nto be playing and 'High Scores' to be turned on.", new Vector2(640f, 350f), Color.White, 2);            
+            G.DrawString(G.Fonts.mir_custom_60_r, "Online 'High Scores' requires an Xbox LIVE Gold user\nto be playing and 'High Scores' to be turned on.", new Vector2(640f, 350f), Color.White, (int)G.Justification.Center);            
         }
 
 
@@ -599,7 +599,7 @@ namespace SnowSurvival
             string topleft = "Global High Scores";
             
             if (!DisplayGlobal) topleft = "Local High Scores";
-            G.DrawString(G.Fonts.mir_custom_70_b, topleft, new Vector2(G.HalfVDU.X, 86), Color.Gold, 2);
+            G.DrawString(G.Fonts.mir_custom_70_b, topleft, new Vector2(G.HalfVDU.X, 86), Color.Gold, (int)G.Justification.Center);
             
         }
 
@@ -622,7 +622,7 @@ namespace SnowSurvival
                     break;
             }
 
-            G.DrawString(G.Fonts.mir_custom_60_r, displayString, stringPosVec, Color.White, 2);
+            G.DrawString(G.Fonts.mir_custom_60_r, displayString, stringPosVec, Color.White, (int)G.Justification.Center);
 
             Color arrowColor = Color.White;
             if (CurrentChart == 0) arrowColor = Color.DimGray;
@@ -645,7 +645,7 @@ namespace SnowSurvival
             int totalPages = PageCountZeroBased() + 1;
             string pageString = "Page " + displayPage.ToString() + " / " + totalPages.ToString();
 
-            G.DrawString(G.Fonts.mir_custom_60_r, pageString, new Vector2(pageNavX, pageNavY), Color.White, 2);
+            G.DrawString(G.Fonts.mir_custom_60_r, pageString, new Vector2(pageNavX, pageNavY), Color.White, (int)G.Justification.Center);
 
             Color arrowColor = Color.White;
             // The arrow artwork is swapped against position: the up arrow marks the previous page

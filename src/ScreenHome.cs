@@ -101,7 +101,7 @@ namespace SnowSurvival
                 case (int)G.MenuActions.AButton:
                 case (int)G.MenuActions.StartButton:
 
-                    G.SoundMgr.Play(141);
+                    G.SoundMgr.Play((int)G.Sound.ui_select);
                     switch (CurrentSelection)
                     {
                         case 0:
@@ -267,7 +267,7 @@ namespace SnowSurvival
 							}
 							else
 							{
-								G.SoundMgr.Play(139);
+								G.SoundMgr.Play((int)G.Sound.ui_select_error);
 								G.GameEngine.PushMenuScreen(G.GAMESCREEN.LIVE_REQUIRED, null);
 							}
 						}
@@ -329,7 +329,7 @@ namespace SnowSurvival
                     drawFont = G.Fonts.mir_custom_60_b;
                 }
 
-                G.DrawString(drawFont, MenuOptions[i], MenuPosition + MenuPositionItemOffset, drawColour, 2);
+                G.DrawString(drawFont, MenuOptions[i], MenuPosition + MenuPositionItemOffset, drawColour, (int)G.Justification.Center);
 
                 MenuPositionItemOffset += MenuPositionItemGap;
             }
@@ -380,7 +380,7 @@ namespace SnowSurvival
                     "(" + lowerString + ")",
                     new Vector2(640, 614),
                     Color.LightGray,
-                    2);
+                    (int)G.Justification.Center);
 			}
 
 

@@ -521,7 +521,7 @@ namespace SnowSurvival
             GamePlayer player = G.SignInManager.Players[playerNumber];
             // Reads the Mode[1] stats for every play mode; the lookup uses the player's name as
             // the key.
-            Stats stats = StatsManager.Players[player.XboxName].Mode[1];
+            Stats stats = StatsManager.Players[player.XboxName].Mode[(int)G.GAMEMODE.SURVIVAL];
             if (G.GameDirector.PlayMode == (int)G.GAMEMODE.SURVIVAL)
             {
                 avatarPosition = JoinDisplayPositions[playerNumber] + new Vector2(155f, 70f);

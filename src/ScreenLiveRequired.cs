@@ -49,12 +49,12 @@ namespace SnowSurvival
         {
             switch (action)
             {
-                case 0:
-                case 1:
-                case 2:
-                case 3:
-                case 4:
-                case 5:
+                case (int)G.MenuActions.XButton:
+                case (int)G.MenuActions.YButton:
+                case (int)G.MenuActions.BButton:
+                case (int)G.MenuActions.AButton:
+                case (int)G.MenuActions.StartButton:
+                case (int)G.MenuActions.BackButton:
                     // The check above runs before this in Update, so 1200 is already past 150 and
                     // the next Update pops the screen.
                     TimeOutCounter = 20 * 60;
@@ -77,7 +77,7 @@ namespace SnowSurvival
             Color opacity = Color.Black;
             opacity.A = 190;
             m_SpriteBatch.Draw(G.TextureSheets[(short)G.TextureSheet.WHITE_PIXEL].GetTexture(), new Rectangle(0, 0, 1280, 720), null, opacity);
-            G.DrawString(G.Fonts.mir_custom_70_b, "LIVE Account Required", new Vector2(640, 345), Color.White, 2);
+            G.DrawString(G.Fonts.mir_custom_70_b, "LIVE Account Required", new Vector2(640, 345), Color.White, (int)G.Justification.Center);
 
             m_SpriteBatch.End();
         }

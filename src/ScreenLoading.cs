@@ -165,7 +165,7 @@ namespace SnowSurvival
 
             Color white = Color.Black;
             white.A = 255;
-            m_SpriteBatch.Draw(G.TextureSheets[179].GetTexture(), new Rectangle(0, 0, 1280, 720), white);
+            m_SpriteBatch.Draw(G.TextureSheets[(short)G.TextureSheet.WHITE_PIXEL].GetTexture(), new Rectangle(0, 0, 1280, 720), white);
 
             Vector2 xx = new Vector2();
             xx.X = (G.VduSize.X) - 140;

@@ -192,7 +192,7 @@ namespace SnowSurvival
             // When the game is complete, an overlay texture is stretched over the whole screen
             // after the background and before the panels.
             if(GameComplete == true)
-              m_SpriteBatch.Draw(G.TextureSheets[299].GetTexture(), new Rectangle(0, 0, G.VduSize.X, G.VduSize.Y), Color.White);
+              m_SpriteBatch.Draw(G.TextureSheets[(short)G.TextureSheet.DUNGEON_FADE].GetTexture(), new Rectangle(0, 0, G.VduSize.X, G.VduSize.Y), Color.White);
             
 
             DrawStats();

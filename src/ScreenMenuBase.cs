@@ -16,7 +16,7 @@ namespace SnowSurvival
         protected SpriteBatch m_SpriteBatch;
 
         protected string[] MenuOptions;
-        protected int CurrentSelectionChangeSound = 138;
+        protected int CurrentSelectionChangeSound = (int)G.Sound.ui_navigate;
         protected short BackgroundImage = 83;
         protected Vector2 MenuPosition = Vector2.Zero;
         protected Vector2 MenuPositionItemGap = Vector2.Zero;
@@ -88,7 +88,7 @@ namespace SnowSurvival
 
         protected void DrawDefaultBackground()
         {
-            m_SpriteBatch.Draw(G.TextureSheets[83].GetTexture(), new Vector2(0, 0), null, Color.White);
+            m_SpriteBatch.Draw(G.TextureSheets[(short)G.TextureSheet.BLACKSCREEN].GetTexture(), new Vector2(0, 0), null, Color.White);
         }
         protected void DrawOptionsBackgrounds()
         {
@@ -118,7 +118,7 @@ namespace SnowSurvival
                         drawColour = G.HighlightTextColour;
                         drawFont = G.Fonts.mir_custom_60_b;
                     }
-                    G.DrawString(drawFont, MenuOptions[i], MenuPosition + MenuPositionItemOffset, drawColour, 2);
+                    G.DrawString(drawFont, MenuOptions[i], MenuPosition + MenuPositionItemOffset, drawColour, (int)G.Justification.Center);
 
                     MenuPositionItemOffset += MenuPositionItemGap;
                 }
@@ -185,7 +185,7 @@ namespace SnowSurvival
 							}
 							else
 							{
-								G.SoundMgr.Play(139);
+								G.SoundMgr.Play((int)G.Sound.ui_select_error);
 								G.GameEngine.PushMenuScreen(G.GAMESCREEN.LIVE_REQUIRED, null);
 							}
 						}

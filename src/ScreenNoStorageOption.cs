@@ -62,7 +62,7 @@ namespace SnowSurvival
             switch (action)
             {
                 #region Pausable Actions
-                case 6:
+                case (int)G.MenuActions.DPadUp:
                     CurrentSelection -= 1;
                     if (CurrentSelection < 0)
                     {
@@ -70,7 +70,7 @@ namespace SnowSurvival
                     }
                     break;
 
-                case 7:
+                case (int)G.MenuActions.DPadDown:
                     CurrentSelection += 1;
                     if (CurrentSelection > (MenuOptions.Length - 1))
                     {
@@ -79,7 +79,7 @@ namespace SnowSurvival
                     break;
                 
 
-                case 3:
+                case (int)G.MenuActions.AButton:
                     switch (CurrentSelection)
                     {
                         case 0:
@@ -130,15 +130,15 @@ namespace SnowSurvival
             m_SpriteBatch.Begin();
 
             DrawBackground();
-            m_SpriteBatch.Draw(G.TextureSheets[93].GetTexture(), Utilities.CenterPosition(G.TextureSheet.AWARD_BORDER) + new Vector2(5f, 0f), null, Color.White);
+            m_SpriteBatch.Draw(G.TextureSheets[(short)G.TextureSheet.AWARD_BORDER].GetTexture(), Utilities.CenterPosition(G.TextureSheet.AWARD_BORDER) + new Vector2(5f, 0f), null, Color.White);
       
-            G.DrawString(G.Fonts.mir_custom_70_b, "WARNING!", new Vector2(640f, 244f), Color.White, 2);
-            G.DrawString(G.Fonts.mir_custom_60_r, "Save device not found,\nstats and high scores\nwill not be saved.", new Vector2(640f, 280f), Color.White, 2);
+            G.DrawString(G.Fonts.mir_custom_70_b, "WARNING!", new Vector2(640f, 244f), Color.White, (int)G.Justification.Center);
+            G.DrawString(G.Fonts.mir_custom_60_r, "Save device not found,\nstats and high scores\nwill not be saved.", new Vector2(640f, 280f), Color.White, (int)G.Justification.Center);
 
-            G.DrawString(G.Fonts.mir_custom_50_r, "Confirm", new Vector2(760f, 462f), Color.White, 1);
-            m_SpriteBatch.Draw(G.TextureSheets[110].GetTexture(), new Vector2(780f, 470f), 
-                G.TextureSheets[110].GetSprite(1), Color.White, 0f, 
-                G.TextureSheets[110].GetSpriteCenter(1), 0.35f, SpriteEffects.None, 0f);
+            G.DrawString(G.Fonts.mir_custom_50_r, "Confirm", new Vector2(760f, 462f), Color.White, (int)G.Justification.Right);
+            m_SpriteBatch.Draw(G.TextureSheets[(short)G.TextureSheet.HUD_WEAPON_BTN0].GetTexture(), new Vector2(780f, 470f), 
+                G.TextureSheets[(short)G.TextureSheet.HUD_WEAPON_BTN0].GetSprite(1), Color.White, 0f, 
+                G.TextureSheets[(short)G.TextureSheet.HUD_WEAPON_BTN0].GetSpriteCenter(1), 0.35f, SpriteEffects.None, 0f);
 
             // The menu position is set again on every draw, which overrides the values from the
             // constructor.

@@ -70,7 +70,7 @@ namespace SnowSurvival
             CurrentSelection = 0; //To make sure a player returning from options etc. is on the 1st option
             // Rumble would otherwise keep running for as long as the game is paused.
             G.GameEngine.ClearAllControllerVibrations();
-            G.SoundMgr.PauseCat(0);
+            G.SoundMgr.PauseCat((int)G.SoundCat.Sound);
         }
 
         /// <summary>
@@ -89,7 +89,7 @@ namespace SnowSurvival
 
                 case (int)G.MenuActions.AButton:
                     {
-                        G.SoundMgr.Play(141);
+                        G.SoundMgr.Play((int)G.Sound.ui_select);
                         switch (CurrentSelection)
                         {
                             case 0:
@@ -100,7 +100,7 @@ namespace SnowSurvival
                                     // Pop the pause screen before resuming music, so audio only
                                     // restarts once the menu is gone.
                                     G.GameEngine.PopGameScreen(G.GAMESCREEN.PAUSE);
-                                    G.SoundMgr.ResumeCat(0);
+                                    G.SoundMgr.ResumeCat((int)G.SoundCat.Sound);
                                     break;
                                 }
 
@@ -166,7 +166,7 @@ namespace SnowSurvival
                         CurrentSelection = 0;
                         
                         G.GameEngine.PopGameScreen(G.GAMESCREEN.PAUSE);
-                        G.SoundMgr.ResumeCat(0);
+                        G.SoundMgr.ResumeCat((int)G.SoundCat.Sound);
                         // Forces a collection while leaving the pause, so the pass runs here and
                         // not during gameplay.
                         GC.Collect();

@@ -318,7 +318,7 @@ namespace SnowSurvival
         /// </summary>
         void NextWeaponSlot()
         {
-            G.SoundMgr.Play(141);
+            G.SoundMgr.Play((int)G.Sound.ui_select);
             switch (SelectedSlot)
             {
                 case G.WeaponSlot.ALL:
@@ -347,7 +347,7 @@ namespace SnowSurvival
 
         void PreviousWeaponSlot()
         {
-            G.SoundMgr.Play(141);
+            G.SoundMgr.Play((int)G.Sound.ui_select);
             switch (SelectedSlot)
             {
                 case G.WeaponSlot.ALL:
@@ -396,7 +396,7 @@ namespace SnowSurvival
 
         void ToggleNavigatingAwards()
         {
-            G.SoundMgr.Play(138);
+            G.SoundMgr.Play((int)G.Sound.ui_navigate);
             if (IsNavigatingAwards == true)
             {
                 IsNavigatingAwards = false;
@@ -409,7 +409,7 @@ namespace SnowSurvival
 
         void ToggleRightStickFire()
         {
-            G.SoundMgr.Play(141);
+            G.SoundMgr.Play((int)G.Sound.ui_select);
 
             if (G.SignInManager.Players[ActivePlayerNumber].ThumbstickFire == true)
             {
@@ -428,7 +428,7 @@ namespace SnowSurvival
         /// </summary>
         void ToggleDefaultChar()
         {
-            G.SoundMgr.Play(141);
+            G.SoundMgr.Play((int)G.Sound.ui_select);
 
             switch (G.SignInManager.Players[ActivePlayerNumber].FavoriteChar)
             {
@@ -540,7 +540,7 @@ namespace SnowSurvival
             {
                 // The hint line appears only for the three selectable rows that have a
                 // description.
-                G.DrawString(G.Fonts.mir_custom_60_r, "(" + Suffix + ")", new Vector2(G.VduSize.X / 2, 600 + 14), Color.LightGray, 2);
+                G.DrawString(G.Fonts.mir_custom_60_r, "(" + Suffix + ")", new Vector2(G.VduSize.X / 2, 600 + 14), Color.LightGray, (int)G.Justification.Center);
             }
             
 
@@ -555,7 +555,7 @@ namespace SnowSurvival
 
         void NavigateAwardRight()
         {
-            G.SoundMgr.Play(138);
+            G.SoundMgr.Play((int)G.Sound.ui_navigate);
             SelectedAwardIndex++;
             // A multiple of AwardsDisplayedAcross means the step went past the last column of a
             // full row. The selection is pulled back to column 0 of the same row, so moving right
@@ -589,7 +589,7 @@ namespace SnowSurvival
 
         void NavigateAwardLeft()
         {
-            G.SoundMgr.Play(138);
+            G.SoundMgr.Play((int)G.Sound.ui_navigate);
             // This branch handles column 0, where left wraps to the last column of the same row.
             // On a short last row it is clamped to the final award, so with 23 awards index 20
             // goes to 22 and not 29.
@@ -610,7 +610,7 @@ namespace SnowSurvival
 
         void NavigateAwardDown()
         {
-            G.SoundMgr.Play(138);
+            G.SoundMgr.Play((int)G.Sound.ui_navigate);
             SelectedAwardIndex += AwardsDisplayedAcross;
             if (SelectedAwardIndex >= G.GameEngine.AwardGridPositions.Count)
             {
@@ -622,7 +622,7 @@ namespace SnowSurvival
 
         void NavigateAwardUp()
         {
-            G.SoundMgr.Play(138);
+            G.SoundMgr.Play((int)G.Sound.ui_navigate);
             SelectedAwardIndex -= AwardsDisplayedAcross;
             if (SelectedAwardIndex < 0)
             {
@@ -684,7 +684,7 @@ namespace SnowSurvival
                 }
                 GamePlayer Player = G.SignInManager.Players[ActivePlayerNumber];
                 // Stats are read from Mode[1] directly and not from ActiveMode.
-                Stats Stats = StatsManager.Players[Player.XboxName].Mode[1];
+                Stats Stats = StatsManager.Players[Player.XboxName].Mode[(int)G.GAMEMODE.SURVIVAL];
 
                 Award Award = G.GameEngine.AwardsRef[G.GameEngine.AwardGridPositions[SelectedAwardIndex]];
                 bool EarnedAward = Stats.EarnedAward(G.GameEngine.AwardGridPositions[SelectedAwardIndex]);
@@ -841,7 +841,7 @@ namespace SnowSurvival
                     return;
                 }
                 GamePlayer Player = G.SignInManager.Players[ActivePlayerNumber];
-                Stats Stats = StatsManager.Players[Player.XboxName].Mode[1];
+                Stats Stats = StatsManager.Players[Player.XboxName].Mode[(int)G.GAMEMODE.SURVIVAL];
 
 
                 switch (option)
@@ -857,12 +857,12 @@ namespace SnowSurvival
                         //Country Title
                         if (!G.GameEngine.CountryDict.ContainsKey(Player.Country)) // If not set
                         {
-                            G.DrawString(FontToUse_Value, "[Country Not Set]", StringPos, FontToUse_Color, 1);
+                            G.DrawString(FontToUse_Value, "[Country Not Set]", StringPos, FontToUse_Color, (int)G.Justification.Right);
                         }
                         else // If set
                         {
                             StringPos.X = LeftShiftStats;
-                            G.DrawString(FontToUse_Value, G.GameEngine.CountryDict[Player.Country].Name.ToString(), StringPos, FontToUse_Color, 0);
+                            G.DrawString(FontToUse_Value, G.GameEngine.CountryDict[Player.Country].Name.ToString(), StringPos, FontToUse_Color, (int)G.Justification.Left);
 
                             G.Draw((int)G.TextureSheet.LEADERBOARD_GRIDBG, new Vector2(RightShiftStats, yPos) + new Vector2(-32, -2), G.GameEngine.CountryDict[Player.Country].ImageNumber, 0f, 0.5f);
                             // When a country is set, its name is drawn in the label position. The
@@ -872,11 +872,11 @@ namespace SnowSurvival
                         break;
                     case (int)Options.Awards:
                         StringPos.X = RightShiftStats;
-                        G.DrawString(FontToUse_Value, Stats.EarnedAwardCount() + "/" + Stats.AwardsMaxCount.ToString(), StringPos, FontToUse_Color, 1);
+                        G.DrawString(FontToUse_Value, Stats.EarnedAwardCount() + "/" + Stats.AwardsMaxCount.ToString(), StringPos, FontToUse_Color, (int)G.Justification.Right);
                         break;
                     case (int)Options.DefaultChar:
                         StringPos.X = RightShiftStats;
-                        G.DrawString(FontToUse_Value, Player.FavoriteChar.ToString(), StringPos, FontToUse_Color, 1);
+                        G.DrawString(FontToUse_Value, Player.FavoriteChar.ToString(), StringPos, FontToUse_Color, (int)G.Justification.Right);
                         break;
                     case (int)Options.RightDtickFire:
                         StringPos.X = RightShiftStats;
@@ -885,7 +885,7 @@ namespace SnowSurvival
                         {
                             RightStickFire = "Off";
                         }
-                        G.DrawString(FontToUse_Value, RightStickFire, StringPos, FontToUse_Color, 1);
+                        G.DrawString(FontToUse_Value, RightStickFire, StringPos, FontToUse_Color, (int)G.Justification.Right);
                         break;
 
                     case (int)Options.TimePlayed:
@@ -919,16 +919,16 @@ namespace SnowSurvival
                         {
                             Time = Hrs.ToString() + ":" + Time;
                         }
-                        G.DrawString(FontToUse_Value, Time, StringPos, FontToUse_Color, 1);
+                        G.DrawString(FontToUse_Value, Time, StringPos, FontToUse_Color, (int)G.Justification.Right);
                         break;
                     case (int)Options.CashEarned:
                         StringPos.X = RightShiftStats;
-                        G.DrawString(FontToUse_Value, "$" + Utilities.NumberAddComma(Stats.TotalEarnings), StringPos, FontToUse_Color, 1);
+                        G.DrawString(FontToUse_Value, "$" + Utilities.NumberAddComma(Stats.TotalEarnings), StringPos, FontToUse_Color, (int)G.Justification.Right);
                         break;
 
                     case (int)Options.BestSurvivalScore:
                         StringPos.X = RightShiftStats;
-                        G.DrawString(FontToUse_Value, "$" + Utilities.NumberAddComma(Stats.BestScore), StringPos, FontToUse_Color, 1);
+                        G.DrawString(FontToUse_Value, "$" + Utilities.NumberAddComma(Stats.BestScore), StringPos, FontToUse_Color, (int)G.Justification.Right);
                         break;
                     case (int)Options.MostUsedWeapon:
                         #region Exception handler
@@ -939,7 +939,7 @@ namespace SnowSurvival
                             int Weapon = Stats.MostUsedWeapon();
                             if (Weapon == -1)
                             {
-                                G.DrawString(FontToUse_Value, "N/A", StringPos, FontToUse_Color, 1);
+                                G.DrawString(FontToUse_Value, "N/A", StringPos, FontToUse_Color, (int)G.Justification.Right);
                             }
                             else
                             {
@@ -982,7 +982,7 @@ namespace SnowSurvival
                                             break;
                                         default:
                                             #region Draw text
-                                            G.DrawString(FontToUse_Value,G.MasterWeaponDetailsList[Weapon].ShopName_MASTER_ONLY, StringPos, FontToUse_Color, 1);
+                                            G.DrawString(FontToUse_Value,G.MasterWeaponDetailsList[Weapon].ShopName_MASTER_ONLY, StringPos, FontToUse_Color, (int)G.Justification.Right);
                                             #endregion
                                             break;
                                     }
@@ -993,7 +993,7 @@ namespace SnowSurvival
                                 {
                                     // A weapon id that is not in the master list is treated as a
                                     // special.
-                                    G.DrawString(FontToUse_Value, "Specials", StringPos, FontToUse_Color, 1);//This IS for specials - ie. specialist award
+                                    G.DrawString(FontToUse_Value, "Specials", StringPos, FontToUse_Color, (int)G.Justification.Right);//This IS for specials - ie. specialist award
                                 }
                             }
                             #region Exception handler
@@ -1049,14 +1049,14 @@ namespace SnowSurvival
                         }
 
                         G.Draw(HUDGraphic, StringPos + new Vector2(-82 + 32, -7));
-                        G.DrawString(FontToUse_Value, ShopStatement, StringPos + new Vector2(-82 - 2, 0), FontToUse_Color, 1);
+                        G.DrawString(FontToUse_Value, ShopStatement, StringPos + new Vector2(-82 - 2, 0), FontToUse_Color, (int)G.Justification.Right);
                         break;
 
                     case (int)Options.Kills:
                         StringPos.X = RightShiftStats;
                         
 
-                        G.DrawString(FontToUse_Value, Utilities.NumberAddComma(Stats.TotalSlotKills(SelectedSlot)), StringPos, FontToUse_Color, 1);
+                        G.DrawString(FontToUse_Value, Utilities.NumberAddComma(Stats.TotalSlotKills(SelectedSlot)), StringPos, FontToUse_Color, (int)G.Justification.Right);
                         break;
                     case (int)Options.Damage:
                         StringPos.X = RightShiftStats;
@@ -1064,12 +1064,12 @@ namespace SnowSurvival
                         // kills are shown for it.
                         if (SelectedSlot == G.WeaponSlot.OTHER)
                         {
-                            G.DrawString(FontToUse_Value, "-", StringPos, FontToUse_Color, 1);
+                            G.DrawString(FontToUse_Value, "-", StringPos, FontToUse_Color, (int)G.Justification.Right);
                         }
                         else
                         {
 
-                            G.DrawString(FontToUse_Value, Utilities.NumberAddComma(Stats.TotalSlotDamage(SelectedSlot)), StringPos, FontToUse_Color, 1);
+                            G.DrawString(FontToUse_Value, Utilities.NumberAddComma(Stats.TotalSlotDamage(SelectedSlot)), StringPos, FontToUse_Color, (int)G.Justification.Right);
                             
                         }
                         break;
@@ -1077,12 +1077,12 @@ namespace SnowSurvival
                         StringPos.X = RightShiftStats;
                         if (SelectedSlot == G.WeaponSlot.OTHER)
                         {
-                            G.DrawString(FontToUse_Value, "-", StringPos, FontToUse_Color, 1);
+                            G.DrawString(FontToUse_Value, "-", StringPos, FontToUse_Color, (int)G.Justification.Right);
                         }
                         else
                         {
 
-                            G.DrawString(FontToUse_Value, Utilities.NumberAddComma(Stats.TotalSlotShotsFired(SelectedSlot)), StringPos, FontToUse_Color, 1);
+                            G.DrawString(FontToUse_Value, Utilities.NumberAddComma(Stats.TotalSlotShotsFired(SelectedSlot)), StringPos, FontToUse_Color, (int)G.Justification.Right);
                             
                         }
                         break;
@@ -1090,12 +1090,12 @@ namespace SnowSurvival
                         StringPos.X = RightShiftStats;
                         if (SelectedSlot == G.WeaponSlot.OTHER)
                         {
-                            G.DrawString(FontToUse_Value, "-", StringPos, FontToUse_Color, 1);
+                            G.DrawString(FontToUse_Value, "-", StringPos, FontToUse_Color, (int)G.Justification.Right);
                         }
                         else
                         {
 
-                            G.DrawString(FontToUse_Value, Utilities.NumberAddComma(Stats.TotalSlotHits(SelectedSlot)), StringPos, FontToUse_Color, 1);
+                            G.DrawString(FontToUse_Value, Utilities.NumberAddComma(Stats.TotalSlotHits(SelectedSlot)), StringPos, FontToUse_Color, (int)G.Justification.Right);
                             
                         }
                         break;
@@ -1103,7 +1103,7 @@ namespace SnowSurvival
                         StringPos.X = RightShiftStats;
                         if (SelectedSlot == G.WeaponSlot.OTHER)
                         {
-                            G.DrawString(FontToUse_Value, "-", StringPos, FontToUse_Color, 1);
+                            G.DrawString(FontToUse_Value, "-", StringPos, FontToUse_Color, (int)G.Justification.Right);
                         }
                         else
                         {
@@ -1127,7 +1127,7 @@ namespace SnowSurvival
                             Percentage *= 100f;
 
 
-                            G.DrawString(FontToUse_Value, Percentage.ToString() + "%", StringPos, FontToUse_Color, 1);
+                            G.DrawString(FontToUse_Value, Percentage.ToString() + "%", StringPos, FontToUse_Color, (int)G.Justification.Right);
                         }
                         break;
                 }

@@ -56,7 +56,7 @@ namespace SnowSurvival
             Color opacity = Color.Black;
             opacity.A = 125;
             m_SpriteBatch.Draw(G.TextureSheets[(short)G.TextureSheet.WHITE_PIXEL].GetTexture(), new Rectangle(0, 0, 1280, 720), null, opacity);
-            G.DrawString(G.Fonts.mir_custom_70_b, "Signed out from previous controller", new Vector2(640, 320), Color.White, 2);
+            G.DrawString(G.Fonts.mir_custom_70_b, "Signed out from previous controller", new Vector2(640, 320), Color.White, (int)G.Justification.Center);
 
             m_SpriteBatch.End();
         }

@@ -281,7 +281,7 @@ namespace SnowSurvival
             short spriteBG = 187;
             // Only play mode 0 draws the ownership backgrounds and the "buy one" arrow. Other
             // modes draw every row with the plain background.
-            if (G.GameDirector.PlayMode == 0)
+            if (G.GameDirector.PlayMode == (int)G.GAMEMODE.CAMPAIGN)
             {
                 //draw bg
                 if (player.Prop != null && player.Prop.HasWeapon(weaponName))
@@ -314,7 +314,7 @@ namespace SnowSurvival
                 //also draw "buy one" hint
                 if (player.Prop != null && !player.Prop.HasWeapon(weaponName) && GetWeaponCost(weaponName) <= PlayerCash)
                 {
-                    G.Draw(216, drawPos + new Vector2(-28f - 23f, -10f), ArrowAnimationFrame, Color.White);
+                    G.Draw((short)G.TextureSheet.ASCEND_DESCEND, drawPos + new Vector2(-28f - 23f, -10f), ArrowAnimationFrame, Color.White);
                 }
             }
             else
@@ -340,9 +340,9 @@ namespace SnowSurvival
 
             ArrowAnimationTickCounter = 0;
             ArrowAnimationFrame += 1;
-            if (ArrowAnimationFrame > G.TextureSheets[216].GetAnimationFrameRange(37).End)
+            if (ArrowAnimationFrame > G.TextureSheets[(Int16)G.TextureSheet.ASCEND_DESCEND].GetAnimationFrameRange(37).End)
             {
-                ArrowAnimationFrame = G.TextureSheets[216].GetAnimationFrameRange(37).Start;
+                ArrowAnimationFrame = G.TextureSheets[(Int16)G.TextureSheet.ASCEND_DESCEND].GetAnimationFrameRange(37).Start;
             }
         }
 
@@ -359,9 +359,9 @@ namespace SnowSurvival
                 // weapon shows up partway through the smoke.
                 if (RecentlyBoughtSmokeSpriteNumber >= 20)
                 {
-                    G.Draw(246, screenPosition + new Vector2(200f, 110f), HighlightedWeaponMaster.HudSpriteNumber);
+                    G.Draw((short)G.TextureSheet.WEAPON_ICONS, screenPosition + new Vector2(200f, 110f), HighlightedWeaponMaster.HudSpriteNumber);
                 }
-                G.Draw(217, screenPosition + new Vector2(200f, 110f), RecentlyBoughtSmokeSpriteNumber);
+                G.Draw((short)G.TextureSheet.FUELTRAIL, screenPosition + new Vector2(200f, 110f), RecentlyBoughtSmokeSpriteNumber);
 
 
                 return;
@@ -370,17 +370,17 @@ namespace SnowSurvival
 
             if (player.Prop != null && player.Prop.HasWeapon(HighlightedWeaponName))
             {
-                G.Draw(246, screenPosition + new Vector2(200f, 110f), HighlightedWeaponMaster.HudSpriteNumber);
+                G.Draw((short)G.TextureSheet.WEAPON_ICONS, screenPosition + new Vector2(200f, 110f), HighlightedWeaponMaster.HudSpriteNumber);
             }
             else
             {
-                G.Draw(247, screenPosition + new Vector2(200f, 110f), HighlightedWeaponMaster.HudSpriteNumber, Color.White);
+                G.Draw((short)G.TextureSheet.WEAPON_BOXES, screenPosition + new Vector2(200f, 110f), HighlightedWeaponMaster.HudSpriteNumber, Color.White);
             }
         }
 
         protected void DrawWeaponStats(Vector2 screenPosition)
         {
-            int xOffset = G.DrawString(G.Fonts.mir_custom_50_r, HighlightedWeaponMaster.ShopName_MASTER_ONLY, screenPosition + new Vector2(358f, 44f), Color.White, 1);
+            int xOffset = G.DrawString(G.Fonts.mir_custom_50_r, HighlightedWeaponMaster.ShopName_MASTER_ONLY, screenPosition + new Vector2(358f, 44f), Color.White, (int)G.Justification.Right);
             G.Draw(231, screenPosition + new Vector2(364f, 42f));
 
 
@@ -424,7 +424,7 @@ namespace SnowSurvival
         protected void DrawBuyConfirmation(Vector2 screenPosition)
         {
             // A translucent black rectangle (alpha 150) darkens the tab behind the dialog.
-            G.Draw(179, new Rectangle((int) screenPosition.X + 10, (int) screenPosition.Y + 38, 493, 235), new Color(0, 0, 0, 150));
+            G.Draw((short)G.TextureSheet.WHITE_PIXEL, new Rectangle((int) screenPosition.X + 10, (int) screenPosition.Y + 38, 493, 235), new Color(0, 0, 0, 150));
 
             SpriteBatch.Draw(G.TextureSheets[(Int16)G.TextureSheet.AWARD_DIAMOND].GetTexture(),
                                         screenPosition + new Vector2(116f, 64f),
@@ -444,7 +444,7 @@ namespace SnowSurvival
             textPos = screenPosition + new Vector2(243f, 118f);
             // This string replaces the one set a few lines earlier, which is never drawn.
             textString = "Purchase for $" + Utilities.NumberAddComma(GetWeaponCost(HighlightedWeaponName)) + "?";
-            G.DrawString(G.Fonts.mir_custom_60_r, textString, textPos, Color.White, 2);
+            G.DrawString(G.Fonts.mir_custom_60_r, textString, textPos, Color.White, (int)G.Justification.Center);
 
 
 
@@ -483,20 +483,20 @@ namespace SnowSurvival
             if (player.Prop != null && player.Prop.HasWeapon(HighlightedWeaponName))
             {
                 Vector2 drawPos = screenPosition + new Vector2(12f, 184f);
-                G.DrawString(G.Fonts.mir_custom_60_r, "Price", drawPos, Color.White, 0);
+                G.DrawString(G.Fonts.mir_custom_60_r, "Price", drawPos, Color.White, (int)G.Justification.Left);
 
 
                 // The owned badge waits until the purchase smoke is past sprite 20, or no purchase
                 // is animating, so it appears together with the weapon image.
                 if (RecentlyBoughtWeaponName == -1 || RecentlyBoughtSmokeSpriteNumber > 20)
                 {
-                    G.Draw(218, screenPosition + new Vector2(155f, 194f), 0, 0f, 0.9f);
+                    G.Draw((short)G.TextureSheet.AWARD_WEAPON, screenPosition + new Vector2(155f, 194f), 0, 0f, 0.9f);
                 }
             }
             else
             {
                 Vector2 drawPos = screenPosition + new Vector2(12f, 184f);
-                G.DrawString(G.Fonts.mir_custom_60_r, "Price", drawPos, Color.White, 0);
+                G.DrawString(G.Fonts.mir_custom_60_r, "Price", drawPos, Color.White, (int)G.Justification.Left);
 
 
                 drawPos = screenPosition + new Vector2(193f, 184f);
@@ -506,7 +506,7 @@ namespace SnowSurvival
                     col = Color.White;
                 }
                 string str = "$" + Utilities.NumberAddComma(SelectedCost);
-                G.DrawString(G.Fonts.mir_custom_60_b, str, drawPos, col, 1);
+                G.DrawString(G.Fonts.mir_custom_60_b, str, drawPos, col, (int)G.Justification.Right);
 
 
                 Color buyCol = Color.White;
@@ -518,11 +518,11 @@ namespace SnowSurvival
                     if (InsufficientFundsMsg_Counter > 0)
                     {
                         Vector2 drawPos1 = screenPosition + new Vector2(12f, 254f);
-                        G.DrawString(G.Fonts.mir_custom_50_r, "Insufficient funds!", drawPos1, Color.Gold, 0);
+                        G.DrawString(G.Fonts.mir_custom_50_r, "Insufficient funds!", drawPos1, Color.Gold, (int)G.Justification.Left);
                     }
                 }
                 drawPos = screenPosition + new Vector2(284f, 251f);
-                G.DrawString(G.Fonts.mir_custom_60_r, "Buy", drawPos, buyCol, 0);
+                G.DrawString(G.Fonts.mir_custom_60_r, "Buy", drawPos, buyCol, (int)G.Justification.Left);
 
 
                 drawPos = screenPosition + new Vector2(336f, 261f);
@@ -533,7 +533,7 @@ namespace SnowSurvival
         protected virtual void DrawContinueOption(Vector2 screenPosition)
         {
             Vector2 drawPos = screenPosition + new Vector2(369f, 251f);
-            G.DrawString(G.Fonts.mir_custom_60_r, "Continue", drawPos, Color.White, 0);
+            G.DrawString(G.Fonts.mir_custom_60_r, "Continue", drawPos, Color.White, (int)G.Justification.Left);
 
 
             drawPos = screenPosition + new Vector2(482f, 261f);
@@ -583,7 +583,7 @@ namespace SnowSurvival
             int timeDiff = (int)((long)G.GameEngine.GameTime.TotalGameTime.TotalMilliseconds - RecentlyBoughtWeaponTime);
             int smokeIndexDiff = timeDiff / RecentlyBoughtSmokeFrameGap_MS;
 
-            FrameRange frames = G.TextureSheets[217].GetAnimationFrameRange(46);
+            FrameRange frames = G.TextureSheets[(Int16)G.TextureSheet.FUELTRAIL].GetAnimationFrameRange(46);
             // Once the elapsed frame count passes the range length, the recent purchase is cleared
             // (name -1, sprite 0) and normal drawing resumes.
             if (smokeIndexDiff > frames.Length)
@@ -633,7 +633,7 @@ namespace SnowSurvival
                 InsufficientFundsMsg_Counter = 0;
                 switch (Action)
                 {
-                    case 3:
+                    case (int)G.MenuActions.AButton:
                         // The state is checked again on Accept, because cash or ownership may have
                         // changed since the dialog opened. If the state is no longer 1, the dialog
                         // just closes.
@@ -642,7 +642,7 @@ namespace SnowSurvival
                             bool bought = G.SignInManager.Players[PlayerNumber].Prop.BuyWeapon(HighlightedWeaponName);
                             if (bought == false)
                             {
-                                G.SoundMgr.Play(139);
+                                G.SoundMgr.Play((int)G.Sound.ui_select_error);
                             }
                             else
                             {
@@ -670,7 +670,7 @@ namespace SnowSurvival
                         // or was not attempted.
                         ConfirmBuyIsOpen = false;
                         break;
-                    case 2:
+                    case (int)G.MenuActions.BButton:
                         ConfirmBuyIsOpen = false;
                         break;
                     default:
@@ -684,7 +684,7 @@ namespace SnowSurvival
 
             switch (Action)
             {
-                case 3:
+                case (int)G.MenuActions.AButton:
                     InsufficientFundsMsg_Counter = 0;
 
                     // An owned weapon (state 2) does nothing on Buy, with no sound and no message.
@@ -694,16 +694,16 @@ namespace SnowSurvival
                     }
                     else if (GetSelectedUpgradeState() == 0)
                     {
-                        G.SoundMgr.Play(139);
+                        G.SoundMgr.Play((int)G.Sound.ui_select_error);
                         // This is 180 Update ticks of the insufficient-funds message.
                         InsufficientFundsMsg_Counter = 20 * 9;
                     }
                     break;
-                case 6:
+                case (int)G.MenuActions.DPadUp:
                     InsufficientFundsMsg_Counter = 0;
                     MoveSelectUp();
                     break;
-                case 7:
+                case (int)G.MenuActions.DPadDown:
                     InsufficientFundsMsg_Counter = 0;
                     MoveSelectDown();
                     break;
@@ -716,7 +716,7 @@ namespace SnowSurvival
 
         protected void MoveSelectUp()
         {
-            G.SoundMgr.Play(138);
+            G.SoundMgr.Play((int)G.Sound.ui_navigate);
 
 
             // Moving up from the top row wraps to the last entry. Moving down from the bottom row
@@ -731,7 +731,7 @@ namespace SnowSurvival
 
         protected void MoveSelectDown()
         {
-            G.SoundMgr.Play(138);
+            G.SoundMgr.Play((int)G.Sound.ui_navigate);
 
             if (HighlightedWeaponIndex < WeaponsList.Count - 1)
             {

@@ -143,7 +143,7 @@ namespace SnowSurvival
             }
 
             Vector2 position = screenPosition + new Vector2(462f, 251f);
-            G.DrawString(G.Fonts.mir_custom_60_r, selectString, position, selectColor, 1);
+            G.DrawString(G.Fonts.mir_custom_60_r, selectString, position, selectColor, (int)G.Justification.Right);
 
             position = screenPosition + new Vector2(478f, 261f);
             Utilities.DrawButton(SpriteBatch, position, 0.35f, 1);
@@ -155,7 +155,7 @@ namespace SnowSurvival
             string contString = "Continue";
 
             Vector2 position = screenPosition + new Vector2(462f, 251f);
-            G.DrawString(G.Fonts.mir_custom_60_r, contString, position, Color.White, 1);
+            G.DrawString(G.Fonts.mir_custom_60_r, contString, position, Color.White, (int)G.Justification.Right);
 
             position = screenPosition + new Vector2(478f, 261f);
             Utilities.DrawButton(SpriteBatch, position, 0.35f, 1);
@@ -167,7 +167,7 @@ namespace SnowSurvival
             string strDefaults = "Reset default";
 
             Vector2 position = screenPosition + new Vector2(314f, 251f);
-            G.DrawString(G.Fonts.mir_custom_60_r, strDefaults, position, Color.White, 1);
+            G.DrawString(G.Fonts.mir_custom_60_r, strDefaults, position, Color.White, (int)G.Justification.Right);
 
             position = screenPosition + new Vector2(330f, 261f);
             Utilities.DrawButton(SpriteBatch, position, 0.35f, 3);
@@ -180,7 +180,7 @@ namespace SnowSurvival
             string strDefaults = "Set default";
 
             Vector2 position = screenPosition + new Vector2(314f, 251f);
-            G.DrawString(G.Fonts.mir_custom_60_r, strDefaults, position, Color.White, 1);
+            G.DrawString(G.Fonts.mir_custom_60_r, strDefaults, position, Color.White, (int)G.Justification.Right);
 
             position = screenPosition + new Vector2(330f, 261f);
             Utilities.DrawButton(SpriteBatch, position, 0.35f, 3);
@@ -218,7 +218,7 @@ namespace SnowSurvival
             if (UnlockInCampaignMsg_Counter <= 0) return;
 
             Vector2 warningPos = screenPosition + new Vector2(15f, 250f);
-            G.DrawString(G.Fonts.mir_custom_50_r, "Already set as (A)", warningPos + new Vector2(0f, 3f), Color.Gold, 0);
+            G.DrawString(G.Fonts.mir_custom_50_r, "Already set as (A)", warningPos + new Vector2(0f, 3f), Color.Gold, (int)G.Justification.Left);
 
         }
         
@@ -227,7 +227,7 @@ namespace SnowSurvival
             if (UnlockInCampaignMsg_Counter <= 0) return;
 
             Vector2 warningPos = screenPosition + new Vector2(15f, 250f);
-            G.DrawString(G.Fonts.mir_custom_50_r, "     Unlock in 'Campaign' mode.", warningPos + new Vector2(0f, 2f), Color.Gold, 0);
+            G.DrawString(G.Fonts.mir_custom_50_r, "     Unlock in 'Campaign' mode.", warningPos + new Vector2(0f, 2f), Color.Gold, (int)G.Justification.Left);
 
             G.Draw(232, warningPos + new Vector2(10f, 10f), 0, 0f, 1.0f);
         }
@@ -243,7 +243,7 @@ namespace SnowSurvival
                 G.Draw(232, availPos + new Vector2(8f, 8f), 0, 0f, 1.0f);
 
             }
-            G.DrawString(G.Fonts.mir_custom_60_r, availableStr, availPos, Color.White, 0);
+            G.DrawString(G.Fonts.mir_custom_60_r, availableStr, availPos, Color.White, (int)G.Justification.Left);
         }
 
 
@@ -293,24 +293,24 @@ namespace SnowSurvival
             {
                 // Actions 3 and 4 both select; every other handled action first clears the warning
                 // so it does not outlive the choice that caused it.
-                case 3:
-                case 4: //Select
+                case (int)G.MenuActions.AButton:
+                case (int)G.MenuActions.StartButton: //Select
                     WeaponSelected();
                     break;
-                case 1: //REset defaults
+                case (int)G.MenuActions.YButton: //REset defaults
                     UnlockInCampaignMsg_Counter = 0; 
                     Pressed_Y();
                     break;
-                case 2: //Pressed_B
-                case 5: //Back
+                case (int)G.MenuActions.BButton: //Pressed_B
+                case (int)G.MenuActions.BackButton: //Back
                     UnlockInCampaignMsg_Counter = 0; 
                     Pressed_B();
                     break;
-                case 6: //UP
+                case (int)G.MenuActions.DPadUp: //UP
                     UnlockInCampaignMsg_Counter = 0; 
                     MoveSelectUp();
                     break;
-                case 7: //Down
+                case (int)G.MenuActions.DPadDown: //Down
                     UnlockInCampaignMsg_Counter = 0; 
                     MoveSelectDown();
                     break;
@@ -325,7 +325,7 @@ namespace SnowSurvival
         /// </summary>
         void Pressed_B()
         {
-            G.SoundMgr.Play(138);
+            G.SoundMgr.Play((int)G.Sound.ui_navigate);
 
             if (OnlyOneWeaponAvailable == true)
             {
@@ -365,7 +365,7 @@ namespace SnowSurvival
                 return;
             }
 
-            G.SoundMgr.Play(138);
+            G.SoundMgr.Play((int)G.Sound.ui_navigate);
             UnlockInCampaignMsg_Counter = 0;
         }
 
@@ -384,7 +384,7 @@ namespace SnowSurvival
                 else
                 {
                     UnlockInCampaignMsg_Counter = 180;
-                    G.SoundMgr.Play(139);
+                    G.SoundMgr.Play((int)G.Sound.ui_select_error);
                 }
         }
 
@@ -405,13 +405,13 @@ namespace SnowSurvival
                     else
                     {
                         UnlockInCampaignMsg_Counter = 180;
-                        G.SoundMgr.Play(139);
+                        G.SoundMgr.Play((int)G.Sound.ui_select_error);
                     }
                 }
                 else
                 {
                     UnlockInCampaignMsg_Counter = 180;
-                    G.SoundMgr.Play(139);
+                    G.SoundMgr.Play((int)G.Sound.ui_select_error);
                 }
         }
 
@@ -426,7 +426,7 @@ namespace SnowSurvival
             if (CurrentPlayer.SelectedSurvivalWeapon_A == -1 || CurrentPlayer.SelectedSurvivalWeapon_B == -1) return;
             if (CurrentPlayer.StoragePreference == 0) return;
 
-            G.SoundMgr.Play(138);
+            G.SoundMgr.Play((int)G.Sound.ui_navigate);
 
             //save to the player
             if (CurrentPlayer.DefaultSurvivalWeaponsSelected == true)

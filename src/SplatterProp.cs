@@ -86,7 +86,7 @@ namespace SnowSurvival
             : base()
         {
             Type = 8;
-            ArrayIndex = 0;
+            ArrayIndex = (byte)BasePropArrayIndexes.Index_Zero;
             DrawOrder = 2;
         }
 
@@ -375,11 +375,11 @@ namespace SnowSurvival
 
                         if (SplatterType == 2)
                         {
-                            G.DrawString(G.Fonts.mir_custom_60_r, "+Max HP", (Position - screenPosition) * G.Zoom, SplatterColour, 0);
+                            G.DrawString(G.Fonts.mir_custom_60_r, "+Max HP", (Position - screenPosition) * G.Zoom, SplatterColour, (int)G.Justification.Left);
                         }
                         else
                         {
-                            G.DrawString(G.Fonts.mir_custom_70_b, "$" + CashValue.ToString(), (Position - screenPosition) * G.Zoom, SplatterColour, 0);
+                            G.DrawString(G.Fonts.mir_custom_70_b, "$" + CashValue.ToString(), (Position - screenPosition) * G.Zoom, SplatterColour, (int)G.Justification.Left);
                         }
                     }
                 }

@@ -76,7 +76,7 @@ namespace SnowSurvival
 
         public void DrawQuadBackground(Vector2 screenPosition)
         {
-            G.Draw(214, screenPosition);
+            G.Draw((short)G.TextureSheet.AWARD_PROFILE, screenPosition);
         }
 
         protected void DrawPlayerAvatar(Vector2 screenPosition, GamePlayer player)
@@ -124,12 +124,12 @@ namespace SnowSurvival
             }
             switch (action)
             {
-                case 4:
+                case (int)G.MenuActions.StartButton:
                     CloseStats();
                     break;
 
-                case 0:
-                case 3:
+                case (int)G.MenuActions.XButton:
+                case (int)G.MenuActions.AButton:
                     // The first confirm finishes the tab's count-up animation. A confirm after the
                     // animation is complete closes the card.
                     if (Tabs[ActiveTab].AnimationIsComplete)

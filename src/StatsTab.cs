@@ -173,13 +173,13 @@ namespace SnowSurvival
         protected virtual void DrawContinue(Vector2 screenPosition)
         {
             Vector2 stringPosition = screenPosition + new Vector2(369, 251);
-            G.DrawString(G.Fonts.mir_custom_60_r, "Continue", stringPosition, Color.White, 0);
+            G.DrawString(G.Fonts.mir_custom_60_r, "Continue", stringPosition, Color.White, (int)G.Justification.Left);
             stringPosition = screenPosition + new Vector2(482, 261);
             Utilities.DrawButton(SpriteBatch, stringPosition, .35f, 0);
         }
         protected void DrawTitle(Vector2 screenPosition, GamePlayer player)
         {
-            G.DrawString(G.Fonts.mir_custom_60_r, Title, screenPosition + new Vector2(486, 12), Color.White, 1);
+            G.DrawString(G.Fonts.mir_custom_60_r, Title, screenPosition + new Vector2(486, 12), Color.White, (int)G.Justification.Right);
         }
         protected void DrawStat(Vector2 screenPosition, GamePlayer player, StatDisplay stat)
         {
@@ -260,7 +260,7 @@ namespace SnowSurvival
                             {
                                 if (StatsManager.Players[player.XboxName].GameStartStats != null)
                                 {
-                                    foreach (var award in StatsManager.Players[player.XboxName].Mode[1].Awards)
+                                    foreach (var award in StatsManager.Players[player.XboxName].Mode[(int)G.GAMEMODE.SURVIVAL].Awards)
                                     {
                                         if (award.Value)
                                         {
@@ -303,7 +303,7 @@ namespace SnowSurvival
 
                         break;
                 }
-                G.DrawString(G.Fonts.mir_custom_50_r, figure, screenPosition + stat.StatPosition, Color.White, 1);
+                G.DrawString(G.Fonts.mir_custom_50_r, figure, screenPosition + stat.StatPosition, Color.White, (int)G.Justification.Right);
             }
             catch
             {

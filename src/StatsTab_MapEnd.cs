@@ -27,7 +27,7 @@ namespace SnowSurvival
         protected override void DrawContinue(Vector2 screenPosition)
         {
             Vector2 stringPosition = screenPosition + new Vector2(420, 247);
-            G.DrawString(G.Fonts.mir_custom_60_r, "Exit", stringPosition, Color.White, 0);
+            G.DrawString(G.Fonts.mir_custom_60_r, "Exit", stringPosition, Color.White, (int)G.Justification.Left);
             stringPosition = screenPosition + new Vector2(480, 257);
             Utilities.DrawButton(SpriteBatch, stringPosition, .35f, 0);
         }

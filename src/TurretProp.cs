@@ -42,7 +42,7 @@ namespace SnowSurvival
         public TurretProp()
         {
             this.Type = 15;
-            this.ArrayIndex = 3;
+            this.ArrayIndex = (int)G.PropArrayIndex.Weapons;
             this.DrawOrder = 6;
             this.ClassName = 41;
         }
@@ -340,20 +340,20 @@ namespace SnowSurvival
         {
             this.TEMP_Target = null;
             this.TEMP_PropsInTile.Clear();
-            this.CurrentMap.GetCollisionList(tracePosition, 2, ref this.TEMP_PropsInTile);
+            this.CurrentMap.GetCollisionList(tracePosition, (int)G.TileTypes.MONSTER, ref this.TEMP_PropsInTile);
 
             float distanceSquared = 0;
 
             foreach (int i in this.TEMP_PropsInTile)
             {
-                this.TEMP_Target = this.CurrentMap.GetPropIfExists(2, i);
+                this.TEMP_Target = this.CurrentMap.GetPropIfExists((int)G.PropArrayIndex.MONSTER, i);
                 if (this.TEMP_Target == null)
                 {
                     // A stale id for a prop that no longer exists is removed from this turret's
                     // occupied tiles, not from the tile that was sampled.
                     foreach (Point p in this.CurrentGridOccupationList)
                     {
-                        this.CurrentMap.RemoveFromCollisionTile(p, 2, i);
+                        this.CurrentMap.RemoveFromCollisionTile(p, (int)G.TileTypes.MONSTER, i);
                     }
                     continue;
                 }
@@ -390,7 +390,7 @@ namespace SnowSurvival
         public void DrawTripodDeployment(SpriteBatch spriteBatch, Vector2 screenPosition)
         {
             Vector2 drawPosition = (this.Position - screenPosition) * G.Zoom;
-            TextureSheet sheet = G.TextureSheets[(short)122];
+            TextureSheet sheet = G.TextureSheets[(short)G.TextureSheet.TURRET_A0];
             spriteBatch.Draw(sheet.GetTexture(), drawPosition, sheet.GetSprite(this.TripodFrame), Color.White, this.Rotation, sheet.GetSpriteCenter(this.TripodFrame), G.Zoom, SpriteEffects.None, 0.0f);
         }
         public override void Draw(SpriteBatch spriteBatch, Vector2 screenPosition)
@@ -409,7 +409,7 @@ namespace SnowSurvival
                 return;
             }
 
-            TextureSheet ts = G.TextureSheets[(short)127];
+            TextureSheet ts = G.TextureSheets[(short)G.TextureSheet.AIM_TURRET];
 
             Color shadowColor = new Color(0, 0, 0, 40);
             Vector2 origin = (this.Position - screenPosition) * G.Zoom;
@@ -420,11 +420,11 @@ namespace SnowSurvival
             Color dishColor = this.PlayerColour;
             dishColor.A = 100;
 
-            G.Draw((short)96, origin, 0, dishColor, 0.0f, G.Zoom);
+            G.Draw((short)G.TextureSheet.TURRET_G0, origin, 0, dishColor, 0.0f, G.Zoom);
             spriteBatch.Draw(ts.GetTexture(), dishPosition, ts.GetSprite(0), dishColor, this.Rotation, ts.GetSpriteCenter(0), G.Zoom, SpriteEffects.None, 0.0f);
-            ts = G.TextureSheets[(short)123];
+            ts = G.TextureSheets[(short)G.TextureSheet.TURRET_A1];
             spriteBatch.Draw(ts.GetTexture(), origin, ts.GetSprite(0), Color.White, this.Rotation, ts.GetSpriteCenter(0), G.Zoom, SpriteEffects.None, 0.0f);
-            ts = G.TextureSheets[(short)124];
+            ts = G.TextureSheets[(short)G.TextureSheet.TOPPER_A1];
             // The weapon sprite is drawn twice, first as a faint shadow offset by 12 units, then
             // on top at the origin.
             spriteBatch.Draw(ts.GetTexture(), shadowPosition, ts.GetSprite(0), shadowColor, this.Weapon.Rotation, ts.GetSpriteCenter(0), G.Zoom, SpriteEffects.None, 0.0f);

@@ -223,7 +223,7 @@ namespace SnowSurvival
         /// </summary>
         public static void DrawBackPageOption()
         {
-            G.DrawString(G.Fonts.mir_custom_60_r, "Back", new Vector2(1085f, 620f), Color.LightGray, 1);
+            G.DrawString(G.Fonts.mir_custom_60_r, "Back", new Vector2(1085f, 620f), Color.LightGray, (int)G.Justification.Right);
             DrawButton(G.SpriteBatch, new Vector2(1100f, 630f), 0.35f, USE_B);
         }
 
