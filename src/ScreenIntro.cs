@@ -151,7 +151,7 @@ namespace SnowSurvival
         {
             Reset();
 
-            #region "IsComplete if skip gameconfig flag"
+            #region "IsComplete if skip GenData.IntroOn setting"
             // When the intro is turned off in the settings, the screen pops itself on its first
             // update.
             if (!(StatsManager.GenData.IntroOn))
