@@ -1696,21 +1696,21 @@ namespace SnowSurvival
         private void CheckForEndMapAwards(GamePlayer player)
         {
             Stats currentStats = StatsManager.Players[player.XboxName].ActiveStats;
-            Stats campaignStats = StatsManager.Players[player.XboxName].Mode[(int)G.GAMEMODE.SURVIVAL];
+            Stats permanentStats = StatsManager.Players[player.XboxName].Mode[(int)G.GAMEMODE.SURVIVAL];
 
-            int kills = currentStats.TotalKills() + campaignStats.TotalKills();
+            int kills = currentStats.TotalKills() + permanentStats.TotalKills();
             if (kills >= 50000) TryToGiveAward((int)G.AwardName.KILL_50000, player);
             if (kills >= 10000) TryToGiveAward((int)G.AwardName.KILL_10000, player);
             if (kills >= 1000) TryToGiveAward((int)G.AwardName.KILL_1000, player);
 
             // The kill award for weapon 24 needs at least one kill with it this game, as well as
             // 100 in total.
-            if (currentStats.WeaponKills(24) > 0 && currentStats.WeaponKills(24) + campaignStats.WeaponKills(24) >= 100)
+            if (currentStats.WeaponKills(24) > 0 && currentStats.WeaponKills(24) + permanentStats.WeaponKills(24) >= 100)
             {
                 TryToGiveAward((int)G.AwardName.KILL_WITH_KICK_1000, player);
             }
 
-            if (player.CashEarned + campaignStats.TotalEarnings >= 1000000)
+            if (player.CashEarned + permanentStats.TotalEarnings >= 1000000)
             {
                 TryToGiveAward((int)G.AwardName.EARNED_1_MIL, player);
             }

@@ -368,7 +368,8 @@ namespace SnowSurvival
         }
 
         /// <summary>
-        /// Director.PlayMode, also the key of a player's stats per mode.
+        /// Director.PlayMode. A player's stats are kept under SURVIVAL in both modes, as
+        /// Director.CreatePlayerProp starts every game's stats with mode 1.
         /// </summary>
         public enum GAMEMODE
         {

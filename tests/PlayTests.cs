@@ -9,9 +9,10 @@ namespace SnowSurvival.Tests
 {
     /// <summary>
     /// Play and menu parts: wave and survival cash, special movement range, the aiming laser, the
-    /// second stats tab, the vibration buzz, the waiting screen's timeout, the turret, the kicking award, the death
-    /// screen, screens pushed from pause and the trial purchase prompt. Play is entered as ScreenJoinGame enters it
-    /// (Director.StartGame), with player 1 signed in at the start screen.
+    /// second stats tab, the vibration buzz, the waiting screen's timeout, the turret, the kicking
+    /// award, the death screen, screens pushed from pause and the trial purchase prompt. Play is
+    /// entered as ScreenJoinGame enters it (Director.StartGame), with player 1 signed in at the
+    /// start screen.
     /// </summary>
     [Collection("game")]
     public class PlayTests
@@ -236,7 +237,8 @@ namespace SnowSurvival.Tests
                 Host.Press(1, GameHost.RightStick);
                 Host.Frames(7);
             }
-            // With 99 kicks already in the saved totals, this one earns "Get 100 kills by kicking!" at the map's end.
+            // With 99 kicks already in the saved totals, this one earns "Get 100 kills by kicking!"
+            // at the map's end.
             Host.Run(() =>
             {
                 StatsManager.Players[player.Player.XboxName].Mode[1].Kills[PropSetup.WeaponTypeName.Field_Kick] = 99;
