@@ -42,6 +42,12 @@ namespace SnowSurvival.Tests
             return Host.Get(() => G.GameDirector.CurrentMap.GetPropCollection((int)G.PropArrayIndex.MONSTER).Values.OfType<MonsterProp>().Where(m => m.IsAlive).ToList());
         }
 
+        /// <summary>Takes every live monster away, so none reaches player 1.</summary>
+        private void KeepTheWaveOff()
+        {
+            AliveMonsters().ForEach(monster => Host.Run(() => monster.KillNoLootNoCorpse()));
+        }
+
         /// <summary>Shoots every live monster dead at player 1's feet, where the cash it drops is picked up.</summary>
         private void KillAtTheFeetOf(PlayerProp player)
         {
@@ -209,6 +215,8 @@ namespace SnowSurvival.Tests
         {
             PlayerProp player = Host.StartCampaign();
             Host.Frames(200);
+            // The wave is kept off the player, who would otherwise die before the launch.
+            KeepTheWaveOff();
             // A picked-up turret takes the first free D-pad slot, the one D-pad Up launches.
             Host.Run(() => typeof(PlayerProp).GetMethod("PickUpSpecial", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(player, new object[] { LootProp.Type_Turret }));
             Host.Run(() => player.Rotation = 0f);
