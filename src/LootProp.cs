@@ -419,8 +419,8 @@ namespace SnowSurvival
             else if(LootType == (int)LootManager.LootType.GRENADES)
             {
                 PropTexture.Sheet = 106;
-                PropTexture.Number = 27;
-                IndicatorSprite = 10;
+                PropTexture.Number = 18;
+                IndicatorSprite = 1;
             }
             else if(LootType == 8)
             {

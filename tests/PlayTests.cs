@@ -9,10 +9,10 @@ namespace SnowSurvival.Tests
 {
     /// <summary>
     /// Play and menu parts: wave and survival cash, special movement range, the aiming laser, the
-    /// second stats tab, the vibration buzz, the waiting screen's timeout, the turret, the kicking
-    /// award, the death screen, screens pushed from pause and the trial purchase prompt. Play is
-    /// entered as ScreenJoinGame enters it (Director.StartGame), with player 1 signed in at the
-    /// start screen.
+    /// second stats tab, the vibration buzz, the waiting screen's timeout, the turret, dropped
+    /// specials, the kicking award, the death screen, screens pushed from pause and the trial
+    /// purchase prompt. Play is entered as ScreenJoinGame enters it (Director.StartGame), with
+    /// player 1 signed in at the start screen.
     /// </summary>
     [Collection("game")]
     public class PlayTests
@@ -227,6 +227,22 @@ namespace SnowSurvival.Tests
             MonsterProp monster = Host.Get(() => G.GameDirector.CurrentMap.AddMonsterPending(PropSetup.EntityType.Zombie, turret.Position + new Vector2(150, 0), 0f, 0, -1));
             Host.Frames(180);
             Assert.True(Host.Get(() => !monster.IsAlive || monster.Health < monster.HealthMax));
+        }
+
+        [Fact]
+        public void DroppedSpecialsShowTheirOwnSpriteAndIcon()
+        {
+            PlayerProp player = Host.StartCampaign();
+            Host.Run(() =>
+            {
+                G.GameDirector.CurrentMap.AddLootProp(LootProp.Type_MineAntiPerson, player.Position + new Vector2(400, 0), 0, 25);
+                G.GameDirector.CurrentMap.AddLootProp(LootProp.Type_Barricade, player.Position + new Vector2(-400, 0), 0, 25);
+            });
+            Host.Frames(2);
+            List<LootProp> loot = Host.Get(() => G.GameDirector.CurrentMap.GetPropCollection((int)G.PropArrayIndex.Weapons).Values.OfType<LootProp>().ToList());
+            Assert.Equal(2, loot.Count);
+            Assert.NotEqual(loot[0].PropTexture.Number, loot[1].PropTexture.Number);
+            Assert.NotEqual(GameHost.Field(loot[0], "IndicatorSprite"), GameHost.Field(loot[1], "IndicatorSprite"));
         }
 
         [Fact]
