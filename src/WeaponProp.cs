@@ -726,6 +726,10 @@ namespace SnowSurvival
                         if (WeaponSlot == (int)G.WeaponSlot.SHOTGUN && !ClipIsFull)
                         {
                             ClipContains++;
+                            if (AmmoReserve > 0)
+                            {
+                                AmmoReserve--;
+                            }
 
                             if (SoundReloadLoop != -1)
                             {

@@ -218,7 +218,7 @@ namespace SnowSurvival.Tests
         }
 
         // SDL's numbers for a virtual game controller's buttons.
-        public const int A = 0, B = 1, X = 2, Y = 3, Back = 4, Start = 6, RightStick = 8, DPadUp = 11, DPadDown = 12, DPadLeft = 13, DPadRight = 14;
+        public const int A = 0, B = 1, X = 2, Y = 3, Back = 4, Start = 6, LeftStick = 7, RightStick = 8, DPadUp = 11, DPadDown = 12, DPadLeft = 13, DPadRight = 14;
 
         private static class Sdl
         {

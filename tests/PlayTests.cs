@@ -9,10 +9,10 @@ namespace SnowSurvival.Tests
 {
     /// <summary>
     /// Play and menu parts: wave and survival cash, special movement range, the aiming laser, the
-    /// second stats tab, the vibration buzz, the waiting screen's timeout, the turret, dropped
-    /// specials, the kicking award, the death screen, screens pushed from pause and the trial
-    /// purchase prompt. Play is entered as ScreenJoinGame enters it (Director.StartGame), with
-    /// player 1 signed in at the start screen.
+    /// second stats tab, the vibration buzz, the waiting screen's timeout, the turret, the shotgun
+    /// reload, dropped specials, the kicking award, the death screen, screens pushed from pause
+    /// and the trial purchase prompt. Play is entered as ScreenJoinGame enters it
+    /// (Director.StartGame), with player 1 signed in at the start screen.
     /// </summary>
     [Collection("game")]
     public class PlayTests
@@ -227,6 +227,31 @@ namespace SnowSurvival.Tests
             MonsterProp monster = Host.Get(() => G.GameDirector.CurrentMap.AddMonsterPending(PropSetup.EntityType.Zombie, turret.Position + new Vector2(150, 0), 0f, 0, -1));
             Host.Frames(180);
             Assert.True(Host.Get(() => !monster.IsAlive || monster.Health < monster.HealthMax));
+        }
+
+        [Fact]
+        public void ShotgunStepReloadTakesEachRoundFromTheReserve()
+        {
+            PlayerProp player = Host.StartCampaign();
+            Host.Frames(200);
+            KeepTheWaveOff();
+            WeaponProp shotgun = Host.Get(() =>
+            {
+                player.GiveWeapon(PropSetup.WeaponTypeName.ShotgunRapid_R70_12);
+                player.ActiveWeapon.ClipContains = 0;
+                player.ActiveWeapon.AmmoReserve = 20;
+                return player.ActiveWeapon;
+            });
+            // A left stick press reloads; a shotgun-slot weapon loads one round a step until its
+            // clip of 12 is full.
+            Host.Press(1, GameHost.LeftStick);
+            for (int i = 0; i < 60 && Host.Get(() => shotgun.IsReloading); i++)
+            {
+                KeepTheWaveOff();
+                Host.Frames(10);
+            }
+            Assert.Equal(12, Host.Get(() => shotgun.ClipContains));
+            Assert.Equal(8, Host.Get(() => shotgun.AmmoReserve));
         }
 
         [Fact]
