@@ -224,13 +224,13 @@ namespace SnowSurvival
 
         private void CalculateLargestSprites()
         {
-            // Grid sheets share one centre (half the cell size), so the largest sprite is reported
-            // as half the cell, not the cell itself. Per-sprite XML sheets instead double the
-            // largest centre offset, for example Cx 20 gives a width of 40.
+            // Grid sheets share one centre (half the cell size), so the largest sprite is the cell
+            // itself. Per-sprite XML sheets double the largest centre offset, for example Cx 20
+            // gives a width of 40.
             if (SpriteCenter != Vector2.Zero)
             {
-                WidestSprite = (int)SpriteCenter.X;
-                TallestSprite = (int)SpriteCenter.Y;
+                WidestSprite = (int)SpriteDimensions.X;
+                TallestSprite = (int)SpriteDimensions.Y;
             }
             else
             {

@@ -53,6 +53,9 @@ namespace SnowSurvival.Tests
                 }
                 // Cash loot draws sprites 1-24 of sheet 177 by its value (LootProp.Value).
                 Assert.True(G.TextureSheets[(short)G.TextureSheet.INCENTIVEBOX_B].NumberOfSprites >= 25);
+                // A grid sheet's widest sprite is its cell: a 512 pixel splatter is 256 across
+                // from its centre.
+                Assert.Equal(256, G.TextureSheets[(short)G.TextureSheet.SPLATTER_B].LargestSpriteDimension_Over2);
                 // The editor's 26/27 buttons cycle the sheets whose sprite is the map's 256 pixel tile.
                 Assert.True(G.TextureSheets.Values.Count(s => s.GetSpriteDimensions() == new Vector2(256)) >= 2);
             });
