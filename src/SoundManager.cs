@@ -548,6 +548,7 @@ namespace SnowSurvival
         /// </summary>
         public void Play(int cueName)
         {
+            Cue previous = null;
             try
             {
                 // If the bank lookup fails, any old entry stays in the map and the Play below acts
@@ -558,6 +559,7 @@ namespace SnowSurvival
                 }
                 else
                 {
+                    previous = Cues[cueName];
                     Cues[cueName] = m_SoundBank.GetCue(CueStrings[cueName]);
                 }
             }
@@ -571,8 +573,11 @@ namespace SnowSurvival
             }
             catch (InstancePlayLimitException)
             {
-                Stop(cueName);
-                Toggle(cueName);
+                // The previous instance of this sound is stopped to make room, and the fresh cue
+                // is tried once more; if the limit still holds, the sound is not played.
+                if (previous != null) previous.Stop(AudioStopOptions.Immediate);
+                try { Cues[cueName].Play(); }
+                catch { }
             }
             catch
             {
