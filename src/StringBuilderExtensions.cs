@@ -132,8 +132,8 @@ namespace SnowSurvival
             {
                 // Put the whole number part of float_val into the string
                 int int_part = (int)float_val;
-                // The cast truncates toward zero, so for -0.5 the whole part is 0 and no minus
-                // sign is written; the output is "0.50000".
+                // The cast truncates toward zero, so for -0.5 the whole part is 0 and the minus
+                // sign is written before it; the output is "-0.50000".
 
                 // Put the decimal part of float_val into the string
                 float float_part = Math.Abs(float_val - int_part);
@@ -151,6 +151,10 @@ namespace SnowSurvival
                 {
                     fraction_val -= fraction_scale;
                     int_part += (float_val < 0) ? -1 : 1;
+                }
+                if (float_val < 0 && int_part == 0)
+                {
+                    string_builder.Append('-');
                 }
                 string_builder.Concat(int_part, pad_amount, pad_char);
                 string_builder.Append('.');
